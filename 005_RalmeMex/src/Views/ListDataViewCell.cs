@@ -1,0 +1,36 @@
+namespace RalmeMex.Views
+{
+    using Xamarin.Forms;
+    
+    /// <summary>
+    /// Cell for a list item: it shows TextValue and keeps DataValue on the label's ClassId, so the
+    /// value goes with the row without being displayed.
+    /// </summary>
+    public class ListDataViewCell : ViewCell
+    {
+        public ListDataViewCell()
+        {
+            Label checklistDataLabel = new Label
+            {
+              FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
+              TextColor = Color.Purple
+            };
+
+            checklistDataLabel.SetBinding(Label.TextProperty, new Binding("TextValue"));
+            checklistDataLabel.SetBinding(Label.ClassIdProperty, (new Binding("DataValue")));
+
+          // vertical stack layout
+          StackLayout cellWrapper = new StackLayout
+            {
+               Orientation = StackOrientation.Vertical,
+            };
+
+            cellWrapper.VerticalOptions = LayoutOptions.StartAndExpand;
+            // Adds 12 units of padding left and right and 8 top and bottom.
+            cellWrapper.Padding = new Thickness(12, 8);
+            cellWrapper.Children.Add(checklistDataLabel);
+
+          View = cellWrapper;
+        }
+    }
+}

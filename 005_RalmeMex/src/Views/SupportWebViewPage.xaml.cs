@@ -1,0 +1,20 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RalmeMex.Views
+{
+    [XamlFilePath( "Views\\SupportWebViewPage.xaml" )]
+    public partial class SupportWebViewPage : ContentPage
+    {
+        public SupportWebViewPage( )
+        {
+            // Builds the XAML layout, whose WebView and back arrow bind to the view model.
+            InitializeComponent( );
+        }
+        protected override void OnAppearing( )
+        {
+            base.OnAppearing( );
+            var vm = BindingContext;
+        }
+    }
+}

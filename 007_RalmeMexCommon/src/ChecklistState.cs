@@ -1,0 +1,12 @@
+namespace RalmeMex.Common
+{
+    /// <summary>
+    /// Starts at 1, so a default of 0 matches no state.
+    /// </summary>
+    public enum ChecklistState
+    {
+        Completed = 1,
+        NotCompleted = 2,
+        PartiallyCompleted = 3
+    }
+}

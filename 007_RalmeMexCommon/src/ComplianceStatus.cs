@@ -1,0 +1,11 @@
+namespace RalmeMex.Common
+{
+    /// <summary>
+    /// Compliant is 1 and NotCompliant is 2; the default 0 matches neither.
+    /// </summary>
+    public enum ComplianceStatus
+    {
+        Compliant =1,
+        NotCompliant =2
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace RalmeMex.Interfaces.ViewModels
+{
+    public interface IQRScanViewModel
+    {
+        Task ExecuteQRCodeScanResult(string text);
+    }
+}
