@@ -11,7 +11,7 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices;
 using Plugin.BLE;

@@ -19,7 +19,7 @@ namespace RalmeMex.BluetoothDevices
 {
     /// <summary>
     /// BLE client for the Testo 104 IR thermometer. It subscribes to surface and probe temperature
-    /// notifications and raises DataUpdated with each reading in the user's chosen unit.
+    /// notifications and raises TemperatureDataUpdated with each reading in the user's chosen unit.
     /// </summary>
     public class Testo104IrBluetoothLeService : BaseBluetoothLeService, IBluetoothLeService
     {
@@ -167,7 +167,7 @@ namespace RalmeMex.BluetoothDevices
                         this.Log($"Attempting to get Characteristic from Service {this.TemperatureService.Id.ToString()}", null, "GetServiceCharacteristicsAsync");
                         this.Characteristic = await this.TemperatureService.GetCharacteristicAsync(Guid.Parse(BT_SURFACE_TEMP_CHARACTERISTIC));
                         // The surface and probe characteristics share one handler. Readings from
-                        // both arrive through OnDataUpdated with nothing in DataUpdatedEventArgs
+                        // both arrive through OnTemperatureDataUpdated with nothing in DataUpdatedEventArgs
                         // to say which sensor sent them.
                         this.Characteristic.ValueUpdated += this.CharacteristicOnValueUpdated;
                         // StartUpdatesAsync runs only after the handler is attached, so the first
@@ -202,20 +202,20 @@ namespace RalmeMex.BluetoothDevices
         /// <summary>
         /// Occurs when [data updated].
         /// </summary>
-        public event DataUpdatedEventHandler DataUpdated;
+        public event DataUpdatedEventHandler TemperatureDataUpdated;
 
         /// <summary>
-        /// Raises the <see cref="DataUpdated"/> event.
+        /// Raises the <see cref="TemperatureDataUpdated"/> event.
         /// </summary>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-        protected override void OnDataUpdated(EventArgs e)
+        protected override void OnTemperatureDataUpdated(EventArgs e)
         {
             var SaveValue = false;
             var args = (CharacteristicUpdatedEventArgs)e;
             // Whitespace is trimmed before the unit letter is checked, so the letter test and the
             // number parse only ever see the reading's own text.
             var bluetoothValue = ConvertCharactersticData(args.Characteristic?.Value).Trim(new char[] { ' ' });
-            this.Log("Bluetooth Characteristic -- " + bluetoothValue, null, "OnDataUpdated");
+            this.Log("Bluetooth Characteristic -- " + bluetoothValue, null, "OnTemperatureDataUpdated");
 
             // Any non-null reading starts out as one to save; only the "Invalid" check below
             // clears that flag.
@@ -259,7 +259,7 @@ namespace RalmeMex.BluetoothDevices
                 SaveValue = SaveValue,
             };
 
-            this.DataUpdated?.Invoke(this, returnValue);
+            this.TemperatureDataUpdated?.Invoke(this, returnValue);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace RalmeMex.Common
         /// The third parameter chooses modal navigation here, whereas in the overload above it
         /// chooses animation.
         /// </summary>
-        Task NavigateAsync(string page, INavigationParameters param, bool ModalNavigation = false);
+        Task NavigateAsync(string page, INavigationParameters param, bool useModalNavigation = false);
 
         Task GoBackAsync();
         Task GoBackAsync(INavigationParameters param);
@@ -32,7 +32,7 @@ namespace RalmeMex.Common
 
         void DestroyPage(Page page);
 
-        Task NavigateToMenuDetailPageAsync(string page, bool shouldAnimate = false);
+        Task NavigateToMenuDetailPageAsync(string page, bool animated = false);
 
         Task NavigateToTabAsync(string page);
 

@@ -13,8 +13,8 @@ namespace RalmeMex.DataServices
     using System;
     using System.Collections.Generic;
     using System.Linq;
-
-    using static RalmeMex.Common.Core;
+    using RalmeMex.Common.Core;
+    using Checklist = RalmeMex.Entities.Checklist;
 
     public class ChecklistHeaderModelGenerator : IChecklistHeaderModelGenerator
     {

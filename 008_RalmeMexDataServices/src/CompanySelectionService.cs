@@ -1,7 +1,7 @@
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.RestServices;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
 using System;

@@ -26,6 +26,7 @@ using ExpiryAlertTemplateMapper = RalmeMex.DataServices.Mappers.ExpiryAlertTempl
 using ExpirationStatus = RalmeMex.Common.ExpirationStatus;
 using MasterChecklistRecurrenceType = RalmeMex.Common.ChecklistRecurrenceType;
 using SubmissionStatus = RalmeMex.Common.SubmissionStatus;
+using Department = RalmeMex.Models.Department;
 
 namespace RalmeMex.DataServices
 {

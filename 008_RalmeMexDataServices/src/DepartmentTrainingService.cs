@@ -1,5 +1,5 @@
 using Bratero.CustomerAuditApplication.RestServices;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;

@@ -3,7 +3,7 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.RestServices;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Interfaces;

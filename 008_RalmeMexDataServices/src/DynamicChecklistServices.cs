@@ -2,7 +2,7 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.RestServices;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;

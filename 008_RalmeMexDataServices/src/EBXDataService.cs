@@ -2,7 +2,7 @@ using System.Net;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Interfaces.Services;
 
 namespace RalmeMex.DataServices

@@ -16,7 +16,7 @@ using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
-using ServiceConfig = RalmeMex.Common.AppConfig.ServiceConfig;
+using static RalmeMex.Common.AppConfig;
 
 namespace RalmeMex.DataServices
 {

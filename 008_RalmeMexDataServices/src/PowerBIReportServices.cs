@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication;
 using RalmeMex.Interfaces;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Models;
 using Newtonsoft.Json;

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Entities;

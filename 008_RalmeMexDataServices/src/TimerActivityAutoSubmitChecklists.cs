@@ -5,7 +5,7 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;

@@ -1,6 +1,6 @@
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;

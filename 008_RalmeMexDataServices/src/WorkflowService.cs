@@ -28,6 +28,8 @@ using Xamarin.Forms;
 using RalmeMex.DataServices.Mappers;
 using Checklist = RalmeMex.Models.Checklist;
 using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using BatchWorkflow = RalmeMex.Models.BatchWorkflow;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
 
 namespace RalmeMex.DataServices
 {

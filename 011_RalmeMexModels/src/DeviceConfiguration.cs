@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RalmeMex.Common.Utils;
 using Newtonsoft.Json;
 
 namespace RalmeMex.Models

@@ -1,4 +1,4 @@
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 namespace RalmeMex.Models {
     public class TemperatureScale {
         private string _temperatureScaleName;

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.Interfaces;

@@ -1,5 +1,5 @@
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.Interfaces;

@@ -22,6 +22,7 @@ using Prism.Ioc;
 using Prism.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Department = RalmeMex.Models.Department;
 
 namespace RalmeMex.ViewModels
 {

@@ -11,6 +11,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Checklist = RalmeMex.Models.Checklist;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using TriggerChildQuestions = RalmeMex.Entities.TriggerChildQuestions;
 
 namespace RalmeMex.ViewModels
 {
@@ -324,16 +327,6 @@ namespace RalmeMex.ViewModels
             await NavigationService.NavigateAsync("TemperaturePage", parameters, false);
 
             PerfLogger.EndLog("ChecklistViewModel.NavigateToTemperature", $"End NavigateToTemperature");
-        }
-
-        public async Task OnLoadInitializations(bool ischecklistopenedfirstime = false)
-        {
-            try
-            {
-            }
-            catch (Exception)
-            {
-            }
         }
 
         /// <summary>

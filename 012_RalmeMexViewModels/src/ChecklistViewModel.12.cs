@@ -27,6 +27,10 @@ using SQLite;
 using RalmeMex.Interfaces.ViewModels;
 using static RalmeMex.Common.AppCenterEventLoggingKeys;
 using Prism.Ioc;
+using Checklist = RalmeMex.Models.Checklist;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using QuestionResponse = RalmeMex.Models.QuestionResponse;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
 
 namespace RalmeMex.ViewModels
 {

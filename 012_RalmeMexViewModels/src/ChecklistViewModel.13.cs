@@ -21,6 +21,11 @@ using System.Text;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using FoodItem = RalmeMex.Models.FoodItem;
+using QuestionResponse = RalmeMex.Models.QuestionResponse;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using TriggerChildQuestions = RalmeMex.Entities.TriggerChildQuestions;
 
 namespace RalmeMex.ViewModels
 {

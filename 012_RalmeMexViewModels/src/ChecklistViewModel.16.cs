@@ -42,6 +42,8 @@ using RalmeMex.Models.Checklists;
 using Checklist = RalmeMex.Models.Checklist;
 using RalmeMex.Common;
 using Bratero.CustomerAuditApplication.Services;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using FoodItem = RalmeMex.Models.FoodItem;
 
 namespace RalmeMex.ViewModels
 {
@@ -53,7 +55,7 @@ namespace RalmeMex.ViewModels
         /// Every failure is logged and swallowed, and the finally block always clears the busy flag
         /// and re-enables the save/submit area.
         /// </summary>
-        private async Task OnLoadInitializations()
+        public async Task OnLoadInitializations(bool ischecklistopenedfirstime = false)
         {
             PerfLogger.StartLog(nameof(ChecklistViewModel) + "." + nameof(OnLoadInitializations), "Start ChecklistViewModel.OnLoadInitializations");
             try

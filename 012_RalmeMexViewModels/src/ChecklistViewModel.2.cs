@@ -17,6 +17,10 @@ using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.DataServices.Repositories;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using QuestionResponse = RalmeMex.Models.QuestionResponse;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using TriggerChildQuestions = RalmeMex.Entities.TriggerChildQuestions;
 
 namespace RalmeMex.ViewModels
 {

@@ -22,14 +22,17 @@ using RalmeMex.Models;
 using Prism.Ioc;
 using System.ComponentModel;
 using Xamarin.Forms;
-using RalmeMex.Common.AppConfig;
 using Prism.Events;
 using RalmeMex.Events;
 using Bratero.CustomerAuditApplication.CommonServices.Dtos;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Xamarin.Essentials;
-using RalmeMex.Models.cs87;
 using RalmeMex.Interfaces;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using FoodItem = RalmeMex.Models.FoodItem;
+using QuestionResponse = RalmeMex.Models.QuestionResponse;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using TriggerChildQuestions = RalmeMex.Entities.TriggerChildQuestions;
 
 namespace RalmeMex.ViewModels
 {

@@ -15,6 +15,8 @@ using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Checklist = RalmeMex.Models.Checklist;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 
 namespace RalmeMex.ViewModels
 {

@@ -5,7 +5,6 @@ using Bratero.CustomerAuditApplication.Common;
 using Bratero.CustomerAuditApplication.CommonServices;
 using RalmeMex.BluetoothDevices.Interface;
 using RalmeMex.Common;
-using RalmeMex.Common.Constants;
 using RalmeMex.DataServices.Interface;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces;
@@ -27,6 +26,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Essentials;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 
 namespace RalmeMex.ViewModels
 {

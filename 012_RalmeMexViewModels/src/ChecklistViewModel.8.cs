@@ -8,6 +8,7 @@ using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using Xamarin.Forms;
 using Bratero.CustomerAuditApplication;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 
 namespace RalmeMex.ViewModels
 {

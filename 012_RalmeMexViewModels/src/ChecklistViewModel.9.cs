@@ -16,6 +16,9 @@ using Bratero.CustomerAuditApplication.ClientServices.Interfaces;
 using RalmeMex.BluetoothDevices.Devices.ExternalDevices;
 using Xamarin.Essentials;
 using Prism.Ioc;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using QuestionResponse = RalmeMex.Models.QuestionResponse;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
 
 namespace RalmeMex.ViewModels
 {

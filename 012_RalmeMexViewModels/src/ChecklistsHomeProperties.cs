@@ -3,6 +3,7 @@ using Bratero.CustomerAuditApplication.CommonServices.Interfaces;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Model;
 using Bratero.CustomerAuditApplication.RestServices;
+using Bratero.CustomerAuditApplication.SharedModels.API;
 using RalmeMex.Common;
 using RalmeMex.DataServices.Mappers;
 using RalmeMex.Entities;
@@ -21,6 +22,11 @@ using System.Text;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Prism.Ioc;
+using Checklist = RalmeMex.Models.Checklist;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using CorrectiveAction = RalmeMex.Models.CorrectiveAction;
+using FoodItem = RalmeMex.Models.FoodItem;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
 
 namespace RalmeMex.ViewModels
 {

@@ -10,7 +10,7 @@ using Bratero.CustomerAuditApplication;
 using RalmeMex.Models;
 using Bratero.CustomerAuditApplication.CommonServices.Interfaces;
 using RalmeMex.Common.Core;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;

@@ -1,7 +1,7 @@
 using Acr.UserDialogs;
 using Bratero.CustomerAuditApplication.Enum;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Common.Utilities;
 using RalmeMex.DataServices.Helpers;
@@ -9,7 +9,6 @@ using RalmeMex.Interfaces;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
-using RalmeMex.ViewModels.Base;
 using Plugin.BLE.Abstractions;
 using Prism.Commands;
 using Prism.Navigation;

@@ -39,6 +39,8 @@ using Prism.Navigation;
 using Prism.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using LocalizedAppConstantLanguage = RalmeMex.Models.LocalizedAppConstantLanguage;
+using Notification = RalmeMex.Models.Notification;
 
 namespace RalmeMex.ViewModels
 {

@@ -1,5 +1,3 @@
-using ACRMobile.ViewModels;
-using CustomerAudit.DataServices.Helpers;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.CommonServices.Interfaces;
 using Bratero.CustomerAuditApplication.Enum;
@@ -25,8 +23,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using static RalmeMex.ViewModels.ToDoChecklistViewModel;
-using static Model.PITopTenSKUPercentageSeries;
 
 namespace RalmeMex.ViewModels
 {

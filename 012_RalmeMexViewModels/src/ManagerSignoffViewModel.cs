@@ -16,7 +16,7 @@ using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Ioc;
 using Prism.Navigation;
-using static RalmeMex.Common.Core;
+using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;

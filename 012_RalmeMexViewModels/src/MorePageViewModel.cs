@@ -33,6 +33,7 @@ using RalmeMex.DataServices.Repositories;
 using RalmeMex.Entities;
 using Bratero.CustomerAuditApplication.ClientServices;
 using Newtonsoft.Json.Linq;
+using ReportItems = RalmeMex.Entities.ReportItems;
 
 namespace RalmeMex.ViewModels
 {

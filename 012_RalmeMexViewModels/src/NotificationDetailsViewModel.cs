@@ -138,7 +138,7 @@ namespace RalmeMex.ViewModels
         /// </summary>
         public string ProcessRTMMessage(RtmDetails rtmDetails, string messageText)
         {
-            if (RalmeMex.Common.Core.Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Farhenheit)
+            if (RalmeMex.Common.Core.Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Fahrenheit)
             {
                 if (!rtmDetails.Temperature.HasValue)
                 {

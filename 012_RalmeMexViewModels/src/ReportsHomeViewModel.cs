@@ -29,6 +29,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using ReportItems = RalmeMex.Entities.ReportItems;
 
 namespace RalmeMex.ViewModels
 {

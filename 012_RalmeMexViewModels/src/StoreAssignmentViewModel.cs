@@ -4,7 +4,6 @@ namespace RalmeMex.ViewModels
 
     using Bratero.CustomerAuditApplication;
     using RalmeMex.Common;
-    using RalmeMex.Common.Constants;
     using RalmeMex.Common.Core;
     using RalmeMex.Common.Extensions;
     using RalmeMex.Common.Helpers;
@@ -510,7 +509,7 @@ namespace RalmeMex.ViewModels
                                 Settings.AssignedStoreIdentifier = locIdentifier;
                             }
 
-                            bool allowAccessToStore = await this._ebxDataService.DeviceLocationCheck(new Bratero.CustomerAuditApplication.DeviceLocationCheck()
+                            bool allowAccessToStore = await this._ebxDataService.DeviceLocationCheck(new Bratero.CustomerAuditApplication.SharedModels.API.DeviceLocationCheck()
                             {
                                 StoreIdentifier = Settings.AssignedStoreIdentifier,
                                 UserName = Settings.UserName

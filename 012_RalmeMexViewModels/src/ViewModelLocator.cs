@@ -996,5 +996,19 @@ namespace RalmeMex.ViewModels
         }
 
         public void GetCurrentPageLaunched(Page aPage = null) { }
+
+        // The remaining IViewModelBase members are handed to the base view model registered in
+        // the container.
+        public Prism.Commands.DelegateCommand LogoutCommand => _container.Resolve<IViewModelBase>().LogoutCommand;
+
+        public void DisplayOfflineMoreThanTwelveHourPopup() => _container.Resolve<IViewModelBase>().DisplayOfflineMoreThanTwelveHourPopup();
+
+        public System.Threading.Tasks.Task HandleB2C_JITNAVIGATION() => _container.Resolve<IViewModelBase>().HandleB2C_JITNAVIGATION();
+
+        public bool IsB2CLoginForBRASAFEN() => _container.Resolve<IViewModelBase>().IsB2CLoginForBRASAFEN();
+
+        public void GetUnsyncedChecklists() => _container.Resolve<IViewModelBase>().GetUnsyncedChecklists();
+
+        public void HandleBadgeCount() => _container.Resolve<IViewModelBase>().HandleBadgeCount();
     }
 }

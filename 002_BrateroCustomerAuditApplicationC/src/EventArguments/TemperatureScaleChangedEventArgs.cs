@@ -1,4 +1,4 @@
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 
 namespace Bratero.CustomerAuditApplication.ClientServices.EventArguments
 {

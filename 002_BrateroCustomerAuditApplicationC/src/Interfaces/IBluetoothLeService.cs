@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication.ClientServices.EventArguments;
 using Bratero.CustomerAuditApplication.Enum;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 
 namespace Bratero.CustomerAuditApplication.ClientServices.Interfaces
 {

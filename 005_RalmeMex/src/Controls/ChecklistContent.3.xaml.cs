@@ -10,6 +10,9 @@ namespace RalmeMex.Controls
     {
         private sealed partial class cu
         {
+            internal ChecklistContent root;
+            private object[] parentValues => new object[] { root };
+
             /// <summary>
             /// Builds one question row as a ViewCell; every resource key and property path must
             /// exist or the lookup or binding fails at run time.

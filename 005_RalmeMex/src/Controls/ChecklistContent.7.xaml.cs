@@ -8,33 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace RalmeMex.Controls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ChecklistContent : ContentView
     {
-        public ChecklistContent()
-        {
-            InitializeComponent();
-
-            BindingContextChanged += (s, e) =>
-            {
-                var parentValues = (BindingContext as DataFilterViewModel)?.IndividualFilterOptions;
-
-                // Each time a new BindingContext is set, pass the filter options to every list.
-                foreach (var child in Children)
-                {
-                    // Every direct child must be a StackLayout and each of its children a
-                    // CheckList; any other view makes these casts yield null and throws here.
-                    foreach (var item in (child as StackLayout).Children)
-                    {
-                        var checkList = item as CheckList;
-                        // Index 1 of a CheckList is taken as its ListView, so only that list
-                        // receives the options, not the check box at index 0.
-                        checkList.Children[1].BindingContext = parentValues;
-                    }
-                }
-            };
-        }
-
         public void UncheckChildrenIfNotSelected(object sender, ToggledEventArgs e)
         {
             var horizontalStackLayout = this.FindByName<StackLayout>("ChildList");

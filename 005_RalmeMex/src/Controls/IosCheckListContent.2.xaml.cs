@@ -101,10 +101,5 @@ namespace RalmeMex.Controls
         /// bindings can resolve against a different object than the rest of this view.
         /// </summary>
         public object BindingContextData { set => listView.BindingContext = value; }
-
-        public IosCheckListContent()
-        {
-            InitializeComponent();
-        }
     }
 }

@@ -10,6 +10,9 @@ namespace RalmeMex.Controls
     {
         private sealed partial class dm
         {
+            internal IosCheckListContent root;
+            private object[] parentValues => new object[] { root };
+
             /// <summary>
             /// Builds one question card as a five-row, three-column grid. FindResource and
             /// FindReference are resolved while the card is built, so a missing style or a missing

@@ -1,8 +1,6 @@
 using RalmeMex.Common;
-using RalmeMex.Constants;
 using RalmeMex.Controls;
 using RalmeMex.Entities;
-using RalmeMex.CustomViews;
 using RalmeMex.Models;
 using RalmeMex.ViewModels;
 using Prism.DryIoc;
@@ -10,11 +8,9 @@ using Prism.Ioc;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static RalmeMex.Common.Enums;
 
 namespace RalmeMex.Controls
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class IosCheckListContent : ContentView
 	{
 		private bool hasChanged;

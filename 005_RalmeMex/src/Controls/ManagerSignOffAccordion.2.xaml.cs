@@ -1,6 +1,4 @@
 using RalmeMex.Effects;
-using RalmeMex.Enums;
-using RalmeMex.ViewModels.EMS;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
@@ -8,13 +6,6 @@ namespace RalmeMex.Controls
 {
     public partial class ManagerSignOffAccordion : ContentView
     {
-        public ManagerSignOffAccordion()
-        {
-            InitializeComponent();
-
-            EMSManagerSignOffViewModel Conent = new EMSManagerSignOffViewModel();
-        }
-
         /// <summary>
         /// Builds the view for one entry: a header that toggles on tap and, below it, the entry's
         /// checklists. Bindings resolve against the entry the template is applied to.
@@ -122,7 +113,7 @@ namespace RalmeMex.Controls
             checklistLayout.SetBinding(VisualElement.HeightRequestProperty, new Binding("IsSelected", converter: (IValueConverter)FindResource("AccordionContentHeightConverter")));
             checklistLayout.SetBinding(BindableLayout.ItemsSourceProperty, "Checklists");
             // Each item in Checklists is built by LoadChecklistTemplate.
-            BindableLayout.SetItemTemplate(checklistLayout, new DataTemplate(LoadChecklistTemplate));
+            BindableLayout.SetItemTemplate(checklistLayout, CreateItemTemplate());
             mainGrid.Children.Add(checklistLayout);
 
             return mainGrid;

@@ -9,6 +9,7 @@ namespace RalmeMex.Controls
 		{
 			// Loads the XAML; accordionLayout stays null until this runs.
 			InitializeComponent();
+			BindableLayout.SetItemTemplate(accordionLayout, new DataTemplate(LoadAccordionTemplate));
 		}
 	}
 }

@@ -1,8 +1,4 @@
-using RalmeMex.Common.Constants;
 using RalmeMex.Controls;
-using RalmeMex.Services.ApiServices.CommonOperation;
-using RalmeMex.Services.NavigationService;
-using RalmeMex.Services.UserDialogs;
 using RalmeMex.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -24,14 +24,6 @@ namespace RalmeMex.Views
         private Grid MaskGrid;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="CorrectiveActionsPage"/> class.
-        /// </summary>
-        public CorrectiveActionsPage()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
         /// Builds the page in code. The busy indicator and mask are added last and span all 8 rows,
         /// so they draw over every control while work runs.
         /// </summary>
@@ -126,7 +118,7 @@ namespace RalmeMex.Views
             };
             listView.SetBinding(ListView.ItemsSourceProperty, "CorrectiveActions");
             listView.ItemSelected += OnCorrectiveActionItemSelected;
-            listView.ItemTemplate = new DataTemplate(new CorrectiveActionItemTemplate { root = this }.LoadDataTemplate);
+            listView.ItemTemplate = new DataTemplate(new CorrectiveActionCellTemplate { root = this }.LoadDataTemplate);
             Grid.SetRow(listView, 3);
             rootGrid.Children.Add(listView);
 
@@ -303,25 +295,6 @@ namespace RalmeMex.Views
             rootGrid.Children.Add(MaskGrid);
 
             Content = rootGrid;
-        }
-
-        private async void OnCorrectiveActionItemSelected(object sender, SelectedItemChangedEventArgs e)
-        {
-            // Clearing SelectedItem raises this event again with null, and this type check makes
-            // that second call do nothing.
-            if (e.SelectedItem is QuestionAreaCorrectiveAction correctiveActionModel)
-            {
-                // The finally block clears the selection even if the send fails, so the same row
-                // can be tapped again.
-                try
-                {
-                    await MessagingCenter.SendAsync(this, ApplicationConstants.OnCorrectiveActionSelectedAsync, correctiveActionModel);
-                }
-                finally
-                {
-                    (sender as ListView).SelectedItem = null;
-                }
-            }
         }
     }
 }

@@ -14,6 +14,9 @@ namespace RalmeMex.Views
     {
         private sealed partial class CorrectiveActionCellTemplate
         {
+            internal CorrectiveActionsPage root;
+            private object[] parentValues => new object[] { root };
+
             /// <summary>
             /// Builds one row per corrective action: a checkbox and the action text side by side.
             /// </summary>

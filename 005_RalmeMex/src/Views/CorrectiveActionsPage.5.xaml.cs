@@ -14,6 +14,9 @@ namespace RalmeMex.Views
     {
         private sealed partial class TrainingItemTemplate
         {
+            internal CorrectiveActionsPage root;
+            private object[] parentValues => new object[] { root };
+
             /// <summary>
             /// Builds one list row per training: a shadowed frame holding a grid with the type
             /// icon, name and description. Resources and names resolve against parentValues, so

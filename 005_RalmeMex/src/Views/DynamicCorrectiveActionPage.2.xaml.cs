@@ -6,14 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace RalmeMex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DynamicCorrectiveActionPage : ContentPage
     {
-        public DynamicCorrectiveActionPage()
-        {
-            InitializeComponent();
-        }
-
         private View LoadCorrectiveActionItemTemplate()
         {
             // Margin picks idiom first, then platform: phone iOS gets a 10 bottom margin, phone

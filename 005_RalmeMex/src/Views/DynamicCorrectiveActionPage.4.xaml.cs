@@ -10,6 +10,9 @@ namespace RalmeMex.Views
     {
         private sealed partial class ao
         {
+            internal DynamicCorrectiveActionPage root;
+            private object[] parentValues => new object[] { root };
+
             internal object LoadDataTemplate()
             {
                 var viewCell = new ViewCell();

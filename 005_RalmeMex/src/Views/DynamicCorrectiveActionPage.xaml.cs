@@ -22,10 +22,11 @@ namespace RalmeMex.Views
         private Image imgCaptured;
         private ListViewWithNoItemSelection lvTrainings;
         private Grid MaskGrid;
+        private bool syncCAFlag;
 
         #region Constructors
         
-        public DynamicCorrectiveActionPage(DynamicCorrectiveActionViewModel emailViewModel)
+        public DynamicCorrectiveActionPage(DynamicCorrectiveActionsViewModel emailViewModel)
         {
             InitializeComponent();
             BindingContext = emailViewModel;
@@ -127,7 +128,7 @@ namespace RalmeMex.Views
                 Direction = FlexDirection.Column
             };
             listView.SetBinding(BindableLayout.ItemsSourceProperty, new Binding("CorrectiveActions"));
-            BindableLayout.SetItemTemplate(listView, new DataTemplate(CreateCorrectiveActionView));
+            BindableLayout.SetItemTemplate(listView, new DataTemplate(LoadCorrectiveActionItemTemplate));
             scrollView.Content = listView;
             topGrid.Children.Add(scrollView);
 
@@ -268,7 +269,7 @@ namespace RalmeMex.Views
             Grid.SetRow(lvTrainings, 7);
             lvTrainings.SetBinding(IsVisibleProperty, new Binding("IsTrainingsAvailable"));
             lvTrainings.SetBinding(ListView.ItemsSourceProperty, new Binding("CorrectiveActionTrainings"));
-            lvTrainings.ItemTemplate = new DataTemplate(CreateTrainingCell);
+            lvTrainings.ItemTemplate = new DataTemplate(new ao { root = this }.LoadDataTemplate);
             trainingsLayout.Children.Add(lvTrainings);
             topGrid.Children.Add(trainingsLayout);
 

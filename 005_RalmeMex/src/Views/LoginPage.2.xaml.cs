@@ -17,15 +17,6 @@ namespace RalmeMex.Views
         private CustomDroidPicker languageDialogPicker;
         private Label lblProgress;
 
-        /// <summary>
-        /// Builds the layout in code rather than XAML; the fields below are set only at the end of
-        /// InitializeComponent.
-        /// </summary>
-        public LoginPage()
-        {
-            InitializeComponent();
-        }
-
         private void InitializeComponent()
         {
             Resources = new ResourceDictionary();

@@ -21,6 +21,11 @@ namespace RalmeMex.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MorePage : ContentPage
     {
+        public MorePage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Ons the appearing.
         /// </summary>

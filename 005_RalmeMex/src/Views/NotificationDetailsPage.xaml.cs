@@ -1,5 +1,3 @@
-using Bratero.CustomerAuditApplication.Resources;
-using RalmeMex.Common.Constants;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using Xamarin.Forms;

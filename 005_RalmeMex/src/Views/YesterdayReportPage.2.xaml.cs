@@ -14,14 +14,10 @@ namespace RalmeMex.Views
 {
     public partial class YesterdayReportPage : BaseContentPage
     {
-        public YesterdayReportPage()
-        {
-            InitializeComponent();
-        }
-
-        void reportsTabControl_PropertyChanged(System.Object sender, System.EventArgs e)
-        {
-        }
+        private Grid mainGrid;
+        private Grid ReportHeader;
+        private CustomTabControl reportsTabControl;
+        private ListViewWithNoItemSelection reportListView;
 
         /// <summary>
         /// Builds the page in code; the page resources must be set before any GetResource call that
@@ -38,7 +34,7 @@ namespace RalmeMex.Views
             resources.Add("CultureInfoNumberFormatConverter", new CultureInfoNumberFormatConverter());
             resources.Add("CultureInfoDateTimeConverter", new CultureInfoDateTimeConverter());
             resources.Add("BooleanInverseConverter", new BooleanInverseConverter());
-            resources.Add("ReportChecklistTemplate", new DataTemplate(LoadReportChecklistTemplate));
+            resources.Add("ReportChecklistTemplate", LoadDataTemplate());
             Resources = resources;
 
             Title = Translate("YESTERDAY_PAGE_TITLE");

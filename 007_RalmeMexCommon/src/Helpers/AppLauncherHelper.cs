@@ -1,6 +1,5 @@
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Interfaces;
-using RalmeMex.Common.ExtensionMethods;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;

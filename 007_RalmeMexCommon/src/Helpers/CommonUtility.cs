@@ -1,6 +1,4 @@
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.Common;
-using Bratero.CustomerAuditApplication.Constant;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common.ExtensionMethods;
 using System;

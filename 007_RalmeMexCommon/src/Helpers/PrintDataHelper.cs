@@ -1,5 +1,4 @@
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.Constant;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common.Core;

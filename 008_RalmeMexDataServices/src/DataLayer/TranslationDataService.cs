@@ -10,6 +10,13 @@ using RalmeMex.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
+using CorrectiveAction = RalmeMex.Entities.CorrectiveAction;
+using FoodItem = RalmeMex.Entities.FoodItem;
+using Products = RalmeMex.Entities.Products;
+using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using Tags = RalmeMex.Entities.Tags;
+using WorkflowFoodItem = RalmeMex.Entities.WorkflowFoodItem;
 
 namespace RalmeMex.DataServices.DataLayer
 {

@@ -7,6 +7,7 @@ using RalmeMex.Common;
 using RalmeMex.DataServices.Mappers;
 using RalmeMex.Entities;
 using RalmeMex.Models;
+using Checklist = RalmeMex.Models.Checklist;
 
 namespace RalmeMex.DataServices.Helpers
 {

@@ -21,6 +21,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using Xamarin.Essentials;
+using RtmDetails = RalmeMex.Entities.RtmDetails;
+using TriggerChildQuestions = RalmeMex.Entities.TriggerChildQuestions;
+using WorkflowFoodItem = RalmeMex.Entities.WorkflowFoodItem;
 
 namespace RalmeMex.DataServices.Mappers
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
 
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.RestLayer;
 using RalmeMex.Models.DownloadReport;

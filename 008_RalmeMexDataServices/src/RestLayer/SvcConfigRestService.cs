@@ -1,6 +1,6 @@
 using Bratero.CustomerAuditApplication.RestServices;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Common.ExtensionMethods;
 using RalmeMex.Interfaces.DataLayer;
@@ -82,7 +82,7 @@ namespace RalmeMex.DataServices.RestLayer
                 {
                     url.Append("&CorporateAccountId=" + Settings.AssignedCorporateAccountId);
                 }
-                await Rest.Get<List<BluetoothDevices>>(new Uri(url.ToString()))
+                await Rest.Get<List<Entities.BluetoothDevices>>(new Uri(url.ToString()))
                         .WithTrackingIndicator("R1128")
                         .WithSuccessAction((res) =>
                         {
@@ -110,7 +110,7 @@ namespace RalmeMex.DataServices.RestLayer
         /// All stored devices are deleted before the inserts, so if an insert fails partway, the
         /// table holds only part of the list.
         /// </summary>
-        private static void SavePyropmeterDetails(List<BluetoothDevices> Details)
+        private static void SavePyropmeterDetails(List<Entities.BluetoothDevices> Details)
         {
             if (Details == null || Details.IsNullOrCountZero()) return;
             try

@@ -139,7 +139,7 @@ namespace RalmeMex.Interfaces.DataLayer
         /// Applies the Batch Workflow food item template translations.
         /// </summary>
         /// <param name="foodItemTemplate">Food item template entity object to be translated.</param>
-        void ApplyBatchWorkflowFoodItemTemplateTranslations(WorkflowFoodItem foodItemTemplate);
+        void ApplyBatchWorkflowFoodItemTemplateTranslations(Entities.WorkflowFoodItem foodItemTemplate);
 
         /// <summary>
         /// Applies the question name translation.

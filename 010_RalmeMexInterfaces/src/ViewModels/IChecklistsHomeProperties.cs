@@ -73,37 +73,37 @@ namespace RalmeMex.Interfaces.ViewModels
         /// </summary>
         /// <returns>The checklist questions.</returns>
         /// <param name="checklistTemplate">Checklist template.</param>
-        System.Collections.Generic.List<ChecklistQuestion> PopulateChecklistQuestions(ChecklistTemplate checklistTemplate, bool IsQuesResponceNull = false);
+        System.Collections.Generic.List<Models.ChecklistQuestion> PopulateChecklistQuestions(ChecklistTemplate checklistTemplate, bool IsQuesResponceNull = false);
 
         /// <summary>
         /// Populates the responses.
         /// </summary>
         /// <returns>The responses.</returns>
         /// <param name="questionListKey">Question list key.</param>
-        System.Collections.Generic.List<QuestionResponseOption> PopulateResponses(int questionListKey, bool IsQuestionreponceNull = false);
+        System.Collections.Generic.List<Models.QuestionResponseOption> PopulateResponses(int questionListKey, bool IsQuestionreponceNull = false);
 
         /// <summary>
         /// Populates the food items.
         /// </summary>
         /// <returns>The food items.</returns>
         /// <param name="questionListKey">Question list key.</param>
-        System.Collections.Generic.List<FoodItem> PopulateFoodItems(int questionListKey);
+        System.Collections.Generic.List<Models.FoodItem> PopulateFoodItems(int questionListKey);
 
         /// <summary>
         /// Populates the food items for batch child checklist
         /// </summary>
         /// <returns>The food items.</returns>
         /// <param name="questionListKey">Question list key.</param>
-        System.Collections.Generic.List<FoodItem> PopulateBatchChildFoodItem(ChecklistTemplate template, int questionListKey);
+        System.Collections.Generic.List<Models.FoodItem> PopulateBatchChildFoodItem(ChecklistTemplate template, int questionListKey);
 
         /// <summary>
         /// Builds food items for a child question from its trigger question.
         /// </summary>
-        System.Collections.Generic.List<FoodItem> PopulateChildQuestionFoodItems(int? triggerQuestionID);
+        System.Collections.Generic.List<Models.FoodItem> PopulateChildQuestionFoodItems(int? triggerQuestionID);
 
         /// <summary>
         /// Builds response options for a child question.
         /// </summary>
-        System.Collections.Generic.List<QuestionResponseOption> PopulateChildResponses(int? triggerQuestionID, bool IsQuestionreponceNull = false);
+        System.Collections.Generic.List<Models.QuestionResponseOption> PopulateChildResponses(int? triggerQuestionID, bool IsQuestionreponceNull = false);
     }
 }

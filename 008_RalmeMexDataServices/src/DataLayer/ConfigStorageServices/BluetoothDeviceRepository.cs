@@ -13,14 +13,14 @@ namespace RalmeMex.DataServices.DataLayer.ConfigStorageServices
     /// <summary>
     /// Probe definitions are looked up by FamilyName, not by the FamilyId primary key.
     /// </summary>
-    public class BluetoothDeviceRepository : BaseRespository<BluetoothDevices>, IBuletoothDeviceRepository
+    public class BluetoothDeviceRepository : BaseRespository<Entities.BluetoothDevices>, IBuletoothDeviceRepository
     {
         public BluetoothDeviceRepository(ISqlite sqlite) : base(sqlite)
         {
             TableName = "BluetoothDevices";
             PrimaryKeyName = "FamilyId";
         }
-        public BluetoothDevices FetchDeviceConfigurations(string SelectedBLEDeviceName)
+        public Entities.BluetoothDevices FetchDeviceConfigurations(string SelectedBLEDeviceName)
         {
             try
             {

@@ -7,6 +7,7 @@ using RalmeMex.Entities.DownloadReport;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models.DownloadReport;
+using ChecklistName = RalmeMex.Entities.DownloadReport.ChecklistName;
 
 namespace RalmeMex.DataServices.DataLayer.DownloadReportRepositories
 {

@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace Bratero.CustomerAuditApplication.Enum
+{
+    /// <summary>
+    /// Role a checklist or a user belongs to. GetDescription gives the text stored in settings and
+    /// in checklist rows; the upper-case members give the same text as their mixed-case twins.
+    /// </summary>
+    public enum ChecklistRole
+    {
+        Associate,
+        Manager,
+        [Description("Associate")]
+        ASSOCIATE,
+        [Description("Manager")]
+        MANAGER,
+        Admin,
+        Auditor,
+        District,
+        HOStaff,
+        Supervisor
+    }
+}

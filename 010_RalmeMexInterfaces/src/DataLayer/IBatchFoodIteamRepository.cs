@@ -1,0 +1,9 @@
+namespace RalmeMex.Interfaces.DataLayer
+{
+    /// <summary>
+    /// Food items of workflows.
+    /// </summary>
+    public interface IBatchFoodIteamRepository : IBaseRepository<Entities.WorkflowFoodItem>
+    {
+    }
+}

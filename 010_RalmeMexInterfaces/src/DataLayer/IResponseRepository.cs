@@ -1,0 +1,9 @@
+namespace RalmeMex.Interfaces.DataLayer
+{
+    /// <summary>
+    /// Templates of question responses.
+    /// </summary>
+    public interface IResponseRepository : IBaseRepository<Entities.ResponseTemplate>
+    {
+    }
+}

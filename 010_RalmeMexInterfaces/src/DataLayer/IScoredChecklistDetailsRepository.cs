@@ -1,0 +1,9 @@
+namespace RalmeMex.Interfaces.DataLayer
+{
+    /// <summary>
+    /// Details of scored checklists.
+    /// </summary>
+    public interface IScoredChecklistDetailsRepository : IBaseRepository<Entities.ScoredChecklistDetails>
+    {
+    }
+}

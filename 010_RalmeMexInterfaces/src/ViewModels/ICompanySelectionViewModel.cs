@@ -1,0 +1,9 @@
+namespace RalmeMex.Interfaces.ViewModels
+{
+    /// <summary>
+    /// Company selection page.
+    /// </summary>
+    public interface ICompanySelectionViewModel : IViewModelBase
+    {
+    }
+}

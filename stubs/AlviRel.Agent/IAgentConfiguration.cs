@@ -1,0 +1,8 @@
+// Stands in for AlviRel.Agent.IAgentConfiguration.
+namespace AlviRel.Agent
+{
+    public interface IAgentConfiguration
+    {
+        string CollectorURL { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for Plugin.BLE.Abstractions.Contracts.BluetoothState.
+namespace Plugin.BLE.Abstractions.Contracts
+{
+    public enum BluetoothState
+    {
+        On,
+        Off
+    }
+}

@@ -1,0 +1,7 @@
+// Stands in for Plugin.BLE.Abstractions.EventArgs.DeviceErrorEventArgs.
+namespace Plugin.BLE.Abstractions.EventArgs
+{
+    public class DeviceErrorEventArgs : DeviceEventArgs
+    {
+    }
+}

@@ -1,0 +1,232 @@
+// Stands in for Prism.Forms' PageNavigationService: creates the registered pages, sets their view models
+// from the container, pushes or pops them and calls the navigation hooks of pages and view models.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Prism.Common;
+using Prism.Ioc;
+using Xamarin.Forms;
+
+namespace Prism.Navigation
+{
+    internal class PageNavigationService : INavigationService
+    {
+        private readonly IContainerProvider _container;
+
+        public PageNavigationService(IContainerProvider container)
+        {
+            _container = container;
+        }
+
+        public async Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters = null, bool? useModalNavigation = null, bool animated = true)
+        {
+            try
+            {
+                parameters = parameters ?? new NavigationParameters();
+                var application = Application.Current;
+                var oldMainPage = application.MainPage;
+                var fromPage = PageUtilities.GetCurrentPage(oldMainPage);
+                var absolute = name.StartsWith("/") || oldMainPage == null;
+                var oldPages = absolute && oldMainPage != null ? StackOf(oldMainPage) : new List<Page>();
+                var pages = new List<Page>();
+                var current = absolute ? null : fromPage;
+                foreach (var segment in name.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    var page = CreatePage(segment);
+                    foreach (var target in Targets(page).OfType<INavigatingAware>())
+                    {
+                        target.OnNavigatingTo(parameters);
+                    }
+                    if (current == null)
+                    {
+                        while (oldMainPage != null && oldMainPage.Navigation.ModalStack.Count > 0)
+                        {
+                            await oldMainPage.Navigation.PopModalAsync(false);
+                        }
+                        application.MainPage = page;
+                    }
+                    else if (current is NavigationPage navigationPage && navigationPage.CurrentPage == null)
+                    {
+                        await navigationPage.PushAsync(page, false);
+                    }
+                    else if (page is NavigationPage || (useModalNavigation ?? !(current.Parent is NavigationPage)))
+                    {
+                        await current.Navigation.PushModalAsync(page, animated);
+                    }
+                    else if (current.Parent is NavigationPage)
+                    {
+                        await current.Navigation.PushAsync(page, animated);
+                    }
+                    else
+                    {
+                        throw new InvalidOperationException("PushAsync is not supported outside a NavigationPage; use modal navigation.");
+                    }
+                    pages.Add(page);
+                    current = page;
+                }
+                if (fromPage != null)
+                {
+                    NavigatedFrom(fromPage, parameters);
+                }
+                oldPages.ForEach(Destroy);
+                foreach (var page in pages)
+                {
+                    await NavigatedTo(page, parameters);
+                }
+                return new NavigationResult(null);
+            }
+            catch (Exception ex)
+            {
+                return new NavigationResult(ex);
+            }
+        }
+
+        public async Task<INavigationResult> GoBackAsync(INavigationParameters parameters = null, bool? useModalNavigation = null, bool animated = true)
+        {
+            try
+            {
+                parameters = parameters ?? new NavigationParameters();
+                var mainPage = Application.Current.MainPage;
+                var page = PageUtilities.GetCurrentPage(mainPage);
+                var navigationPage = page?.Parent as NavigationPage;
+                List<Page> removed;
+                if (useModalNavigation ?? !(navigationPage != null && navigationPage.Navigation.NavigationStack.Count > 1))
+                {
+                    if (mainPage.Navigation.ModalStack.Count == 0)
+                    {
+                        throw new InvalidOperationException("There is no page to go back to.");
+                    }
+                    removed = StackOf(mainPage.Navigation.ModalStack.Last());
+                    await mainPage.Navigation.PopModalAsync(animated);
+                }
+                else
+                {
+                    removed = new List<Page> { page };
+                    await navigationPage.PopAsync(animated);
+                }
+                NavigatedFrom(page, parameters);
+                await NavigatedTo(PageUtilities.GetCurrentPage(mainPage), parameters);
+                removed.ForEach(Destroy);
+                return new NavigationResult(null);
+            }
+            catch (Exception ex)
+            {
+                return new NavigationResult(ex);
+            }
+        }
+
+        public async Task<INavigationResult> GoBackToRootAsync(INavigationParameters parameters = null)
+        {
+            try
+            {
+                parameters = parameters ?? new NavigationParameters();
+                var page = PageUtilities.GetCurrentPage(Application.Current.MainPage);
+                if (!(page?.Parent is NavigationPage navigationPage))
+                {
+                    throw new InvalidOperationException("The current page is not in a NavigationPage.");
+                }
+                var removed = navigationPage.Navigation.NavigationStack.Skip(1).ToList();
+                await navigationPage.PopToRootAsync(false);
+                NavigatedFrom(page, parameters);
+                await NavigatedTo(navigationPage.RootPage, parameters);
+                removed.ForEach(Destroy);
+                return new NavigationResult(null);
+            }
+            catch (Exception ex)
+            {
+                return new NavigationResult(ex);
+            }
+        }
+
+        public string GetNavigationUriPath()
+        {
+            var mainPage = Application.Current.MainPage;
+            if (mainPage == null)
+            {
+                return "/";
+            }
+            var pages = StackOf(mainPage);
+            return "/" + string.Join("/", pages.Select(p => PageNavigationRegistry.GetName(p.GetType())));
+        }
+
+        private Page CreatePage(string segment)
+        {
+            var (viewType, viewModelType) = PageNavigationRegistry.Get(segment);
+            var page = (Page)_container.Resolve(viewType);
+            if (viewModelType != null)
+            {
+                page.BindingContext = _container.Resolve(viewModelType);
+            }
+            return page;
+        }
+
+        /// <summary>The page, the pages a NavigationPage holds, then the modal pages above, in order.</summary>
+        private static List<Page> StackOf(Page page)
+        {
+            var pages = new List<Page> { page };
+            if (page is NavigationPage navigationPage)
+            {
+                pages.AddRange(navigationPage.Navigation.NavigationStack);
+            }
+            if (page.Parent is Application)
+            {
+                foreach (var modal in page.Navigation.ModalStack)
+                {
+                    pages.AddRange(StackOf(modal));
+                }
+            }
+            return pages;
+        }
+
+        private static IEnumerable<object> Targets(Page page)
+        {
+            yield return page;
+            if (page.BindingContext != null && !ReferenceEquals(page.BindingContext, page))
+            {
+                yield return page.BindingContext;
+            }
+        }
+
+        private static void NavigatedFrom(Page page, INavigationParameters parameters)
+        {
+            foreach (var target in Targets(page).OfType<INavigatedAware>())
+            {
+                target.OnNavigatedFrom(parameters);
+            }
+        }
+
+        private static async Task NavigatedTo(Page page, INavigationParameters parameters)
+        {
+            foreach (var target in Targets(page).ToList())
+            {
+                (target as INavigatedAware)?.OnNavigatedTo(parameters);
+                if (target is INavigatedAwareAsync asyncTarget)
+                {
+                    await asyncTarget.OnNavigatedToAsync(parameters);
+                }
+            }
+        }
+
+        private static void Destroy(Page page)
+        {
+            foreach (var target in Targets(page).OfType<IDestructible>())
+            {
+                target.Destroy();
+            }
+            page.BindingContext = null;
+        }
+
+        private sealed class NavigationResult : INavigationResult
+        {
+            public NavigationResult(Exception exception)
+            {
+                Exception = exception;
+            }
+
+            public bool Success => Exception == null;
+
+            public Exception Exception { get; }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stands in for Xamarin.Essentials.PermissionException.
+using System;
+
+namespace Xamarin.Essentials
+{
+    public class PermissionException : UnauthorizedAccessException
+    {
+        public PermissionException(string message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for Xamarin.Essentials.PermissionStatus.
+namespace Xamarin.Essentials
+{
+    public enum PermissionStatus
+    {
+        Unknown,
+        Denied,
+        Granted
+    }
+}
