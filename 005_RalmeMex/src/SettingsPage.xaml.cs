@@ -121,7 +121,7 @@ namespace RalmeMex
                     {
                         // If several stored devices match the saved family name, the last one
                         // wins; if none match, the previous selection stays.
-                        foreach (var item in MGMDatabase.DbConnection.Table<BluetoothDevices>().ToList())
+                        foreach (var item in MGMDatabase.DbConnection.Table<Entities.BluetoothDevices>().ToList())
                         {
                             if (Settings.BluetoothDevice == item.FamilyName.ToString())
                             {

@@ -4,7 +4,9 @@ using RalmeMex.Interfaces;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.ViewModels;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 #pragma warning disable CS1591 // Missing XML comment for publicly visible type or member
 

@@ -239,11 +239,11 @@ namespace RalmeMex.BluetoothDevices
                 // reading such as "-4.5C" therefore parses the same on phones set to a
                 // comma-decimal culture. Text that still holds other characters after the "C" is
                 // removed makes decimal.Parse throw.
-                bluetoothValue = RalmeMex.Common.TemperatureConversionHelper.CelsiusToFahrenheit(decimal.Parse(bluetoothValue.Replace("C", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, this.defaultCulture)) + "F";
+                bluetoothValue = TemperatureConversionHelper.CelsiusToFahrenheit(decimal.Parse(bluetoothValue.Replace("C", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, this.defaultCulture)) + "F";
             }
             else if (bluetoothValue.Contains("F") && Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Celsius)
             {
-                bluetoothValue = RalmeMex.Common.TemperatureConversionHelper.FahrenheitToCelsius(decimal.Parse(bluetoothValue.Replace("F", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, this.defaultCulture)) + "C";
+                bluetoothValue = TemperatureConversionHelper.FahrenheitToCelsius(decimal.Parse(bluetoothValue.Replace("F", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, this.defaultCulture)) + "C";
             }
             
             // This check runs after the unit step. A reading containing "Invalid" is still raised

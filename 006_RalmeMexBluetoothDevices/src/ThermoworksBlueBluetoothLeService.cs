@@ -12,6 +12,7 @@ using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.BluetoothDevices
 {

@@ -51,9 +51,28 @@ namespace RalmeMex.Common
 
         public static NetworkModes ManualNetworkModes { get; set; }
 
-        public static bool IsAppOfflineMoreThanTweleveHours { get; set; }
+        /// <summary>
+        /// True while the app is offline and its last checklist update from the server is more
+        /// than twelve hours old.
+        /// </summary>
+        public static bool IsAppOfflineMoreThanTweleveHours
+        {
+            get => (AppConnectivityState == NetworkStates.Disconnected || AppConnectivityState == NetworkStates.HardOffline)
+                && WasAppOfflineMoreThanTweleveHours;
+        }
 
-        public static bool WasAppOfflineMoreThanTweleveHours { get; set; }
+        /// <summary>
+        /// True when the last checklist update from the server is more than twelve hours old, as
+        /// after a long offline stretch; false when no update time is kept.
+        /// </summary>
+        public static bool WasAppOfflineMoreThanTweleveHours
+        {
+            get
+            {
+                DateTime? lastUpdate = Core.Settings.LastListUpdateCheckListServiceMetaDataCheck;
+                return lastUpdate.HasValue && DateTime.UtcNow - lastUpdate.Value.ToUniversalTime() > TimeSpan.FromHours(12);
+            }
+        }
 
         public static string SelectedLanguageCode { get; set; } = "en-US";
 

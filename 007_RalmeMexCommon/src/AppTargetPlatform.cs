@@ -1,11 +1,11 @@
 namespace RalmeMex.Common
 {
     /// <summary>
-    /// None is 0, so an unset platform reads as None.
+    /// Unknown is 0, so an unset platform reads as Unknown.
     /// </summary>
     public enum AppTargetPlatform
     {
-        None,
+        Unknown,
         iOS,
         Android
     }

@@ -3,6 +3,8 @@ namespace RalmeMex.Common
     /// <summary>
     /// Members have implicit values from 0 in declaration order, so inserting one in the middle
     /// shifts every value after it.
+    /// TimeOut, Failed, LoginFailed, LoginSucceeded and InProgress are other names for Timeout,
+    /// Unauthorized, Unauthorized, Success and Processing.
     /// </summary>
     public enum AuthenticationStatus
     {
@@ -12,6 +14,13 @@ namespace RalmeMex.Common
         Error,
         Processing,
         SetupRequired,
-        forceupdrage
+        forceupdrage,
+        PasswordReset,
+        UnauthorisedJalvavia,
+        TimeOut = Timeout,
+        Failed = Unauthorized,
+        LoginFailed = Unauthorized,
+        LoginSucceeded = Success,
+        InProgress = Processing
     }
 }

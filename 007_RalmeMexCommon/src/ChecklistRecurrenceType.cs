@@ -2,7 +2,9 @@ namespace RalmeMex.Common
 {
     /// <summary>
     /// The numbers are explicit and stored with checklists. Each master type is odd and its
-    /// instance type is the next even value, for example 1 and 2 or 3 and 4.
+    /// instance type is the next even value, for example 1 and 2 or 3 and 4. The schedule kinds from
+    /// 10 on are not master or instance types. The names after them are other names for the types
+    /// above: the mapper names and the interval names that the header codes use.
     /// </summary>
     public enum ChecklistRecurrenceType
     {
@@ -15,6 +17,27 @@ namespace RalmeMex.Common
         CompliantAutoRecurringInstance =6,
         MinimalRequiredRecurringMaster = 7,
         MinimalRequiredRecurringInstance = 8,
-        Adhoc = 9
+        Adhoc = 9,
+        Daily = 10,
+        Monthly = 11,
+        RecurringMonthly = 12,
+        AllDayRecurring = 13,
+        RepeatingHourly = 14,
+        RepeatingDaily = 15,
+        ByDayOfWeek = 16,
+        MonthlyByWeekNumberAndDayOfWeek = 17,
+        AutoRecurring = AutoRecurringMaster,
+        ChecklistRecurrenceTypeAutoRecurringInstance = AutoRecurringInstance,
+        ScheduleRecurring = ScheduledRecurringMaster,
+        ScheduleRecurringInstance = ScheduledRecurringInstance,
+        CompliantAutoRecurring = CompliantAutoRecurringMaster,
+        MinimumRequiredRecurring = MinimalRequiredRecurringMaster,
+        MinimumRequiredRecurringInstance = MinimalRequiredRecurringInstance,
+        ScheduleRecurringtoAdhocChecklist = Adhoc,
+        Hourly = AutoRecurringMaster,
+        EveryFourHours = ScheduledRecurringMaster,
+        EveryTwoHours = CompliantAutoRecurringMaster,
+        EveryThreeHours = MinimalRequiredRecurringMaster,
+        AlwaysActive = Adhoc
     }
 }

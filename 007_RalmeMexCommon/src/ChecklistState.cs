@@ -7,6 +7,11 @@ namespace RalmeMex.Common
     {
         Completed = 1,
         NotCompleted = 2,
-        PartiallyCompleted = 3
+        PartiallyCompleted = 3,
+        New = 4,
+        CompletedOutOfOrder = 5,
+        Submitted = 6,
+        AutoSubmitted = 7,
+        ManuallySubmitted = 8
     }
 }

@@ -2,12 +2,13 @@ namespace RalmeMex.Common
 {
     /// <summary>
     /// The values do not run in order: NonCompliant is 26, and InComplianceOutOfPreferedRange (96)
-    /// equals 32 + 64, the Low and High values added together. Do not renumber them.
+    /// equals 32 + 64, the Low and High values added together. Do not renumber them. The
+    /// members from 100 on have no bit meaning.
     /// </summary>
     public enum ComplianceEnum
     {
         NotAnswered = 0,
-        InCompliance = 1,
+        Compliant = 1,
         OutOfCompliance = 2,
         NonCompliant = 26,
         InComplianceInPreferedRange = 5,
@@ -15,6 +16,54 @@ namespace RalmeMex.Common
         OutOfComplianceHigh = 18,
         InComplianceOutOfPreferedLow = 32,
         InComplianceOutOfPreferedHigh = 64,
-        InComplianceOutOfPreferedRange = 96
+        InComplianceOutOfPreferedRange = 96,
+        Acceptable = 100,
+        BluetoothThermometer_NonCompliance_ManualOverride = 101,
+        Both = 102,
+        COMPLIANCE_NO = 103,
+        COMPLIANCE_YES = 104,
+        Caution = 105,
+        Colour_Blue = 106,
+        Compliance = 107,
+        CompliantHigh = 108,
+        CompliantHighLow = 109,
+        CompliantLow = 110,
+        CompliantManualOverride = 111,
+        Critical = 112,
+        CriticalControlPoint_Red = 113,
+        Critical_Orange = 114,
+        ExceedsWithHandSanitizer = 115,
+        FirstEntry = 116,
+        FoodExcessiveHigh = 117,
+        FoodExcessiveLow = 118,
+        FoodTooHigh = 119,
+        FoodTooLow = 120,
+        GreenPreferred = 121,
+        High = 122,
+        Information = 123,
+        Low = 124,
+        NA = 125,
+        N_A = 126,
+        Neither = 127,
+        No = 128,
+        NoHandSanitizer = 129,
+        NonCompliance = 130,
+        NonCompliance_ManualOverride = 131,
+        None = 132,
+        Offline_Compliance = 133,
+        Other = 134,
+        Preferred = 135,
+        PreferredLow = 136,
+        PreferredMisMatch = 137,
+        Preferred_Yellow = 138,
+        RedTooHigh = 139,
+        RedTooLow = 140,
+        Requirement_Green = 141,
+        Undetermined = 142,
+        Warning = 143,
+        WithHandSanitizer = 144,
+        YellowTooHigh = 145,
+        YellowTooLow = 146,
+        Yes = 147
     }
 }

@@ -1,11 +1,11 @@
 namespace RalmeMex.Common
 {
     /// <summary>
-    /// Compliant is 1 and NotCompliant is 2; the default 0 matches neither.
+    /// Compliant is 1 and Noncompliant is 2; the default 0 matches neither.
     /// </summary>
     public enum ComplianceStatus
     {
         Compliant =1,
-        NotCompliant =2
+        Noncompliant =2
     }
 }

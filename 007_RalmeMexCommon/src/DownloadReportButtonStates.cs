@@ -1,11 +1,11 @@
 namespace RalmeMex.Common
 {
     /// <summary>
-    /// Downloading is 0, so a default value reads as Downloading.
+    /// InProgress is 0, so a default value reads as InProgress.
     /// </summary>
     public enum DownloadReportButtonStates
     {
-        Downloading = 0,
+        InProgress = 0,
         Enabled,
         Disabled
     }

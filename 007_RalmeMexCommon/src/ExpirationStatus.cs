@@ -4,6 +4,7 @@ namespace RalmeMex.Common {
     /// </summary>
     public enum ExpirationStatus {
         Expired = 1, 
-        NotExpired = 2
+        NotExpired = 2,
+        ExpiredSubmitted = 3
     }
 }

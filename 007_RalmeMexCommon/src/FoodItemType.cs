@@ -4,9 +4,11 @@ namespace RalmeMex.Common {
     /// JSON.
     /// </summary>
     public enum FoodItemType {
-        Cold = 1, 
+        ColdHolding = 1, 
         Cooling = 2, 
-        Hot = 3, 
-        Cooking = 4
+        HotHolding = 3, 
+        Cooking = 4,
+        Cold_Holding = 5,
+        Hot_Holding = 6
     }
 }

@@ -7,6 +7,6 @@ namespace RalmeMex.Common
     /// </summary>
     public enum HomeNavigation
     {
-        Checklists, PrepnPrint, LobsterInk, CorrectiveAction, FoodServiceIntel
+        Checklists, PNP, LobsterInk, CorrectiveAction, FoodServiceIntel
     }
 }

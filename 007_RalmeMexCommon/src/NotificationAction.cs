@@ -4,6 +4,7 @@ namespace RalmeMex.Common {
     /// </summary>
     public enum NotificationAction {
         Read = 1, 
-        Delete = 2
+        Delete = 2,
+        Opened = 3
     }
 }

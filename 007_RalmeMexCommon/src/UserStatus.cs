@@ -8,6 +8,8 @@ namespace RalmeMex.Common
         ACTIVE = 0,
         STAGED = 1,
         DEPROVISIONED = 2,
-        PROVISIONED = 3
+        PROVISIONED = 3,
+        Inactive = 4,
+        Incomplete = 5
     }
 }

@@ -61,7 +61,7 @@ namespace RalmeMex.DataServices
                     .WithTrackingIndicator("R1040")
                     .WithConnectivityPrecheck()
                     .ExecuteAsync();
-                if (!templates.IsSuccess || templates.ResultObject == null)
+                if (!templates.RestCallSucceeded || templates.ResultObject == null)
                 {
                     return false;
                 }
@@ -73,7 +73,7 @@ namespace RalmeMex.DataServices
                         .WithTrackingIndicator("R1041")
                         .WithConnectivityPrecheck()
                         .ExecuteAsync();
-                    if (deleted.IsSuccess && deleted.ResultObject?.InstanceIdentifier != null && deleted.ResultObject.InstanceIdentifier.Count > 0)
+                    if (deleted.RestCallSucceeded && deleted.ResultObject?.InstanceIdentifier != null && deleted.ResultObject.InstanceIdentifier.Count > 0)
                     {
                         DbHelper.DeleteChecklistDetails(deleted.ResultObject);
                     }
@@ -108,7 +108,7 @@ namespace RalmeMex.DataServices
                     .WithTrackingIndicator("R1042")
                     .WithConnectivityPrecheck()
                     .ExecuteAsync();
-                if (!result.IsSuccess || result.ResultObject == null)
+                if (!result.RestCallSucceeded || result.ResultObject == null)
                 {
                     return;
                 }
@@ -167,7 +167,6 @@ namespace RalmeMex.DataServices
                             AreaName = checklist.ListAreaName,
                             InstanceIdentifier = instanceIdentifier,
                             AssociatedMasterIdentifier = checklist.AssociatedMasterChecklistIdentifier,
-                            RecurranceType = checklist.ChecklistRecurranceType,
                             ExpiryAlertOrdinal = template.ExpiryAlertOrdinal,
                             IsActive = !shown.Contains(instanceIdentifier + "/" + template.ExpiryAlertOrdinal)
                         });
@@ -197,7 +196,7 @@ namespace RalmeMex.DataServices
                     .WithTrackingIndicator("R1043")
                     .WithConnectivityPrecheck()
                     .ExecuteAsync();
-                if (result.IsSuccess && result.ResultObject != null)
+                if (result.RestCallSucceeded && result.ResultObject != null)
                 {
                     DbHelper.SaveChildDetails(result.ResultObject);
                 }

@@ -15,6 +15,7 @@ namespace RalmeMex.DataServices
     using System.Linq;
     using RalmeMex.Common.Core;
     using Checklist = RalmeMex.Entities.Checklist;
+    using ChecklistRecurrenceType = RalmeMex.Common.ChecklistRecurrenceType;
 
     public class ChecklistHeaderModelGenerator : IChecklistHeaderModelGenerator
     {

@@ -59,7 +59,7 @@ namespace RalmeMex.DataServices
                     // The call is made with no authorization, since it runs before a user has
                     // signed in.
                     await Rest.Post<List<CompanyBrandLoginModel>, CompanyBrandLoginReqModel>(address: address.ToString(), requestObject: request)
-                            .WithTrackingIndicator("R1115").WithAuthorizationType(RestServices.RestBuilder.CallAuthorizationType.None)
+                            .WithTrackingIndicator("R1115").WithAuthorizationType(RestBuilder.CallAuthorizationType.None)
                             .WithSuccessAction(result =>
                             {
                                 companyBrandLoginModel = result.ResultObject;

@@ -7,7 +7,6 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Enum.Extensions;
 using Bratero.CustomerAuditApplication.Model;
-using Bratero.FoodSafety.Common;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.Common.Helpers;
@@ -27,6 +26,8 @@ using ExpirationStatus = RalmeMex.Common.ExpirationStatus;
 using MasterChecklistRecurrenceType = RalmeMex.Common.ChecklistRecurrenceType;
 using SubmissionStatus = RalmeMex.Common.SubmissionStatus;
 using Department = RalmeMex.Models.Department;
+using FoodItem = RalmeMex.Models.FoodItem;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.DataServices
 {
@@ -864,10 +865,10 @@ namespace RalmeMex.DataServices
                 // "no product available" text in its place.
                 var defaultFoodName = foodItem != null && foodItem.Id == FoodItem.DefaultFoodItemIDForPictorial ? AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE") : null;
 
-                if ((question.QuestionType == ChecklistBuilderType.AUTOADVANCE_TEMPERATURE || question.QuestionType == ChecklistBuilderType.TEMPERATURE)
+                if ((question.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature || question.QuestionType == ChecklistQuestionType.Temperature)
                      && decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out decimal decimalResult))
                 {
-                    text = CommonUtility.FormatTemperature(text);
+                    text = CommonUtility.FormatTemperature(text, CultureInfo.InvariantCulture);
                 }
 
                 string title = _translationDataService.UpdateChecklistTitle(checklist.NameTextId, option?.ResponseTextId, text, foodItem?.FoodItemTextId, defaultFoodName, type: question.QuestionType, workFlowId: checklist.WorkFlowId, batchNumber: checklist.BatchNumber, batchQuantity: checklist.BatchQuantity, foodItemId: checklist.FoodItemId, rtmDetailId: checklist.RtmDetailId);

@@ -57,7 +57,7 @@ namespace RalmeMex.DataServices
         /// </summary>
         /// <param name="existingConfiguration">The existing configuration.</param>
         /// <returns></returns>
-        public async Task<DeviceConfiguration> GetAllDeviceConfigurationFromServerAsync(string identifier, DeviceConfiguration existingConfiguration, bool isDeviceId = true)
+        public async Task<DeviceConfiguration> GetAllDeviceConfigurationFromServerAsync(string identifier, DeviceConfiguration existingConfiguration = null, bool isDeviceId = true)
         {
             // Check token
             if (_container != null && string.IsNullOrEmpty(await _container.Resolve<ISessionManager>().GetToken()))

@@ -4,6 +4,7 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
 using static RalmeMex.Common.AppConfig;
 using RalmeMex.Interfaces.Services;
+using DeviceLocationCheck = Bratero.CustomerAuditApplication.SharedModels.API.DeviceLocationCheck;
 
 namespace RalmeMex.DataServices
 {

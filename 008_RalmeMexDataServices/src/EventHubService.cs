@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using AlviRel.Agent;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Enum;
-using Bratero.CustomerAuditApplication.Extensions.App;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.Model;
 using Bratero.CustomerAuditApplication.RestServices;

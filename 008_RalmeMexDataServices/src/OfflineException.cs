@@ -7,7 +7,7 @@ namespace RalmeMex.DataServices
     /// </summary>
     public class OfflineException : Exception
     {
-        public OfflineException(string message, Exception innerException) : base(message, innerException)
+        public OfflineException(string message, Exception innerException = null) : base(message, innerException)
         {
         }
     }

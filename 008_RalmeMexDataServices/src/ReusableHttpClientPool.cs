@@ -1,7 +1,6 @@
 using System.Net.Http;
 using RalmeMex.Interfaces.Services;
 using System.Collections.Generic;
-using Bratero.CustomerAuditApplication.Helpers;
 using Bratero.CustomerAuditApplication;
 
 namespace RalmeMex.DataServices

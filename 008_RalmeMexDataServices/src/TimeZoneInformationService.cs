@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication.RestServices;
-using Bratero.CustomerAuditApplication.Core;
 using RalmeMex.Common;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.DataServices.Repositories;

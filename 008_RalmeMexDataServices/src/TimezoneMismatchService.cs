@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication.RestServices;
-using Bratero.CustomerAuditApplication.Core;
 using RalmeMex.Common;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.Services;

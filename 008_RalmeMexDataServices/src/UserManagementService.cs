@@ -1,5 +1,6 @@
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
+using RalmeMex.Common;
 using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;

@@ -1,12 +1,10 @@
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Model;
 using Bratero.CustomerAuditApplication.RestServices;
-using Bratero.CustomerAuditApplication.Restservices;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Helpers;
-using RalmeMex.DataServices.Models;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
@@ -30,6 +28,7 @@ using Checklist = RalmeMex.Models.Checklist;
 using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using BatchWorkflow = RalmeMex.Models.BatchWorkflow;
 using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using WorkflowFoodItem = RalmeMex.Entities.WorkflowFoodItem;
 
 namespace RalmeMex.DataServices
 {
@@ -537,7 +536,7 @@ namespace RalmeMex.DataServices
                 var childFoodItem = MGMDatabase.DbConnection.Query<BatchChildFoodItem>(sqlQueryBuilder.ToString(), itemType ?? string.Empty)?.FirstOrDefault();
 
                 var dbTemplteLst = MGMDatabase.DbConnection.Query<ChecklistTemplate>("select * from checklisttemplate where FoodItemId > 0 and WorkFlowId > 0 and BatchNumber > 0") ?? null;
-                var hisTemplateLst = Application.Current.Properties.ContainsKey(AppConstants.ChecklistHistoryWithIds2) ? JsonConvert.DeserializeObject<List<RalmeMex.Entities.Checklist>>(Convert.ToString(Application.Current.Properties[AppConstants.ChecklistHistoryWithIds2])) : null;
+                var hisTemplateLst = Application.Current.Properties.ContainsKey("ChecklistHistoryWithIds2") ? JsonConvert.DeserializeObject<List<RalmeMex.Entities.Checklist>>(Convert.ToString(Application.Current.Properties["ChecklistHistoryWithIds2"])) : null;
 
                 // The next step is skipped if a template or a history entry already exists for the
                 // same workflow, batch, food item and next SortOrder. This keeps repeated runs
@@ -762,7 +761,7 @@ namespace RalmeMex.DataServices
                     // second trigger.
                     checklist.IsAssociateWorkflowTriggered = true;
 
-                    _checklistStorageService.Upsert(checklist, saveMappings: false);
+                    _checklistStorageService.Upsert(checklist, saveRelatedModels: false);
                 })
                 .WithExceptionAction(resError =>
                 {
@@ -1044,7 +1043,7 @@ namespace RalmeMex.DataServices
                         var checklists = MGMDatabase.DbConnection.Query<RalmeMex.Entities.Checklist>(Checklistquery.ToString(), item.InstanceIdentifier.ToString());
                         if (checklists.IsNullOrCountZero() || (checklists.IsNotNullAndCountNotZero() && !checklists.Any(x => x.AssociatedMasterChecklistIdentifier == item.InstanceIdentifier.ToString())))
                         {
-                            var hisTemplateLst = Application.Current.Properties.ContainsKey(AppConstants.ChecklistHistoryWithIds2) ? JsonConvert.DeserializeObject<List<RalmeMex.Entities.Checklist>>(Convert.ToString(Application.Current.Properties[AppConstants.ChecklistHistoryWithIds2])) : null;
+                            var hisTemplateLst = Application.Current.Properties.ContainsKey("ChecklistHistoryWithIds2") ? JsonConvert.DeserializeObject<List<RalmeMex.Entities.Checklist>>(Convert.ToString(Application.Current.Properties["ChecklistHistoryWithIds2"])) : null;
                             if (hisTemplateLst != null && hisTemplateLst.Any(x => x.AssociatedMasterChecklistIdentifier == item.InstanceIdentifier.ToString()))
                             {
                                 // This return ends the whole scan, not just the current template.

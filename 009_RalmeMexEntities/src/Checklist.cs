@@ -217,12 +217,12 @@ namespace RalmeMex.Entities
         {
             get
             {
-                // Null means unknown. Only the exact enum name of ComplianceStatus.Complaint gives
+                // Null means unknown. Only the exact enum name of ComplianceStatus.Compliant gives
                 // true, and any other text gives false.
                 if (string.IsNullOrEmpty(this.ComplianceStatus))
                     return null;
 
-                if (this.ComplianceStatus == RalmeMex.Common.ComplianceStatus.Complaint.ToString())
+                if (this.ComplianceStatus == RalmeMex.Common.ComplianceStatus.Compliant.ToString())
                 {
                     return true;
 

@@ -631,7 +631,7 @@ namespace RalmeMex.Models
         public AppTargetPlatform CurrentPlatform => (AppTargetPlatform)Enum.Parse(typeof(AppTargetPlatform), Device.RuntimePlatform, true);
 
         [JsonIgnore]
-        public ChecklistRecurrenceType ChecklistRecurranceType { get; set; }
+        public RalmeMex.Common.ChecklistRecurrenceType ChecklistRecurranceType { get; set; }
 
         [JsonIgnore]
         public bool UserInputExist { get; set; }
@@ -658,11 +658,11 @@ namespace RalmeMex.Models
             get
             {
                 // Three states: null when no status was received, and true only for an exact,
-                // case-sensitive match with the Pass member name. Any other text gives false.
+                // case-sensitive match with the Compliant member name. Any other text gives false.
                 if (string.IsNullOrEmpty(ComplianceStatus))
                     return null;
                 else
-                    return ComplianceStatus == RalmeMex.Common.ComplianceStatus.Pass.ToString() ? true : false;
+                    return ComplianceStatus == RalmeMex.Common.ComplianceStatus.Compliant.ToString() ? true : false;
             }
         }
 

@@ -284,7 +284,7 @@ namespace RalmeMex.Models
             {
                 // The permission is a case-insensitive match between the user's role and the
                 // configured print role. Each read overwrites the backing field.
-                if (!string.IsNullOrEmpty(Core.Settings.PnPRole) && Core.Settings.PnPRole.ToLower() == AppConfig.ServiceConfig.PnPRole.ToLower())
+                if (!string.IsNullOrEmpty(Common.Core.Settings.PnPRole) && Common.Core.Settings.PnPRole.ToLower() == AppConfig.ServiceConfig.PnPRole.ToLower())
                 {
                     return _isPrintLabelPermissionAvailble = true;
                 }

@@ -11,6 +11,11 @@ namespace RalmeMex.Models
     public class FoodItem : BindableBase
     {
         /// <summary>
+        /// Id of the "no product available" item that a question offers in place of a product.
+        /// </summary>
+        public const int DefaultFoodItemIDForPictorial = -200;
+
+        /// <summary>
         /// The JSON key "FoodItemKey" maps to Id, while the local Key below is never serialized;
         /// the two are separate values.
         /// </summary>

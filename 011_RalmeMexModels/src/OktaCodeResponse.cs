@@ -43,6 +43,8 @@ namespace RalmeMex.Models
         /// </summary>
         [JsonProperty("_embedded")]
         public OktaEmbeddedUser Embedded { get; set; }
+        [JsonProperty("expiresAt")]
+        public System.DateTimeOffset? ExpiresAt { get; set; }
     }
 
     public class OktaEmbeddedUser

@@ -767,7 +767,7 @@ namespace RalmeMex.ViewModels
                 Login = SelectedUser.Login,
                 OldPassword = _oldPW,
                 NewPassword = SelectedUser.Profile.Password,
-                ECAA_ServiceLocation = Settings.AssignedStoreIdentifier
+                SOLVELIA_ServiceLocation = Settings.AssignedStoreIdentifier
             };
             try
             {

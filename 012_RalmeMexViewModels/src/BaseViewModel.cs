@@ -26,7 +26,6 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Newtonsoft.Json;
 using Plugin.BLE.Abstractions.Contracts;
-using Prism.AppModel;
 using Prism.Commands;
 using Prism.Common;
 using Prism.Ioc;
@@ -228,7 +227,7 @@ namespace RalmeMex.ViewModels
 
                 // This navigation is not awaited, so the busy flag is cleared while it may still
                 // be running.
-                NavigationService?.NavigateAsync("/NavigationPage/LoginWebViewPage", useModalNavigation: false);
+                NavigationService?.NavigateAsync("/NavigationPage/LoginWebViewPage");
             }
             else
             {
@@ -337,7 +336,7 @@ namespace RalmeMex.ViewModels
                         // submitted, so entries are cleaned after they have been sent.
                         MGMDatabase.CleanupDatabaseEntries();
                         // re-download app configuration
-                        _ = await container.Resolve<ISvcConfigRestService>().FetchSvcConfigIfChanged("1");
+                        await container.Resolve<ISvcConfigRestService>().FetchSvcConfigIfChanged("1");
                         // Runs after the configuration fetch, so platform settings are initialised
                         // after the service configuration has been refreshed.
                         _platformSettings.Initialize();

@@ -12,14 +12,9 @@ using RalmeMex.Interfaces.ViewModels;
 using Bratero.CustomerAuditApplication;
 using System.Globalization;
 using System.Threading.Tasks;
-using RalmeMex.Interfaces.Helpers;
-using RalmeMex.Interfaces.ML;
 using Plugin.BLE.Abstractions.Contracts;
-using RalmeMex.Interfaces.ViewModels.PopUps;
-using RalmeMex.Interfaces.IModel;
 using System.Net.Http.Headers;
 using Plugin.BLE.Abstractions.EventArgs;
-using RalmeMex.Helpers;
 using Bratero.CustomerAuditApplication.CommonServices;
 
 namespace RalmeMex.ViewModels

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.ApiModel;
-using Bratero.CustomerAuditApplication.ApiModels;
-using Bratero.CustomerAuditApplication.ApiModels.Request;
 using Bratero.CustomerAuditApplication.Enum;
 using Microsoft.Identity.Client;
 using RalmeMex.Common;
@@ -15,9 +13,7 @@ using RalmeMex.DataServices.Helpers;
 using RalmeMex.Interfaces;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Entities;
-using RalmeMex.Entities.HypercareLogFeatures;
 using RalmeMex.Interfaces.Services;
-using RalmeMex.Interfaces.Services.APICalls;
 using RalmeMex.Models;
 using Newtonsoft.Json;
 using Prism.Navigation;
@@ -25,7 +21,6 @@ using Prism.Services;
 using Xamarin.Forms;
 using SQLite;
 using RalmeMex.Interfaces.ViewModels;
-using static RalmeMex.Common.AppCenterEventLoggingKeys;
 using Prism.Ioc;
 using Checklist = RalmeMex.Models.Checklist;
 using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
@@ -45,10 +40,10 @@ namespace RalmeMex.ViewModels
             // Child questions are restored only when the checklist has at least one
             // AutoResponsePreferredYesNo question. Those auto-answered questions are excluded from
             // the loop themselves.
-            var autorespPrefQuestions = SelectedChecklist.Questions.Where(x => x.QuestionType == PhotoProcessingType.AutoResponsePreferredYesNo.ToString());
+            var autorespPrefQuestions = SelectedChecklist.Questions.Where(x => x.QuestionType == ChecklistQuestionType.AutoResponsePreferredYesNo.ToString());
             if (autorespPrefQuestions?.Count() > 0)
             {
-                foreach (var question in SelectedChecklist.Questions.Where(x => x.QuestionType != PhotoProcessingType.AutoResponsePreferredYesNo.ToString()).ToList())
+                foreach (var question in SelectedChecklist.Questions.Where(x => x.QuestionType != ChecklistQuestionType.AutoResponsePreferredYesNo.ToString()).ToList())
                 {
                     if (question.IsChild)
                     {
@@ -73,7 +68,7 @@ namespace RalmeMex.ViewModels
                             }
                         }
 
-                        else if (question.QuestionType == ComplianceQuestionType.ChoiceYesNo.ToString() || question.QuestionType == ComplianceQuestionType.YesNo.ToString())
+                        else if (question.QuestionType == ChecklistQuestionType.ChoiceYesNo.ToString() || question.QuestionType == ChecklistQuestionType.YesNo.ToString())
                         {
                             if (question.QuestionResponses != null && question.IsAnswered)
                             {
@@ -121,7 +116,7 @@ namespace RalmeMex.ViewModels
             // Returns false only when every question is auto-response (preferred or compliance).
             // An empty question list also returns false, because 0 equals 0. The parameter is not
             // read; SelectedChecklist is.
-            if (SelectedChecklist.Questions.Count(x => x.QuestionType == PhotoProcessingType.AutoResponsePreferredYesNo.ToString() || x.QuestionType == PhotoProcessingType.AutoResponseComplianceYesNo.ToString()) == SelectedChecklist.Questions.Count)
+            if (SelectedChecklist.Questions.Count(x => x.QuestionType == ChecklistQuestionType.AutoResponsePreferredYesNo.ToString() || x.QuestionType == ChecklistQuestionType.AutoResponseComplianceYesNo.ToString()) == SelectedChecklist.Questions.Count)
             {
                 return false;
             }
@@ -155,7 +150,7 @@ namespace RalmeMex.ViewModels
                     {
                         // These free-value types stay editable after answering so the value can
                         // still be changed.
-                        if (question.QuestionType == PhotoProcessingType.TextEntry.ToString() || question.QuestionType == "Numerical Range" || question.QuestionType == "QR Code" || question.QuestionType == PhotoProcessingType.Inventory.ToString())
+                        if (question.QuestionType == ChecklistQuestionType.TextEntry.ToString() || question.QuestionType == "Numerical Range" || question.QuestionType == "QR Code" || question.QuestionType == ChecklistQuestionType.ChemicalInventory.ToString())
                         {
                             question.IsReadOnly = false;
                             return;
@@ -184,7 +179,7 @@ namespace RalmeMex.ViewModels
                     question.LocationEndDate = temp.LocationEndDate;
 
                     // There are questions that have Scheduled Recurring schedule type but they are not server-scheduled questions, and they need to be readonly all the time
-                    if (SelectedChecklist.ScheduleRecurrenceType == SchedularType.ScheduledRecurring.ConvertString() && (!temp.LocationEndDate.HasValue))
+                    if (SelectedChecklist.ScheduleRecurrenceType == ScheduleRecurrenceType.ScheduledRecurring && (!temp.LocationEndDate.HasValue))
                     {
                         question.ChecklistEffectiveDateTime = default;
                     }
@@ -200,7 +195,7 @@ namespace RalmeMex.ViewModels
                     question.LocationActiveFlag = temp.LocationActiveFlag;
                     question.LocationStartDate = temp.LocationStartDate;
                     question.LocationEndDate = temp.LocationEndDate;
-                    if (SelectedChecklist.ScheduleRecurrenceType == SchedularType.ScheduledRecurring.ConvertString() && (!temp.LocationEndDate.HasValue))
+                    if (SelectedChecklist.ScheduleRecurrenceType == ScheduleRecurrenceType.ScheduledRecurring && (!temp.LocationEndDate.HasValue))
                     {
                         question.ChecklistEffectiveDateTime = default;
                     }
@@ -402,7 +397,7 @@ namespace RalmeMex.ViewModels
                 { "question", question }
             };
             _navigationPerformanceMetricsService.SendEvent("ClickHere For Help Tapped", question.Text);
-            await NavigationService.NavigateAsync("QuestionHelpModalDialog", navigationParams, wrapInNavigationPage: false);
+            await NavigationService.NavigateAsync("QuestionHelpModalDialog", navigationParams);
         }
 
         public async Task NavigateToQRScanPage(ChecklistQuestion question)
@@ -412,7 +407,7 @@ namespace RalmeMex.ViewModels
                 { "question", question }
             };
 
-            await NavigationService.NavigateAsync("QRCodeScanPage", navigationParams, wrapInNavigationPage: false);
+            await NavigationService.NavigateAsync("QRCodeScanPage", navigationParams);
         }
 
         public override async void OnNavigatedTo(INavigationParameters parameters)
@@ -518,8 +513,8 @@ namespace RalmeMex.ViewModels
             // This is true only for offline-schedule checklists after the app has been offline
             // more than twelve hours. The repeated checks do not change the result.
             if ((SelectedChecklist != null && SelectedChecklist.ScheduleRecurrenceType != null
-                && SelectedChecklist.ScheduleRecurrenceType == SchedularType.Offline.ConvertString()) && (AppConfig.IsAppOfflineMoreThanTweleveHours &&
-                SelectedChecklist.ScheduleRecurrenceType == SchedularType.Offline.ConvertString() && AppConfig.IsAppOfflineMoreThanTweleveHours))
+                && SelectedChecklist.ScheduleRecurrenceType == ScheduleRecurrenceType.Offline) && (AppConfig.IsAppOfflineMoreThanTweleveHours &&
+                SelectedChecklist.ScheduleRecurrenceType == ScheduleRecurrenceType.Offline && AppConfig.IsAppOfflineMoreThanTweleveHours))
             {
                 var currentTime = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local);
                 SelectedChecklist.SubmittedDeviceTime = currentTime;

@@ -1,6 +1,4 @@
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.ClientServices.Repository.NonSerialized;
-using Bratero.CustomerAuditApplication.V2;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Repositories;
@@ -10,8 +8,6 @@ using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
-using RalmeMex.Models.EntityToModelMapper;
-using RalmeMex.Models.Workflow;
 using Prism.Ioc;
 using System;
 using System.Collections.Generic;
@@ -130,8 +126,8 @@ namespace RalmeMex.ViewModels
         {
             // Only auto-advance temperature questions and compliant temperature questions are
             // checked; the loop stops at the first one whose responses carry a workflow id.
-            foreach (var question in SelectedChecklist.Questions?.Where(q => q.QuestionType == QuestionTypes.AUTO_ADVANCE_TEMPERATURE ||
-             (q.QuestionType == QuestionTypes.TEMPERATURE && q.IsCompliant == true)))
+            foreach (var question in SelectedChecklist.Questions?.Where(q => q.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature ||
+             (q.QuestionType == ChecklistQuestionType.Temperature && q.IsCompliant == true)))
             {     
 
                     if (question != null && question.QuestionResponses.IsNotNullAndCountNotZero())
@@ -139,14 +135,14 @@ namespace RalmeMex.ViewModels
                         SelectedChecklist.IsStarWorkFlow = question.QuestionResponses.Any(f => f.WorkflowId > 0);
 
                         //Batch Parent Workflow
-                        SelectedChecklist.IsBatchParentWorkFlowChecklist = (SelectedChecklist?.WorkflowId > 0 || SelectedChecklist?.WorkflowId != 0 ||
+                        SelectedChecklist.IsBatchParentWorkFlowChecklist = (SelectedChecklist?.WorkFlowId > 0 || SelectedChecklist?.WorkFlowId != 0 ||
                                                                                     SelectedChecklist?.WorkFlowId != null) &&
                                                                                     (SelectedChecklist?.WorkFlowId != 0 || SelectedChecklist?.WorkFlowId > 0)
                                                                                     && ((SelectedChecklist.IsStarWorkFlow &&
                                                                                         SelectedChecklist?.FoodItemId == null || SelectedChecklist.FoodItemId <= 0));
 
                         //Batch Child Workflow
-                        SelectedChecklist.IsBatchChildWorkFlowChecklist = (SelectedChecklist?.WorkflowId > 0 || SelectedChecklist?.WorkflowId != 0 ||
+                        SelectedChecklist.IsBatchChildWorkFlowChecklist = (SelectedChecklist?.WorkFlowId > 0 || SelectedChecklist?.WorkFlowId != 0 ||
                                                                                     SelectedChecklist?.WorkFlowId != null) &&
                                                                                     (SelectedChecklist?.WorkFlowId != 0 || SelectedChecklist?.WorkFlowId > 0)
                                                                                     && ((SelectedChecklist.IsStarWorkFlow && 
@@ -471,7 +467,7 @@ namespace RalmeMex.ViewModels
                 IsTriggerType = individualTriggerResponse
             };
 
-            PerfLogger.EndLog("ChecklistViewModel.CreateNewResponseForDynamicChecklistYesNo", "End CreateNewResponseForDynamicChecklistYesNo",isError:false);
+            PerfLogger.EndLog("ChecklistViewModel.CreateNewResponseForDynamicChecklistYesNo", "End CreateNewResponseForDynamicChecklistYesNo", false);
 
             return response;
         }

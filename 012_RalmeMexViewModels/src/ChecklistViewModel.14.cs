@@ -1,13 +1,10 @@
 using Bratero.CustomerAuditApplication;
 using Prism.Commands;
-using Prism.Events;
 using Prism.Navigation;
 using Bratero.CustomerAuditApplication.Interfaces;
-using Bratero.CustomerAuditApplication.Services;
 using RalmeMex.Common;
 using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
-using RalmeMex.DataServices.RestServices;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;

@@ -1,12 +1,8 @@
 using Acr.UserDialogs;
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.ClientServices.Model;
-using Bratero.CustomerAuditApplication.ClientServices.Socket;
 using Bratero.CustomerAuditApplication.Enum;
-using Bratero.CustomerAuditApplication.Helpers;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Entities;
-using RalmeMex.Entities.Audits;
 using RalmeMex.Interfaces;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
@@ -33,17 +29,14 @@ using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.DataServices;
-using RalmeMex.DataServices.ChecklistQuestionHome;
 using RalmeMex.Common.Core;
 using Prism.Ioc;
 using RalmeMex.Common.Helpers;
-using RalmeMex.Models.Enums;
-using RalmeMex.Models.Checklists;
 using Checklist = RalmeMex.Models.Checklist;
 using RalmeMex.Common;
-using Bratero.CustomerAuditApplication.Services;
 using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using FoodItem = RalmeMex.Models.FoodItem;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.ViewModels
 {
@@ -171,7 +164,7 @@ namespace RalmeMex.ViewModels
 
                     // The fetch runs on a worker thread with ConfigureAwait(false), so every step
                     // after it may run off the UI thread.
-                    Checklist checklist = await Task.Run(async () => await GetChecklist(completeUrl.ToString())).ConfigureAwait(false);
+                    Checklist checklist = await Task.Run(async () => await _checklistService.GetChecklistHistoryByStorageURL(completeUrl.ToString(), null)).ConfigureAwait(false);
                     // The backing field is written first and a null result is swapped for an empty
                     // Checklist, so the rest of the method never sees a null SelectedChecklist.
                     this._selectedChecklist = checklist;

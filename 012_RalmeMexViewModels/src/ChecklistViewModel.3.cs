@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Input;
-using Prism.Events;
 using Prism.Navigation;
 using Xamarin.Forms;
 using RalmeMex.Common;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
-using RalmeMex.Interfaces.Models;
 using RalmeMex.Models;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
@@ -18,7 +16,6 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Prism.Ioc;
 using System.Threading.Tasks;
-using RalmeMex.DataServices.Worker;
 using static RalmeMex.DataServices.DeviceConfigurationsManager;
 using Plugin.BLE.Abstractions.EventArgs;
 using Acr.UserDialogs;
@@ -28,6 +25,7 @@ using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using Checklist = RalmeMex.Models.Checklist;
 using QuestionResponse = RalmeMex.Models.QuestionResponse;
 using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.ViewModels
 {

@@ -3,28 +3,20 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using RalmeMex.BluetoothDevices;
-using RalmeMex.BluetoothDevices.Definition;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices;
-using RalmeMex.DataServices.Core.Exceptions;
-using RalmeMex.DataServices.Exceptions;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.DataServices.Repositories;
-using RalmeMex.DataServices.Services;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using Acr.UserDialogs;
 using Bratero.CustomerAuditApplication;
-using RalmeMex.Common.EventArgs;
 using RalmeMex.Models;
 using Prism.Ioc;
 using System.ComponentModel;
 using Xamarin.Forms;
-using Prism.Events;
-using RalmeMex.Events;
-using Bratero.CustomerAuditApplication.CommonServices.Dtos;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Xamarin.Essentials;
 using RalmeMex.Interfaces;
@@ -284,9 +276,9 @@ namespace RalmeMex.ViewModels
 			{
 				// A compliant answer locks the question except for the types listed here, which
 				// stay editable.
-				if (question.QuestionType != AppearanceType.YesNo.ToString() &&
-					question.QuestionType != AppearanceType.ChoiceYesNo.ToString() &&
-					question.QuestionType != AppearanceType.Choice.ToString() &&
+				if (question.QuestionType != ChecklistQuestionType.YesNo.ToString() &&
+					question.QuestionType != ChecklistQuestionType.ChoiceYesNo.ToString() &&
+					question.QuestionType != ChecklistQuestionType.Choice.ToString() &&
 					question.QuestionType != "Numerical Range" && 
 					question.QuestionType != "Date and Time")
 				{
@@ -299,14 +291,14 @@ namespace RalmeMex.ViewModels
 				question.IsCompliant = false;
 				// Non-compliant answers lock the question. The check below is always true inside
 				// this branch.
-				if ((question.QuestionType == AppearanceType.YesNo.ToString() || question.QuestionType == "Date and Time" || question.QuestionType == AppearanceType.AutoResponsePreferredYesNo.ToString() || question.QuestionType == AppearanceType.Choice.ToString() || question.QuestionType == AppearanceType.AutoResponseComplianceYesNo.ToString()))
+				if ((question.QuestionType == ChecklistQuestionType.YesNo.ToString() || question.QuestionType == "Date and Time" || question.QuestionType == ChecklistQuestionType.AutoResponsePreferredYesNo.ToString() || question.QuestionType == ChecklistQuestionType.Choice.ToString() || question.QuestionType == ChecklistQuestionType.AutoResponseComplianceYesNo.ToString()))
 				{
 					if (question.QuestionType != "Numerical Range")
 					{
 						question.IsReadOnly = true;
 					}
 				}
-				if (question.QuestionType == AppearanceType.ChoiceYesNo.ToString())
+				if (question.QuestionType == ChecklistQuestionType.ChoiceYesNo.ToString())
 				{
 					question.IsChoiceYesNoReadOnly = true;
 				}
@@ -325,7 +317,7 @@ namespace RalmeMex.ViewModels
 						}
 					}
 				}
-				if (question.QuestionType == AppearanceType.YesNo.ToString())
+				if (question.QuestionType == ChecklistQuestionType.YesNo.ToString())
 				{
 					if (question.PhotoRequirement == PhotoRequirement.Required.ToString())
 					{
@@ -387,7 +379,7 @@ namespace RalmeMex.ViewModels
 								// The false argument differs from the call made for the parent
 								// question.
 								SetDefaultJsonIgnoreProperties(question, false);
-								if (((question.QuestionType == AppearanceType.Temperature.ToString() || question.QuestionType == AppearanceType.AutoAdvanceTemperature.ToString()) && question.FoodItems != null) || question.QuestionType == "Oil Monitoring")
+								if (((question.QuestionType == ChecklistQuestionType.Temperature.ToString() || question.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature.ToString()) && question.FoodItems != null) || question.QuestionType == "Oil Monitoring")
 								{
 									question.QuestionResponses?.ForEach(f =>
 									{
@@ -427,7 +419,7 @@ namespace RalmeMex.ViewModels
 			}
 
 			SetDefaultJsonIgnoreProperties(checklistQuestion);
-			if (((checklistQuestion.QuestionType == AppearanceType.Temperature.ToString() || checklistQuestion.QuestionType == AppearanceType.AutoAdvanceTemperature.ToString()) && checklistQuestion.FoodItems != null) || checklistQuestion.QuestionType == "Oil Monitoring")
+			if (((checklistQuestion.QuestionType == ChecklistQuestionType.Temperature.ToString() || checklistQuestion.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature.ToString()) && checklistQuestion.FoodItems != null) || checklistQuestion.QuestionType == "Oil Monitoring")
 			{
 				checklistQuestion.QuestionResponses?.ForEach(f =>
 				{
@@ -544,8 +536,8 @@ namespace RalmeMex.ViewModels
 								{
 									// On quality-control checklists, clearing a temperature
 									// question marks every auto-response question for clearing.
-									if(item.QuestionType == AppearanceType.AutoAdvanceTemperature.ToString() ||
-									item.QuestionType == AppearanceType.Temperature.ToString())
+									if(item.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature.ToString() ||
+									item.QuestionType == ChecklistQuestionType.Temperature.ToString())
 									ClearBestBurgerAutoResponseQuestions();
 								}
 								if (item.IsTriggerQuestion)
@@ -618,7 +610,7 @@ namespace RalmeMex.ViewModels
 			// ClearBestBurgerAutoResponseQuestions, which marks every auto-response question.
 			if (!SelectedChecklist.IsQualityControlChecklist)
 			{
-				var autoresponseQuestions = SelectedChecklist.Questions.Where(c => (c.QuestionType == AppearanceType.AutoResponseComplianceYesNo.ToString() || c.QuestionType == AppearanceType.AutoResponsePreferredYesNo.ToString()) && c.IsQuestionNotAvailable == false && c.IsChild == isChild).ToList();
+				var autoresponseQuestions = SelectedChecklist.Questions.Where(c => (c.QuestionType == ChecklistQuestionType.AutoResponseComplianceYesNo.ToString() || c.QuestionType == ChecklistQuestionType.AutoResponsePreferredYesNo.ToString()) && c.IsQuestionNotAvailable == false && c.IsChild == isChild).ToList();
 				if (autoresponseQuestions.IsNullOrCountZero())
 				{
 					return;
@@ -633,7 +625,7 @@ namespace RalmeMex.ViewModels
 					SelectedChecklist.Questions
 						.Where(
 							q => 
-								(q.QuestionType == AppearanceType.AutoAdvanceTemperature.ToString() || q.QuestionType == AppearanceType.Temperature.ToString() )
+								(q.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature.ToString() || q.QuestionType == ChecklistQuestionType.Temperature.ToString() )
 								&& q.QuestionSort < question.QuestionSort && q.IsQuestionNotAvailable == false && q.IsChild == isChild).ToList();
 					if (currentChecklistQuestions == null || currentChecklistQuestions.Count == 0)
 					{
@@ -677,8 +669,8 @@ namespace RalmeMex.ViewModels
 					{
 						if (SelectedChecklist.IsQualityControlChecklist)
 						{
-							if (item.QuestionType == AppearanceType.AutoAdvanceTemperature.ToString() ||
-								item.QuestionType == AppearanceType.Temperature.ToString())
+							if (item.QuestionType == ChecklistQuestionType.AutoAdvanceTemperature.ToString() ||
+								item.QuestionType == ChecklistQuestionType.Temperature.ToString())
 								ClearBestBurgerAutoResponseQuestions();
 						}
 
@@ -705,7 +697,7 @@ namespace RalmeMex.ViewModels
 		private void ClearBestBurgerAutoResponseQuestions()
 		{
 			// Every auto-response question is marked, whatever its position or child level.
-			var autoresponseQuestions = SelectedChecklist.Questions.Where(x => x.QuestionType == AppearanceType.AutoResponsePreferredYesNo.ToString() || x.QuestionType == AppearanceType.AutoResponseComplianceYesNo.ToString()).ToList();
+			var autoresponseQuestions = SelectedChecklist.Questions.Where(x => x.QuestionType == ChecklistQuestionType.AutoResponsePreferredYesNo.ToString() || x.QuestionType == ChecklistQuestionType.AutoResponseComplianceYesNo.ToString()).ToList();
 
 			foreach (var question in autoresponseQuestions) //get autoresponse questions
 			{

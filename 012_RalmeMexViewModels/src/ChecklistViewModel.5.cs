@@ -138,12 +138,12 @@ namespace RalmeMex.ViewModels
                 // answered and both counts are nonzero.
                 if (tempQuestionsCount >= Convert.ToDouble(prefRangeTemps))
                 {
-                    SetAnswerForYesNoQuestion(question, (int)YesNoAndYesNoAdvisoryOptions.Yes, answered: true, requirePreview: true);
+                    SetAnswerForYesNoQuestion(question, (int)YesNoAndYesNoAdvisoryOptions.Yes, true, true);
                 }
                 else
                 {
 
-                    SetAnswerForYesNoQuestion(question, (int)YesNoAndYesNoAdvisoryOptions.No, answered: true, requirePreview: true);
+                    SetAnswerForYesNoQuestion(question, (int)YesNoAndYesNoAdvisoryOptions.No, true, true);
 
                 }
                 // Auto-answers are locked afterwards unless the question can be cleared.

@@ -105,7 +105,7 @@ namespace RalmeMex.ViewModels
                     this.MarkComplianceFonNonTemperatureTypeQuestions(question, response);
                 }
 
-                if (question.DateAndTimeFormat == (int)DateAndTimeFormat.DateFormat)
+                if (question.DateAndTimeFormat == (int)DateAndTimeFomat.DATEONLY)
                 {
                     question.IsPlaceHolderVisible = false;
                     // If parsing fails, result stays DateTime.MinValue and that date is shown.
@@ -113,13 +113,13 @@ namespace RalmeMex.ViewModels
                     question.DisplayDate = result.ToShortDateString();
                 }
 
-                if (question.DateAndTimeFormat == (int)DateAndTimeFormat.TimeFormat)
+                if (question.DateAndTimeFormat == (int)DateAndTimeFomat.TIMEONLY)
                 {
                     question.IsPlaceHolderVisible = false;
                     question.DisplayTime = lastResponses.ResponseValue;
                 }
 
-                if (question.DateAndTimeFormat == (int)DateAndTimeFormat.DateTimeFormat)
+                if (question.DateAndTimeFormat == (int)DateAndTimeFomat.DATEANDTIME)
                 {
                     question.IsPlaceHolderVisible = false;
                     question.TimePickerPlaceHolder = false;

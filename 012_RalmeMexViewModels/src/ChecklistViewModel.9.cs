@@ -13,12 +13,12 @@ using RalmeMex.Common;
 using Prism.Navigation;
 using Xamarin.Forms;
 using Bratero.CustomerAuditApplication.ClientServices.Interfaces;
-using RalmeMex.BluetoothDevices.Devices.ExternalDevices;
 using Xamarin.Essentials;
 using Prism.Ioc;
 using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using QuestionResponse = RalmeMex.Models.QuestionResponse;
 using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.ViewModels
 {

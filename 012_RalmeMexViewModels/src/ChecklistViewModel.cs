@@ -2,7 +2,6 @@ using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.ApiModel;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
-using RalmeMex.Common.Controls;
 using RalmeMex.Common.Core;
 using RalmeMex.Common.Helpers;
 using RalmeMex.DataServices.Helpers;
@@ -12,7 +11,6 @@ using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using Prism.Commands;
-using Prism.Events;
 using Prism.Ioc;
 using Prism.Navigation;
 using Prism.Services;
@@ -22,6 +20,7 @@ using System.Linq;
 using System.Windows.Input;
 using Plugin.BLE;
 using Xamarin.Forms;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.ViewModels
 {

@@ -27,6 +27,8 @@ using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using CorrectiveAction = RalmeMex.Models.CorrectiveAction;
 using FoodItem = RalmeMex.Models.FoodItem;
 using QuestionResponseOption = RalmeMex.Models.QuestionResponseOption;
+using ChecklistRecurrenceType = RalmeMex.Common.ChecklistRecurrenceType;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.ViewModels
 {
@@ -289,7 +291,7 @@ namespace RalmeMex.ViewModels
             {
                 await _checklistService.DownloadActiveChecklistFromBlobStorage(selectedChecklist);
             }
-            return _checklistInstanceStorageService.FindAndTranslate(selectedChecklist.LocalInstanceId);
+            return _checklistInstanceStorageService.FindAndTranslate(selectedChecklist.LocalInstanceId, true);
         }
 
         private Checklist CreateActiveChecklistFromTemplate(ChecklistHeaderModel selectedChecklist)
@@ -304,7 +306,7 @@ namespace RalmeMex.ViewModels
                 // The instance is stored and then read back, so the caller gets the stored,
                 // translated form rather than the in-memory object.
                 _checklistInstanceStorageService.Upsert(newChecklist);
-                return _checklistInstanceStorageService.FindAndTranslate(newChecklist.InstanceIdentifier.ToString());
+                return _checklistInstanceStorageService.FindAndTranslate(newChecklist.InstanceIdentifier.ToString(), true);
             }
             finally
             {

@@ -3,7 +3,6 @@ using Bratero.CustomerAuditApplication.Enum;
 using RalmeMex.Common;
 using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
-using RalmeMex.Common.Utilities;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.Interfaces;
 using RalmeMex.Interfaces.Services;

@@ -120,7 +120,7 @@ namespace RalmeMex.ViewModels
             {
                 ContactList.Add(new ContactBrateroViewItem
                 {
-                    ContactType = ContactBrateroViewItem.ContactTypeValues.EmailSupport,
+                    ContactType = ContactBrateroViewItem.ContactTypeValues.EMAIL,
                     IconFile = "Contact_mail.png",
                     IsActive = true,
                     Title = AppConfig.Translate.GetValue("CONTACT_TXT_EMAIL_TITLE"),
@@ -136,7 +136,7 @@ namespace RalmeMex.ViewModels
             {
                 ContactList.Add(new ContactBrateroViewItem
                 {
-                    ContactType = ContactBrateroViewItem.ContactTypeValues.PhoneSupport,
+                    ContactType = ContactBrateroViewItem.ContactTypeValues.PHONE,
                     IconFile = "Contact_phone.png",
                     IsActive = true,
                     Title = AppConfig.Translate.GetValue("CONTACT_TXT_PHONE_TITLE"),
@@ -150,7 +150,7 @@ namespace RalmeMex.ViewModels
             {
                 ContactList.Add(new ContactBrateroViewItem
                 {
-                    ContactType = ContactBrateroViewItem.ContactTypeValues.InstoreService,
+                    ContactType = ContactBrateroViewItem.ContactTypeValues.SERVICE,
                     IconFile = "Contact_service.png",
                     IsActive = true,
                     Title = AppConfig.Translate.GetValue("CONTACT_TXT_SERVICE_TITLE"),
@@ -174,7 +174,7 @@ namespace RalmeMex.ViewModels
             {
                 switch (viewitem.ContactType)
                 {
-                    case ContactBrateroViewItem.ContactTypeValues.EmailSupport:
+                    case ContactBrateroViewItem.ContactTypeValues.EMAIL:
                             Utility.APPDLOGSendEvent("Item Selected -", "Contact Us Screen - Message Support");
                             // An empty URL and an offline device both lead to the same offline
                             // notice.
@@ -193,7 +193,7 @@ namespace RalmeMex.ViewModels
                             }
                             break;
 
-                    case ContactBrateroViewItem.ContactTypeValues.InstoreService:
+                    case ContactBrateroViewItem.ContactTypeValues.SERVICE:
                             Utility.APPDLOGSendEvent("Item Selected -", "Contact Us Screen - Request Service");
                             if (!string.IsNullOrEmpty(ServiceRequestUrl) && AppConfig.AppConnectivityState == Bratero.CustomerAuditApplication.Enum.NetworkStates.Online)
                             {
@@ -208,7 +208,7 @@ namespace RalmeMex.ViewModels
                             }          
                            break;
 
-                    case ContactBrateroViewItem.ContactTypeValues.PhoneSupport:
+                    case ContactBrateroViewItem.ContactTypeValues.PHONE:
                         Utility.APPDLOGSendEvent("Item Selected -", "Contact Us Screen - Call Support");
                         try
                         {

@@ -202,13 +202,13 @@ namespace RalmeMex.ViewModels
                         {
                             contentChildren.RemoveBinding(VisualElement.BackgroundProperty);
                             contentChildren.RemoveBinding(VisualElement.BehaviorsProperty);
-                            contentChildren.RemoveBinding(BindingContextProperty);
+                            contentChildren.RemoveBinding(BindableObject.BindingContextProperty);
                             contentChildren.BindingContext = null;
                         }
                         var contentChildrenInGrid = contentpage.FindByName("DailyPendingChecklistsPageTopGrid") as Grid;
                         if (contentChildrenInGrid != null)
                         {
-                            contentChildrenInGrid.RemoveBinding(BindingContextProperty);
+                            contentChildrenInGrid.RemoveBinding(BindableObject.BindingContextProperty);
                             contentChildrenInGrid.RemoveBinding(VisualElement.BackgroundProperty);
                             contentChildrenInGrid.RemoveBinding(VisualElement.StyleProperty);
                             // Walks backwards so removing a child does not shift the indexes still
@@ -221,7 +221,7 @@ namespace RalmeMex.ViewModels
                             contentChildrenInGrid.BindingContext = null;
                         }
                     }
-                    contentpage?.RemoveBinding(BindingContextProperty);
+                    contentpage?.RemoveBinding(BindableObject.BindingContextProperty);
                 }
             }
         }

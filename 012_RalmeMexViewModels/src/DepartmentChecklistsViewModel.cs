@@ -16,7 +16,6 @@ using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using Prism.Commands;
-using Prism.Events;
 using Prism.Ioc;
 using Prism.Navigation;
 using Xamarin.Essentials;

@@ -1,8 +1,6 @@
 using AlviRel.Agent;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.CommonServices.Interfaces;
-using Bratero.CustomerAuditApplication.ModelExtension;
-using Bratero.CustomerAuditApplication.Utilities;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;

@@ -300,18 +300,18 @@ namespace RalmeMex.ViewModels
             IsActivityInProgress = activeProgress;
             try
             {
-                // If any question is answered non-compliantly the status is set to InCompliance.
-                // Otherwise it becomes Complete only when every required question is answered, and
+                // If any question is answered non-compliantly the status is set to Noncompliant.
+                // Otherwise it becomes Compliant only when every required question is answered, and
                 // it is left unchanged when some required question is still open.
                 if (checklistViewModel.SelectedChecklist.Questions.Any(q => q.IsCompliant.HasValue && !q.IsCompliant.Value))
                 {
-                    checklistViewModel.SelectedChecklist.ComplianceStatus = ComplianceStatus.InCompliance.ToString();
+                    checklistViewModel.SelectedChecklist.ComplianceStatus = ComplianceStatus.Noncompliant.ToString();
                 }
                 else if (!checklistViewModel.SelectedChecklist.Questions.Any(q => q.IsCompliant.HasValue && !q.IsCompliant.Value))
                 {
                     if (!checklistViewModel.SelectedChecklist.Questions.Any(q => q.IsRequired && !q.IsAnswered))
                     {
-                        checklistViewModel.SelectedChecklist.ComplianceStatus = ComplianceStatus.Complete.ToString();
+                        checklistViewModel.SelectedChecklist.ComplianceStatus = ComplianceStatus.Compliant.ToString();
                     }
                 }
 

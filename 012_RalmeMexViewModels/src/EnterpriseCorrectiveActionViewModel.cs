@@ -1,10 +1,8 @@
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.Constants;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.DataServices.Helpers;
-using RalmeMex.Interfaces.Data;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
 using Plugin.BLE.Abstractions.Contracts;
@@ -12,7 +10,6 @@ using Xamarin.Forms;
 using System;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Interfaces.Services;
-using RalmeMex.Entities.EDO;
 using Prism.Ioc;
 using Bratero.CustomerAuditApplication.Enum;
 

@@ -1,4 +1,3 @@
-using Bratero.CustomerAuditApplication.Constants;
 using Bratero.CustomerAuditApplication.Enum;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;

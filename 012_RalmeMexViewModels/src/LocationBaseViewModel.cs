@@ -1,5 +1,4 @@
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.Constants;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Enum.Extensions;
 using RalmeMex.Common;

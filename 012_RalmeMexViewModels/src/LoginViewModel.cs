@@ -41,6 +41,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using LocalizedAppConstantLanguage = RalmeMex.Models.LocalizedAppConstantLanguage;
 using Notification = RalmeMex.Models.Notification;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.ViewModels
 {
@@ -1727,7 +1728,7 @@ namespace RalmeMex.ViewModels
                 {
                     if (string.IsNullOrEmpty(Username))
                     {
-                        await authorizationHelper.UpdateUserPassword();
+                        await authorizationHelper.UpdateUserPassword(null);
                         _container.Resolve<ILoggingService>().SendEvent("ClearSession-Called-LoginIfSessionStillValid", "ClearSession-Called", Settings.AppVersion, Settings.UserRole, Settings.AssignedStoreName);
                         _sessionManager?.ClearSession();
                     }
@@ -1750,7 +1751,7 @@ namespace RalmeMex.ViewModels
                     }
                     else
                     {
-                        await authorizationHelper.UpdateUserPassword();
+                        await authorizationHelper.UpdateUserPassword(null);
                         _sessionManager.ClearSession();
                     }
                 }
@@ -1880,7 +1881,7 @@ namespace RalmeMex.ViewModels
                 Settings.Container.Resolve<ISessionManager>().ClearSession();
                 await Task.Run(async () =>
                 {
-                    return Settings.Container.Resolve<IAuthorizationHelper>().UpdateUserPassword();
+                    return Settings.Container.Resolve<IAuthorizationHelper>().UpdateUserPassword(null);
                 });
                 TimerManager.Instance.UnRegisterTimerActivities();
                 Settings.UserLogin = string.Empty;

@@ -1,7 +1,6 @@
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.CommonServices.Interfaces;
 using Bratero.CustomerAuditApplication.Enum;
-using Bratero.CustomerAuditApplication.Helpers;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;

@@ -27,13 +27,13 @@ using System.Linq;
 using RalmeMex.Models;
 using RalmeMex.DataServices;
 using Prism.Ioc;
-using static Bratero.CustomerAuditApplication.Constants.CustomEventLogCategories;
-using AlviRel = AlviRel.Agent.Instrumentation;
+using AlviRel.Agent;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Entities;
 using Bratero.CustomerAuditApplication.ClientServices;
 using Newtonsoft.Json.Linq;
 using ReportItems = RalmeMex.Entities.ReportItems;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.ViewModels
 {
@@ -217,7 +217,7 @@ namespace RalmeMex.ViewModels
                         var serviceConfig = JsonConvert.SerializeObject(AppConfig.ServiceConfig);
                         container.Resolve<ISvcConfigDataService>().InsertOrUpdateSvcConfig(serviceConfig, "1");
                         container.Resolve<ILoginService>().AssignSelectedLanguageConfig("en-US");
-                        NavigationService?.NavigateAsync("/NavigationPage/LoginWebViewPage", animated: false);
+                        NavigationService?.NavigateAsync("/NavigationPage/LoginWebViewPage");
 
                     }
                     else
@@ -226,7 +226,7 @@ namespace RalmeMex.ViewModels
                     }
                     // A new AlviRel session starts, so events after logout are not tied to the
                     // previous user.
-                    AlviRel.StartNextSession();
+                    Instrumentation.StartNextSession();
                     IsActivityInProgress = false;
                 }
                 else
@@ -256,13 +256,13 @@ namespace RalmeMex.ViewModels
                     var serviceConfig = JsonConvert.SerializeObject(AppConfig.ServiceConfig);
                     container.Resolve<ISvcConfigDataService>().InsertOrUpdateSvcConfig(serviceConfig, "1");
                     container.Resolve<ILoginService>().AssignSelectedLanguageConfig("en-US");
-                    NavigationService?.NavigateAsync("/NavigationPage/LoginWebViewPage", animated: false);
+                    NavigationService?.NavigateAsync("/NavigationPage/LoginWebViewPage");
                 }
                 else
                 {
                     await container.Resolve<IViewModelBase>().HandleB2C_JITNAVIGATION();
                 }
-                AlviRel.StartNextSession();
+                Instrumentation.StartNextSession();
                 IsActivityInProgress = false;
 
             }
@@ -327,18 +327,18 @@ namespace RalmeMex.ViewModels
                 if (string.IsNullOrEmpty(parameter))
                     return;
 
-                if (parameter == MorepageEvents.Notifications.ToString())
+                if (parameter == MorepageEvents.Notification.ToString())
                 {
                     _navigationPerformanceMetricsService.SendEvent("MorePage ItemTapped", parameter);
                     await NavigationService.NavigateToMenuDetailPageAsync("NotificationsPage", animated: false);
                 }
-                else if (parameter == MorepageEvents.Dashboard.ToString())
+                else if (parameter == MorepageEvents.UserManagement.ToString())
                 {
                     _navigationPerformanceMetricsService.SendEvent("MorePage ItemTapped", parameter);
                     await NavigationService.NavigateToMenuDetailPageAsync("UserHomePage", animated: false);
 
                 }
-                else if (parameter == MorepageEvents.Setting.ToString())
+                else if (parameter == MorepageEvents.Settings.ToString())
                 {
                     _navigationPerformanceMetricsService.SendEvent("MorePage ItemTapped", parameter);
                     await NavigationService.NavigateToMenuDetailPageAsync("SettingsPage", animated: false);
@@ -348,7 +348,7 @@ namespace RalmeMex.ViewModels
                     _navigationPerformanceMetricsService.SendEvent("MorePage ItemTapped", parameter);
                     await NavigationService.NavigateToMenuDetailPageAsync("AboutPage", animated: false);
                 }
-                else if (parameter == MorepageEvents.ContactBratero.ToString())
+                else if (parameter == MorepageEvents.ContactUs.ToString())
                 {
                     _navigationPerformanceMetricsService.SendEvent("MorePage ItemTapped", parameter);
                     await NavigationService.NavigateToMenuDetailPageAsync("ContactBrateroPage", animated: false);
@@ -433,7 +433,7 @@ namespace RalmeMex.ViewModels
                 if (parameter == HomeNavigation.Checklists.ToString())
                 {
                     _navigationPerformanceMetricsService.SendEvent("Checklists Button Clicked", parameter);
-                    await NavigationService.NavigateAsync("AssociateHomePage", animated: false);
+                    await NavigationService.NavigateAsync("AssociateHomePage");
                 }
                 else if (parameter == HomeNavigation.PNP.ToString())
                 {
@@ -449,14 +449,14 @@ namespace RalmeMex.ViewModels
                     _navigationPerformanceMetricsService.SendEvent("EnterpriseCorrectiveAction Button Clicked", parameter);
                     // Corrective actions and LobsterInk open the same page. Only the navigation
                     // parameter key tells them apart.
-                    await NavigationService.NavigateAsync("EnterpriseCorrectiveActionPage", navigationParameters, animated: false);
+                    await NavigationService.NavigateAsync("EnterpriseCorrectiveActionPage", navigationParameters);
                 }
                 else if (parameter == HomeNavigation.LobsterInk.ToString())
                 {
                     NavigationParameters navigationParameters = new NavigationParameters();
                     navigationParameters.Add("Training", "FromLobsterInk");
                     _navigationPerformanceMetricsService.SendEvent("LobsterInk Button clicked", parameter);
-                    await NavigationService.NavigateAsync("EnterpriseCorrectiveActionPage", navigationParameters, animated: false);
+                    await NavigationService.NavigateAsync("EnterpriseCorrectiveActionPage", navigationParameters);
 
                 }
                 else if (parameter == HomeNavigation.FoodServiceIntel.ToString())
@@ -464,7 +464,7 @@ namespace RalmeMex.ViewModels
                     NavigationParameters navigationParameters = new NavigationParameters();
                     navigationParameters.Add("FoodServiceIntel", "FromFoodServiceIntel");
                     _navigationPerformanceMetricsService.SendEvent("FoodServiceIntel Button clicked", parameter);
-                    await NavigationService.NavigateAsync("FoodServiceIntelligencePage", navigationParameters, animated: false);
+                    await NavigationService.NavigateAsync("FoodServiceIntelligencePage", navigationParameters);
                 }
             }
             catch (Exception ex)

@@ -1,4 +1,3 @@
-using RalmeMex.BluetoothDevices.Values;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

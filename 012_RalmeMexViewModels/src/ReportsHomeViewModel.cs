@@ -6,7 +6,6 @@ using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.RestServices;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
-using RalmeMex.DataServices.Enumerations;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.DataServices.Mappers;
 using RalmeMex.DataServices;
@@ -20,7 +19,6 @@ using Plugin.BLE.Abstractions.Contracts;
 using Prism.Ioc;
 using Prism.Navigation;
 using Prism.Services;
-using Prism.Services.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -263,7 +261,7 @@ namespace RalmeMex.ViewModels
             if (report.ReportType == "DailyPendingChecklist")
             {
                 Device.BeginInvokeOnMainThread(async () =>
-                 await NavigationService.NavigateAsync("DailyPendingChecklistsPage", isNavigationModal: false)
+                 await NavigationService.NavigateAsync("DailyPendingChecklistsPage")
                  );
                 IsActivityInProgress = false;
                 return;
@@ -273,7 +271,7 @@ namespace RalmeMex.ViewModels
                 var navParam = new NavigationParameters();
                 navParam.Add("shouldshowbanner", "yes");
                 Device.BeginInvokeOnMainThread(async () =>
-                    await NavigationService.NavigateAsync("DownloadChecklistReportPage", navParam, isNavigationModal: false)
+                    await NavigationService.NavigateAsync("DownloadChecklistReportPage", navParam)
                 );
                 IsActivityInProgress = false;
                 return;
@@ -329,7 +327,7 @@ namespace RalmeMex.ViewModels
             {
                 allowSingleTapped = allowSingleTapped+1;
                 Device.BeginInvokeOnMainThread(() =>
-                   NavigationService.NavigateAsync("WebViewPage", param, isNavigationModal: false)
+                   NavigationService.NavigateAsync("WebViewPage", param)
                    );
             }
 
@@ -355,7 +353,7 @@ namespace RalmeMex.ViewModels
 
         private async Task NavigateToDepartmentList()
         {
-            await NavigationService.NavigateAsync("DepartmentListPage", isNavigationModal: false);
+            await NavigationService.NavigateAsync("DepartmentListPage");
         }
 
         public bool IsWebviewVisible

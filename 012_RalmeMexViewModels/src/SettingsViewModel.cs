@@ -28,7 +28,7 @@ namespace RalmeMex.ViewModels
         private readonly ILoginService _loginService;
         private List<LocalizedAppConstantLanguage> _languageList;
         private LocalizedAppConstantLanguage _selectedLanguage;
-        private List<Entities.BluetoothDevices> _bluetoothDeviceList;
+        private List<Entities.BluetoothDevices> _bluetoothDevices;
         private Entities.BluetoothDevices _selectedBluetoothDevice;
         private bool _isCelsius;
 
@@ -81,10 +81,10 @@ namespace RalmeMex.ViewModels
             }
         }
 
-        public List<Entities.BluetoothDevices> BluetoothDeviceList
+        public List<Entities.BluetoothDevices> BluetoothDevices
         {
-            get => _bluetoothDeviceList;
-            set => SetProperty(ref _bluetoothDeviceList, value);
+            get => _bluetoothDevices;
+            set => SetProperty(ref _bluetoothDevices, value);
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace RalmeMex.ViewModels
                 _isCelsius = Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Celsius;
                 RaisePropertyChanged(nameof(IsCelsius));
 
-                BluetoothDeviceList = MGMDatabase.DbConnection.Table<Entities.BluetoothDevices>().ToList();
-                _selectedBluetoothDevice = BluetoothDeviceList.FirstOrDefault(x => x.FamilyName == Settings.BluetoothDevice);
+                BluetoothDevices = MGMDatabase.DbConnection.Table<Entities.BluetoothDevices>().ToList();
+                _selectedBluetoothDevice = BluetoothDevices.FirstOrDefault(x => x.FamilyName == Settings.BluetoothDevice);
                 RaisePropertyChanged(nameof(SelectedBluetoothDevice));
 
                 _selectedLanguage = null;

@@ -5,7 +5,6 @@ namespace RalmeMex.ViewModels
     using Bratero.CustomerAuditApplication;
     using RalmeMex.Common;
     using RalmeMex.Common.Core;
-    using RalmeMex.Common.Extensions;
     using RalmeMex.Common.Helpers;
     using RalmeMex.DataServices.Helpers;
     using RalmeMex.Entities;
@@ -28,6 +27,7 @@ namespace RalmeMex.ViewModels
     using System.Windows.Input;
     using Xamarin.Essentials;
     using Xamarin.Forms;
+    using Settings = RalmeMex.Common.Core.Settings;
 
     #endregion
 

@@ -28,6 +28,7 @@ using Prism.Ioc;
 using Prism.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.ViewModels
 {

@@ -9,7 +9,6 @@ using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices;
 using RalmeMex.DataServices.Helpers;
-using RalmeMex.DataServices.Model.Repositories;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Interfaces;
 using RalmeMex.Interfaces.DataLayer;

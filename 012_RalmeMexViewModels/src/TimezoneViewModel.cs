@@ -7,10 +7,8 @@ using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
-using Bratero.CustomerAuditApplication.Timezone;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
-using RalmeMex.Common.Exceptions;
 using RalmeMex.DataServices;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.ViewModels;
@@ -23,8 +21,6 @@ using RalmeMex.DataServices.Repositories;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
 using Newtonsoft.Json;
-using Bratero.CustomerAuditApplication.Exceptions;
-using Bratero.CustomerAuditApplication.Http.Exceptions;
 
 #endregion
 

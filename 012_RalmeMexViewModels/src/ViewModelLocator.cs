@@ -37,6 +37,7 @@ using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Device = Xamarin.Forms.Device;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.ViewModels
 {
@@ -928,7 +929,7 @@ namespace RalmeMex.ViewModels
             }
             else if (Settings.BluetoothDevice == AppConfig.Translate.GetValue("TESTO").ToUpper())
             {
-                var testoBluetoothService = _container.Resolve<TestoBluetoothLeService>();
+                var testoBluetoothService = _container.Resolve<Testo104IrBluetoothLeService>();
                 _container.UseInstance(typeof(IBluetoothLeService), testoBluetoothService);
             }
             else if(Settings.BluetoothDevice == AppConfig.Translate.GetValue("THERMOWORKS_BLUE").ToUpper())

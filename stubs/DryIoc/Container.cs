@@ -109,13 +109,14 @@ namespace DryIoc
         }
 
         /// <summary>
-        /// Calls the public constructor with the most parameters that the container can all supply.
+        /// Calls the public constructor with the most parameters that the registrations can all supply;
+        /// only when there is none, one whose unregistered parameters are classes the container can build.
         /// </summary>
         private object Build(Type implementationType)
         {
-            var constructor = implementationType.GetConstructors()
-                .OrderByDescending(c => c.GetParameters().Length)
-                .FirstOrDefault(c => c.GetParameters().All(CanResolve));
+            var constructors = implementationType.GetConstructors().OrderByDescending(c => c.GetParameters().Length).ToList();
+            var constructor = constructors.FirstOrDefault(c => c.GetParameters().All(p => p.HasDefaultValue || IsRegistered(p.ParameterType)))
+                ?? constructors.FirstOrDefault(c => c.GetParameters().All(CanResolve));
             if (constructor == null)
             {
                 throw new InvalidOperationException($"Unable to resolve {implementationType.FullName}: no public constructor with resolvable parameters.");

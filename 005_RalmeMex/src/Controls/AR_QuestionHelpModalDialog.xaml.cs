@@ -1,4 +1,3 @@
-using RalmeMex.ViewModels.OperationalReadinessViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

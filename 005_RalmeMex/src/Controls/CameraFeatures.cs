@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.ExceptionManager;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.Services;

@@ -2,7 +2,7 @@ using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Helpers;
 using RalmeMex.Entities;
-using RalmeMex.Interfaces.DomainModels;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.ViewModels;

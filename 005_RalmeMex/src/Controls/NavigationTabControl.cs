@@ -10,9 +10,7 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Enum.Extensions;
 using RalmeMex.Common.Core;
 using Newtonsoft.Json;
-using RalmeMex.Entities.Checklist;
 using RalmeMex.Interfaces.ViewModels;
-using RalmeMex.Common.Telemetry;
 using Bratero.CustomerAuditApplication;
 
 namespace RalmeMex.Controls

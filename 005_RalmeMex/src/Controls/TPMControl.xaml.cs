@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace RalmeMex.Controls
 {
-    [XamlFilePath("Controls\\TPMControl.xaml")]
     public partial class TPMControlItem : ContentView
     {
         // padding to create a space between compliance indicator bar and the limits

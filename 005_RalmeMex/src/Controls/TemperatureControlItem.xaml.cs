@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.PrismTemplates.Views;
 using RalmeMex.Common;
+using Core = RalmeMex.Common.Core;
 using RalmeMex.DataServices;
 using static RalmeMex.Common.AppConfig;
 

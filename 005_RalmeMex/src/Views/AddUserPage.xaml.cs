@@ -7,6 +7,7 @@ using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.ViewModels;
 using Bratero.CustomerAuditApplication;
+using Bratero.CustomerAuditApplication.Enum;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -96,7 +97,7 @@ namespace RalmeMex.Views
                         setPasswordBtn.Text = AppConfig.Translate.GetValue("USER_RESET_PASSWORD");
                         
                         // Manager accounts under the B2C login hide the password frame entirely.
-                        if ( viewModel?.SelectedUserRole.Text == UserRoleEnum.Manager.ToString() && viewModel.IsB2CLoginForBRASAFEN())
+                        if ( viewModel?.SelectedUserRole.Text == ChecklistRole.Manager.ToString() && viewModel.IsB2CLoginForBRASAFEN())
                         {
                             setPswdFrame.IsVisible = false;
                         }
@@ -326,7 +327,7 @@ namespace RalmeMex.Views
                        btnSave.IsEnabled = true;
 
                        // Associates under the B2C login see the set-password hint text.
-                       if (viewModel?.SelectedUserRole?.Text?.ToString() == UserRoleEnum.Associate.ToString() && viewModel != null && viewModel.IsB2CLoginForBRASAFEN())
+                       if (viewModel?.SelectedUserRole?.Text?.ToString() == ChecklistRole.Associate.ToString() && viewModel != null && viewModel.IsB2CLoginForBRASAFEN())
                        {
                            lblSetPasswordText.IsVisible = true;
                        }
@@ -392,7 +393,7 @@ namespace RalmeMex.Views
 
             AddUserViewModel viewModel = (AddUserViewModel)BindingContext;
             // Managers get no password controls; every other role shows them.
-            if (role != null && role.ToLower() == UserRoleEnum.Manager.ToString().ToLower())
+            if (role != null && role.ToLower() == ChecklistRole.Manager.ToString().ToLower())
             {
                 setPasswordlbl.IsVisible = lblSetPasswordText.IsVisible = setPasswordBtn.IsVisible = setPswdFrame.IsVisible = false;
             }
@@ -462,7 +463,7 @@ namespace RalmeMex.Views
                         )
                     {
                         AddUserViewModel viewModel = (AddUserViewModel)BindingContext;
-                        if (viewModel!=null && viewModel.SelectedUserRole.Text.ToLower() != UserRoleEnum.Manager.ToString().ToLower() && !string.IsNullOrEmpty(viewModel.SelectedUser.Profile.Password))
+                        if (viewModel!=null && viewModel.SelectedUserRole.Text.ToLower() != ChecklistRole.Manager.ToString().ToLower() && !string.IsNullOrEmpty(viewModel.SelectedUser.Profile.Password))
                         {
                             btnSave.IsEnabled = true;
                         }

@@ -4,7 +4,6 @@ using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.ViewModels;
-using RalmeMex.ViewModels.PopUps;
 using Prism.Ioc;
 using System;
 using Xamarin.Forms;
@@ -23,7 +22,7 @@ namespace RalmeMex.Views
 
 
             // Smaller title font on small devices.
-            if (Bratero.CustomerAuditApplication.App.IsASmallDevice())
+            if (App.IsASmallDevice())
                 PageTitle.FontSize = 20;
 
 

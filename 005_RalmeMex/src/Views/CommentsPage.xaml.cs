@@ -1,11 +1,9 @@
-using RalmeMex.Entities.SQLDB;
 using RalmeMex.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace RalmeMex.Views
 {
-    [XamlFilePath("Views\\CommentsPage.xaml")]
     public partial class CommentsPage : ContentPage
     {
         public CommentsPage()

@@ -13,7 +13,6 @@ namespace RalmeMex.Views
     /// <summary>
     /// Corrective Actions page.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CorrectiveActionsPage : ContentPage
     {
         private Grid rootGrid;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Acr.UserDialogs;
 using RalmeMex.Common;
 using RalmeMex.Common.Localization;
-using RalmeMex.Helpers;
 using RalmeMex.Interfaces;
 using RalmeMex.ViewModels;
 using Xamarin.Forms;

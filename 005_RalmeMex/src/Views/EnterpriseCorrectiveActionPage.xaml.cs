@@ -24,7 +24,7 @@ namespace RalmeMex.Views
         {
             base.OnAppearing();
 
-            ReportPageViewModel viewModel = BindingContext as ReportPageViewModel;
+            EnterpriseCorrectiveActionViewModel viewModel = BindingContext as EnterpriseCorrectiveActionViewModel;
         }
 
         // The Android and IOS platforms call Dispose on the ContentPage when the

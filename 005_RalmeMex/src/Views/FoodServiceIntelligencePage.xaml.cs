@@ -24,7 +24,7 @@ namespace RalmeMex.Views
         {
             base.OnAppearing();
 
-            ReportPageViewModel viewModel = BindingContext as ReportPageViewModel;
+            FoodServiceIntelligenceViewModel viewModel = BindingContext as FoodServiceIntelligenceViewModel;
         }
 
         // The Android and IOS platforms call Dispose on the ContentPage when the

@@ -7,7 +7,7 @@ using RalmeMex.Common.Resources;
 using RalmeMex.Interfaces;
 using RalmeMex.DataServices.Helpers;
 using Xamarin.Essentials;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using Bratero.CustomerAuditApplication;
 using Prism;
 

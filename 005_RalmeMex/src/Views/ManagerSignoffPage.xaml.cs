@@ -1,5 +1,6 @@
 using Bratero.CustomerAuditApplication.CommonServices;
 using RalmeMex.Entities;
+using Checklist = RalmeMex.Models.Checklist;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.ViewModels;

@@ -9,6 +9,7 @@ using RalmeMex.Common.Core;
 
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Entities;
+using Notification = RalmeMex.Models.Notification;
 using RalmeMex.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.Models;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace RalmeMex.Views
 {
-    [XamlFilePath( "Views\\SupportWebViewPage.xaml" )]
     public partial class SupportWebViewPage : ContentPage
     {
         public SupportWebViewPage( )

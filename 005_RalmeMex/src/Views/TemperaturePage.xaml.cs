@@ -6,6 +6,7 @@ using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.Controls;
 using RalmeMex.Entities;
+using ChecklistQuestion = RalmeMex.Models.ChecklistQuestion;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.ViewModels;

@@ -18,6 +18,13 @@ namespace RalmeMex.Views
         private Grid ReportHeader;
         private CustomTabControl reportsTabControl;
         private ListViewWithNoItemSelection reportListView;
+        private Label lblSubmissionCount;
+        private Label lblSubmissionPercent;
+        private BoxView DaySeperator;
+        private Label lblQuestion;
+        private Label lblQuestionPercent;
+        private StackLayout TabControlHeader;
+        private Label lblTabControlHeader;
 
         /// <summary>
         /// Builds the page in code; the page resources must be set before any GetResource call that

@@ -114,7 +114,7 @@ namespace RalmeMex.Views
                     VerticalOptions = LayoutOptions.Center,
                     HorizontalOptions = LayoutOptions.End,
                     HorizontalTextAlignment = TextAlignment.Center,
-                    WidthRequest = Device.OnIdiom<double>(phone: 60, tablet: 100)
+                    WidthRequest = new OnIdiom<double> { Phone = 60, Tablet = 100 }
 
                 };
             submittedDeviceTimeLabel.SetBinding(Label.TextProperty, new Binding("SubmittedDeviceTimeString", converter: (IValueConverter)Application.Current.Resources["DeviceInfoDateTimeConverter"]));

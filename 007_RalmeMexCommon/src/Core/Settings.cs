@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Prism.Ioc;
-using RalmeMex.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -67,9 +66,9 @@ namespace RalmeMex.Common.Core
         /// <summary>
         /// Kept as JSON text; null when none are stored.
         /// </summary>
-        public static List<OKtaPermissions> UserPermissions
+        public static List<Bratero.CustomerAuditApplication.SharedModels.Users.UserPermission> UserPermissions
         {
-            get => JsonConvert.DeserializeObject<List<OKtaPermissions>>(Preferences.Get(nameof(UserPermissions), string.Empty));
+            get => JsonConvert.DeserializeObject<List<Bratero.CustomerAuditApplication.SharedModels.Users.UserPermission>>(Preferences.Get(nameof(UserPermissions), string.Empty));
             set => Preferences.Set(nameof(UserPermissions), value == null ? string.Empty : JsonConvert.SerializeObject(value));
         }
 

@@ -1,12 +1,13 @@
 namespace RalmeMex.Common.Enums
 {
     /// <summary>
-    /// FAILED is 0, so a default value reads as failed.
+    /// Failed is 0, so a default value reads as failed. Failure is another name for Failed.
     /// </summary>
     public enum TransactionStatus
     {
-        FAILED = 0,
-        SUCCESS = 1,
-        PARTIAL = 2
+        Failed = 0,
+        Success = 1,
+        PARTIAL = 2,
+        Failure = Failed
     }
 }

@@ -11,14 +11,14 @@ namespace RalmeMex.Common.Helpers
     /// <summary>
     /// Define Common Functions
     /// </summary>
-    public class CommonUtility
+    public static class CommonUtility
     {
         #region Available Methods
         /// <summary>
         /// True only when some match covers the whole text. For example, pattern "[0-9]+" matches
         /// "123" but not "12a".
         /// </summary>
-        public static bool IsTextMatchingPattern(string text, string matchPattern)
+        public static bool IsTextMatchingPattern(this string text, string matchPattern)
         {
             if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(matchPattern))
             {

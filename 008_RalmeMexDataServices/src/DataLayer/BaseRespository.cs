@@ -46,6 +46,11 @@ namespace RalmeMex.DataServices.DataLayer
             return Database.Table<T>();
         }
 
+        public T FirstTableItem()
+        {
+            return Database.Table<T>().FirstOrDefault();
+        }
+
         public List<T> FindAll()
         {
             return Database.Table<T>().ToList();
@@ -128,6 +133,11 @@ namespace RalmeMex.DataServices.DataLayer
         public virtual void Delete(string id, StorageKeyType keyType = StorageKeyType.PrimaryKey)
         {
             Database.Execute($"DELETE FROM [{TableName}] WHERE [{KeyColumn(keyType)}] = ?", id);
+        }
+
+        public void Delete(int id, StorageKeyType keyType = StorageKeyType.PrimaryKey)
+        {
+            Delete(id.ToString(), keyType);
         }
 
         public void DeleteAll()

@@ -12,6 +12,8 @@ using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
 using RalmeMex.Models.DownloadReport;
 using Newtonsoft.Json;
+using ChecklistAreaNameMapper = RalmeMex.DataServices.Mappers.ChecklistAreaNameMapper;
+using ChecklistNameMapper = RalmeMex.DataServices.Mappers.ChecklistNameMapper;
 
 
 namespace RalmeMex.DataServices.DataLayer

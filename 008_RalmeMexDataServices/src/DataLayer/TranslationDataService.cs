@@ -151,7 +151,7 @@ namespace RalmeMex.DataServices.DataLayer
             {
                 // Deletes by the DeviceId foreign key first, so the device's language list is
                 // replaced rather than merged.
-                Utility.AttemptAndRetry(() => _languagesRepository.Delete(deviceId, StorageKeyType.foreignkey));
+                Utility.AttemptAndRetry(() => _languagesRepository.Delete(deviceId, StorageKeyType.ForeignKey));
                 // Duplicates are removed with LanguagesComparer before insert, because
                 // LanguageCode is the primary key and a repeated code would fail on insert.
                 foreach (var language in configuredLanguages.Distinct(new LanguagesComparer()))

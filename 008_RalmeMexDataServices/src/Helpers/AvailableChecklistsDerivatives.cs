@@ -8,6 +8,7 @@ using RalmeMex.DataServices.Mappers;
 using RalmeMex.Entities;
 using RalmeMex.Models;
 using Checklist = RalmeMex.Models.Checklist;
+using ChecklistRecurrenceType = RalmeMex.Common.ChecklistRecurrenceType;
 
 namespace RalmeMex.DataServices.Helpers
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Bratero.CustomerAuditApplication;
 using RalmeMex.Common;
 using RalmeMex.Entities;
+using ChecklistRecurrenceType = RalmeMex.Common.ChecklistRecurrenceType;
 
 namespace RalmeMex.DataServices.Mappers
 {
@@ -125,7 +126,7 @@ namespace RalmeMex.DataServices.Mappers
         /// Matches on exact text, case and hyphens included; anything unmatched maps to
         /// ScheduleRecurring.
         /// </summary>
-        public static ChecklistRecurrenceType MapMasterChecklistRecurrenceType(ChecklistTemplate checklistTemplate)
+        public static ChecklistRecurrenceType MapMasterChecklistRecurrenceType(this ChecklistTemplate checklistTemplate)
         {
             switch (checklistTemplate.ScheduleRecurrenceType)
             {

@@ -1,7 +1,6 @@
 using AlviRel.Agent;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.ApiModel;
-using Bratero.CustomerAuditApplication.Exceptions;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Helpers;
@@ -24,6 +23,7 @@ using Xamarin.Essentials;
 using RtmDetails = RalmeMex.Entities.RtmDetails;
 using TriggerChildQuestions = RalmeMex.Entities.TriggerChildQuestions;
 using WorkflowFoodItem = RalmeMex.Entities.WorkflowFoodItem;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.DataServices.Mappers
 {
@@ -1258,7 +1258,7 @@ namespace RalmeMex.DataServices.Mappers
         /// Returns an empty list, never null, when no tag templates match. Otherwise it returns one
         /// mapped model per template, in the order the service gives them.
         /// </summary>
-        public static List<Models.Tags> PopulateTags(int TagTypes, int mappingID, int? triggerID)
+        public static List<Models.Tags> PopulateTags(int TagTypes, int mappingID, int? triggerID = null)
         {
             List<Models.Tags> tags = new();
             var tagsList = Prism.PrismApplicationBase.Current.Container.Resolve<ITemplateService>().GetTagsTemplates(TagTypes, mappingID, triggerID);

@@ -5,6 +5,7 @@ using RalmeMex.Common;
 using RalmeMex.Interfaces.DataLayer;
 using ModelToEntity = RalmeMex.Entities;
 using EntityToModel = RalmeMex.Models;
+using LocalizedText = RalmeMex.Models.LocalizedText;
 
 namespace RalmeMex.DataServices.Mappers
 {

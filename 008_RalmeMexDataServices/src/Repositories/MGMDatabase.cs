@@ -211,7 +211,7 @@ namespace RalmeMex.DataServices.Repositories
             _sqlDb.CreateTable<ChildQuestionTemplate>();
             _sqlDb.CreateTable<TimezoneDetails>();
 
-            _sqlDb.CreateTable<BluetoothDevices>();
+            _sqlDb.CreateTable<Entities.BluetoothDevices>();
             _sqlDb.CreateTable<ReportItems>();
             _sqlDb.CreateTable<ScoredChecklistDetails>();
             _sqlDb.CreateTable<Tags>();
@@ -425,9 +425,9 @@ namespace RalmeMex.DataServices.Repositories
                 _sqlDb.DeleteAll<TimezoneDetails>();
             }
 
-            if (TableExists<BluetoothDevices>())
+            if (TableExists<Entities.BluetoothDevices>())
             {
-                _sqlDb.DeleteAll<BluetoothDevices>();
+                _sqlDb.DeleteAll<Entities.BluetoothDevices>();
             }
 
             if (TableExists<ReportItems>())
@@ -650,9 +650,9 @@ namespace RalmeMex.DataServices.Repositories
                     _sqlDb.DropTable<ChildQuestionTemplate>();
                 }
 
-                if (TableExists<BluetoothDevices>())
+                if (TableExists<Entities.BluetoothDevices>())
                 {
-                    _sqlDb.DropTable<BluetoothDevices>();
+                    _sqlDb.DropTable<Entities.BluetoothDevices>();
                 }
 
                 if (TableExists<ReportItems>())

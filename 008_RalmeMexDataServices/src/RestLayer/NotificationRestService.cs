@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Bratero.CustomerAuditApplication;
 using Bratero.CustomerAuditApplication.RestServices;
 using Bratero.CustomerAuditApplication.Interfaces;
+using RalmeMex.Common;
 using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using RalmeMex.Interfaces.RestLayer;

@@ -45,6 +45,8 @@ namespace RalmeMex.Interfaces.DataLayer
 
         void Delete(string id, StorageKeyType keyType = StorageKeyType.PrimaryKey);
 
+        void Delete(int id, StorageKeyType keyType = StorageKeyType.PrimaryKey);
+
         void DeleteAll();
     }
 }

@@ -8,5 +8,10 @@ namespace RalmeMex.Interfaces.DataLayer
         /// Looks up stored details for the given local timezone id.
         /// </summary>
         TimezoneDetails GetLocalTimezone(string localTimezoneId);
+
+        /// <summary>
+        /// The first stored time zone, or null while the table is empty.
+        /// </summary>
+        TimezoneDetails FirstTableItem();
     }
 }

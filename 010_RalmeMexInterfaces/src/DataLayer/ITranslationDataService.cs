@@ -121,13 +121,13 @@ namespace RalmeMex.Interfaces.DataLayer
         /// <param name="responseValue">Yes no na response value.</param>
         /// <param name="selectedFoodItemId">Selected food item identifier.</param>
         /// <param name="defaultFoodName">Default Food name.</param>
-        /// <param name="questionType">Question Type.</param>
+        /// <param name="type">Question Type.</param>
         string UpdateChecklistTitle(
             int nameTextId,
             int? responseTextId,
             string responseValue,
             int? selectedFoodItemId,
-            string defaultFoodName, string questionType, int? WorkFlowId, string BatchNumber, int? BatchQuantity, int? FoodItemId, int? RtmDetailId);
+            string defaultFoodName = null, string type = null, int? workFlowId = null, string batchNumber = null, int? batchQuantity = null, int? foodItemId = null, int? rtmDetailId = null);
 
         /// <summary>
         /// Applies the response template translations.

@@ -13,7 +13,7 @@ namespace RalmeMex.Interfaces.Services
         /// isDeviceId tells whether identifier is a device id; existingConfiguration is passed
         /// along with the lookup.
         /// </summary>
-        Task<DeviceConfiguration> GetAllDeviceConfigurationFromServerAsync(string identifier, DeviceConfiguration existingConfiguration, bool isDeviceId = true);
+        Task<DeviceConfiguration> GetAllDeviceConfigurationFromServerAsync(string identifier, DeviceConfiguration existingConfiguration = null, bool isDeviceId = true);
 
         Task SetStoreAssignment(string deviceId, string locationIdentifier);
 

@@ -1,4 +1,4 @@
-using Bratero.CustomerAuditApplication;
+using Bratero.CustomerAuditApplication.SharedModels.API;
 using System.Threading.Tasks;
 
 namespace RalmeMex.Interfaces.Services

@@ -11,6 +11,7 @@ namespace RalmeMex.Interfaces.ViewModels
     public interface ITemperatureViewModel : IViewModelBase
     {
         ChecklistQuestion SelectedChecklistQuestion { get; set; }
+        ChecklistQuestion CurrentQuestion { get; set; }
         List<FoodItem> FoodItems { get; set; }
         FoodItem SelectedFoodItem { get; set; }
         /// <summary>

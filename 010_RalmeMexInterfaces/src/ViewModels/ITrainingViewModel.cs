@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace RalmeMex.Interfaces.ViewModels
@@ -10,5 +11,11 @@ namespace RalmeMex.Interfaces.ViewModels
         string HelpFileName { get; set; }
         string HelpPageTitle { get; set; }
         Task OnLoadInitialization();
+
+        /// <summary>
+        /// The help and training pages listed, and the one picked.
+        /// </summary>
+        List<Models.Department> Trainings { get; set; }
+        Models.Department SelectedTraining { get; set; }
     }
 }

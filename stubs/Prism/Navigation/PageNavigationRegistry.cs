@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Prism.Navigation
 {
-    internal static class PageNavigationRegistry
+    public static class PageNavigationRegistry
     {
         private static readonly Dictionary<string, (Type View, Type ViewModel)> _pages = new Dictionary<string, (Type View, Type ViewModel)>();
 

@@ -28,7 +28,7 @@ namespace Prism.Navigation
                 var oldMainPage = application.MainPage;
                 var fromPage = PageUtilities.GetCurrentPage(oldMainPage);
                 var absolute = name.StartsWith("/") || oldMainPage == null;
-                var oldPages = absolute && oldMainPage != null ? StackOf(oldMainPage) : new List<Page>();
+                var oldPages = absolute && oldMainPage != null ? AllPages(oldMainPage) : new List<Page>();
                 var pages = new List<Page>();
                 var current = absolute ? null : fromPage;
                 foreach (var segment in name.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
@@ -146,7 +146,7 @@ namespace Prism.Navigation
             {
                 return "/";
             }
-            var pages = StackOf(mainPage);
+            var pages = AllPages(mainPage);
             return "/" + string.Join("/", pages.Select(p => PageNavigationRegistry.GetName(p.GetType())));
         }
 
@@ -161,20 +161,19 @@ namespace Prism.Navigation
             return page;
         }
 
-        /// <summary>The page, the pages a NavigationPage holds, then the modal pages above, in order.</summary>
+        /// <summary>The main page and the pages its NavigationPage holds, then each modal page with its own.</summary>
+        private static List<Page> AllPages(Page mainPage)
+        {
+            return new[] { mainPage }.Concat(mainPage.Navigation.ModalStack).SelectMany(StackOf).ToList();
+        }
+
+        /// <summary>The page, then the pages it holds when it is a NavigationPage.</summary>
         private static List<Page> StackOf(Page page)
         {
             var pages = new List<Page> { page };
             if (page is NavigationPage navigationPage)
             {
                 pages.AddRange(navigationPage.Navigation.NavigationStack);
-            }
-            if (page.Parent is Application)
-            {
-                foreach (var modal in page.Navigation.ModalStack)
-                {
-                    pages.AddRange(StackOf(modal));
-                }
             }
             return pages;
         }

@@ -17,12 +17,15 @@ namespace Bratero.CustomerAuditApplication
     {
         /// <summary>
         /// Writes the exception to the debug output and logs it through the app's ILoggingService
-        /// as an error of the given class and method, with any extra text as its value.
+        /// as an error of the given class and method (by default the method that threw it), with
+        /// any extra text as its value.
         /// </summary>
-        public static void Log(this Exception exception, string className, string methodName = null, string additionalInfo = null)
+        public static void Log(this Exception exception, string className = null, string methodName = null, string additionalInfo = null)
         {
             try
             {
+                className = className ?? exception?.TargetSite?.DeclaringType?.FullName;
+                methodName = methodName ?? exception?.TargetSite?.Name;
                 Debug.WriteLine($"{className}.{methodName}: {exception}");
                 var loggingService = PrismHelper.Instance.Container?.Resolve<ILoggingService>();
                 loggingService?.Log(new LogRequestModel

@@ -20,5 +20,15 @@ namespace Bratero.CustomerAuditApplication
         {
             return Math.Round((fahrenheit - 32) * 5 / 9, decimals);
         }
+
+        public static double CelsiusToFahrenheit(double celsius)
+        {
+            return celsius * 9 / 5 + 32;
+        }
+
+        public static double FahrenheitToCelsius(double fahrenheit, int decimals = 2)
+        {
+            return Math.Round((fahrenheit - 32) * 5 / 9, decimals);
+        }
     }
 }

@@ -224,10 +224,9 @@ namespace RalmeMex.Droid
 
                 //Setup Prism Container with Dependancies
                 var initializer = new PrismPlatformInitializerAndroid();
-                _container = initializer.Container;
-
                 ZXing.Net.Mobile.Forms.Android.Platform.Init();
                 LoadApplication(new App(initializer));
+                _container = initializer.Container;
                 platformSettings = App.PlatformSettings;
 
                 // Missing platform settings count as not Spark, so Firebase registration runs.

@@ -4,8 +4,18 @@ namespace RalmeMex.Droid
 {
 	public partial class Resource
 	{
+		public partial class Layout
+		{
+			
+			// aapt resource value: 0x7F030000
+			public const int Toolbar = 2130903040;
+		}
+		
 		public partial class Style
 		{
+			
+			// aapt resource value: 0x7F060000
+			public const int MainTheme = 2131099648;
 			
 			static Style()
 			{

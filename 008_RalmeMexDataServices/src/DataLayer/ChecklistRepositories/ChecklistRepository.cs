@@ -1,5 +1,4 @@
 using Bratero.CustomerAuditApplication;
-using Bratero.CustomerAuditApplication.Constants;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
@@ -16,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using Checklist = RalmeMex.Entities.Checklist;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
 {

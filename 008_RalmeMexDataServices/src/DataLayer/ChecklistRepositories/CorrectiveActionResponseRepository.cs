@@ -5,7 +5,6 @@ using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
 using System;
-using RalmeMex.DataServices.Helper;
 using CorrectiveActionResponse = RalmeMex.Entities.CorrectiveActionResponse;
 
 namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories

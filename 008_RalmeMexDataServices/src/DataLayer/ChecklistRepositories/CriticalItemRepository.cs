@@ -43,7 +43,7 @@ namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
             var ciTrainingsRepository = container.Resolve<ICriticalItemTrainingsRepository>();
             // Trainings are removed first by foreign key, so no training row is left pointing at a
             // deleted action.
-            ciTrainingsRepository.Delete(criticalItem.CorrectiveActionId, StorageKeyType.ForiegnKey);
+            ciTrainingsRepository.Delete(criticalItem.CorrectiveActionId, StorageKeyType.ForeignKey);
 
             CriticalItemCorrectiveAction cICA = CriticalItemCorrectiveActionMapper.Map(criticalItem);
             Delete(cICA);

@@ -9,6 +9,7 @@ using RalmeMex.Interfaces.Mappers;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
 using Bratero.CustomerAuditApplication;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.DataServices.DataLayer.ConfigStorageServices
 {
@@ -96,7 +97,7 @@ namespace RalmeMex.DataServices.DataLayer.ConfigStorageServices
                     // other than "c" selects Fahrenheit.
                     if (!Core.Settings.UserSetTemperatureScale)
                     {
-                        Core.Settings.SelectedTemperatureScale = deviceConf.TemperatureScaleDisplay == "c" ? AppConfig.TemperatureMeasurementUnits.Celsius : AppConfig.TemperatureMeasurementUnits.Farenheit;
+                        Core.Settings.SelectedTemperatureScale = deviceConf.TemperatureScaleDisplay == "c" ? AppConfig.TemperatureMeasurementUnits.Celsius : AppConfig.TemperatureMeasurementUnits.Fahrenheit;
                     }
                     var deviceConfig = CustomTempGaugeSettingsMapper.Map(deviceConf.CustomTempGaugeSettings);
                     // Setting Key to 0 lets storage assign a new key, so the row is never written

@@ -9,6 +9,7 @@ using Prism.Ioc;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Interfaces.DataLayer;
 using Bratero.CustomerAuditApplication;
+using Core = RalmeMex.Common.Core;
 
 namespace RalmeMex.DataServices.DataLayer.ConfigStorageServices
 {

@@ -16,9 +16,8 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Enum.Extensions;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.RestServices;
-using Bratero.CustomerAuditApplication.RestServices.RestBuilder;
+using static Bratero.CustomerAuditApplication.RestServices.RestBuilder;
 using RalmeMex.Common;
-using RalmeMex.Common.Exceptions;
 using RalmeMex.Common.Helpers;
 using RalmeMex.Common.Localization;
 using RalmeMex.Common.Resources;
@@ -39,6 +38,8 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Microsoft.Identity.Client;
 using AuthenticationStatusEnum = RalmeMex.Common.AuthenticationStatus;
+using Core = RalmeMex.Common.Core;
+using DeviceLocationCheck = Bratero.CustomerAuditApplication.SharedModels.API.DeviceLocationCheck;
 
 namespace RalmeMex.Services
 {
@@ -1027,7 +1028,7 @@ namespace RalmeMex.Services
         }
         private async Task CheckForLatestConfigDataAndUpdate()
         {
-            _ = await _svcConfigRestService.FetchSvcConfigIfChanged("1");
+            await _svcConfigRestService.FetchSvcConfigIfChanged("1");
             _platformSettings.Initialize();
         }
 

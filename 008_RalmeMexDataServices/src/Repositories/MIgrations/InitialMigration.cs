@@ -1158,7 +1158,7 @@ namespace RalmeMex.DataServices.Repositories.MIgrations
             try
             {
                 //Changes done for Consumer Product Enhancements Start
-                MGMDatabase.DbConnection.CreateTable<BluetoothDevices>();
+                MGMDatabase.DbConnection.CreateTable<Entities.BluetoothDevices>();
 
                 // Adds IsAssociateWorkflowTriggered, the columns on DeviceConfigurations and
                 // RecommendedOrder, each only when missing.

@@ -1,6 +1,6 @@
 namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Model
 {
-    using Android.Runtime;
+    using global::Android.Runtime;
     using Java.Interop;
     using System;
     using System.Collections.Generic;

@@ -9,7 +9,7 @@ namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Notification {
 
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalvavia.platform.mobile.push.sumosdk.notification']/class[@name='SumoNotificationTappedIntent']/method[@name='getComponentType' and count(parameter)=0]"
-		public virtual global::Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Notification.SumoComponentType ComponentType {
+		public virtual unsafe global::Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Notification.SumoComponentType ComponentType {
 			[global::Android.Runtime.Register ("getComponentType", "()Lcom/jalvavia/platform/mobile/push/sumosdk/notification/SumoComponentType;", "GetGetComponentTypeHandler")]
 			get {
 				return global::Java.Lang.Object.GetObject<global::Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Notification.SumoComponentType> (_members.InstanceMethods.InvokeVirtualObjectMethod ("getComponentType.()Lcom/jalvavia/platform/mobile/push/sumosdk/notification/SumoComponentType;", this, null).Handle, JniHandleOwnership.TransferLocalRef);

@@ -1,17 +1,17 @@
 namespace Bratero.CustomerAuditApplication.Enum
 {
     /// <summary>
-    /// How the app picks its connectivity state. Auto reads the live network (also named Automated
-    /// and WhenAvailable); Online is also named OnlineHighRate.
+    /// How the app picks its connectivity state. Auto reads the live network and is also named
+    /// Automated, WhenAvailable, Online and OnlineHighRate; Edge and HardOffline are manual modes.
     /// </summary>
     public enum NetworkModes
     {
         Auto,
-        Online,
         Edge,
         HardOffline,
         Automated = Auto,
         WhenAvailable = Auto,
-        OnlineHighRate = Online
+        Online = Auto,
+        OnlineHighRate = Auto
     }
 }

@@ -20,5 +20,10 @@ namespace Bratero.CustomerAuditApplication.Interfaces
         /// The no-connection alert, naming the call that could not be made.
         /// </summary>
         Task DisplayNoConnectionAlert1(string trackingIndicator = null);
+
+        /// <summary>
+        /// Tells the user the translations could not be fetched, naming the failed call.
+        /// </summary>
+        Task DisplayTranslationsNotFoundAlert(string trackingIndicator = null);
     }
 }

@@ -186,7 +186,7 @@ namespace Bratero.CustomerAuditApplication.RestServices
                 Trace(_trackingIndicator, $"{_method} {_address} not sent: offline");
                 if (_offlineAction == null)
                 {
-                    throw new OfflineException($"Unable to call {_trackingIndicator} as there is no connection to the internet.", null);
+                    throw new OfflineException($"Unable to reach {_address} ({_trackingIndicator}) as there is no connection to the internet.", null);
                 }
 
                 _offlineAction(result);
@@ -320,10 +320,10 @@ namespace Bratero.CustomerAuditApplication.RestServices
                 result.AlertMessageDisplayed = true;
             }
 
-            result.IsSuccess = result.ResultException == null
+            result.RestCallSucceeded = result.ResultException == null
                 && (_successCriteria != null ? _successCriteria(result) : result.ResponseMessage.IsSuccessStatusCode);
 
-            if (result.IsSuccess)
+            if (result.RestCallSucceeded)
             {
                 _successAction?.Invoke(result);
             }

@@ -46,6 +46,6 @@ namespace Bratero.CustomerAuditApplication.RestServices
         /// <summary>
         /// Whether the call counted as a success (the success criteria, or a 2xx status).
         /// </summary>
-        public bool IsSuccess { get; set; }
+        public bool RestCallSucceeded { get; set; }
     }
 }

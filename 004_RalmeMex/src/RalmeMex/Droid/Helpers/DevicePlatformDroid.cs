@@ -4,7 +4,6 @@ using Android.Content;
 using Android.OS;
 using RalmeMex.Interfaces;
 using Xamarin.Forms;
-using XLabs.Extensions;
 
 namespace RalmeMex.Droid.Helpers
 {

@@ -1,6 +1,7 @@
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
-using RalmeMex.Common.AppConfig;
+using RalmeMex.Common;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Services;
 
 namespace RalmeMex.Droid.Services

@@ -16,7 +16,7 @@ using Java.Lang.Reflect;
 using Java.Util;
 using RalmeMex.BluetoothDevices;
 using RalmeMex.Common;
-using RalmeMex.Common.AppConfig;
+using static RalmeMex.Common.AppConfig;
 using RalmeMex.Common.Core;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
@@ -173,7 +173,7 @@ namespace RalmeMex.Droid.Services
         /// Reads one packet per call. _isReading drops calls that arrive while a read is in flight,
         /// so a caller must call again for each new reading.
         /// </summary>
-        public override async void StartSendingUpdates() {
+        public override async Task StartSendingUpdates() {
             Log();
 
             try {
@@ -212,7 +212,7 @@ namespace RalmeMex.Droid.Services
                             temp = Constants.TMDModeConstantList.Contains(temp) ? string.Empty : $"{temp}°{unit}";
 
                             AndroidTMDEventArgs eventArgs = new AndroidTMDEventArgs(temp);
-                            OnDataUpdated(eventArgs);
+                            OnTemperatureDataUpdated(eventArgs);
 
                             Log("Temp read: " + temp);
                         }
@@ -411,7 +411,7 @@ namespace RalmeMex.Droid.Services
                 // The "Waiting" placeholder tells listeners the link is up before the first
                 // reading arrives. It is never saved.
                 AndroidTMDEventArgs cArgs = new AndroidTMDEventArgs("Waiting");
-                OnDataUpdated(cArgs);
+                OnTemperatureDataUpdated(cArgs);
 
                 _device = device as BluetoothDevice;
 

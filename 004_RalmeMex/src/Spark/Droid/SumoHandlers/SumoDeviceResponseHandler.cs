@@ -1,6 +1,4 @@
 using Android.Util;
-using Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Asynctask;
-using Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Exceptions;
 using Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Model;
 using Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Service.Device;
 

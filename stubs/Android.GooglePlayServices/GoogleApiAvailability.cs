@@ -1,0 +1,16 @@
+// Stands in for Android.Gms.Common.GoogleApiAvailability: Google Play services are not on this machine.
+using Android.Content;
+
+namespace Android.Gms.Common
+{
+    public class GoogleApiAvailability : Java.Lang.Object
+    {
+        public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
+
+        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+
+        public bool IsUserResolvableError(int errorCode) => false;
+
+        public string GetErrorString(int errorCode) => errorCode == ConnectionResult.ServiceMissing ? "SERVICE_MISSING" : "UNKNOWN_ERROR_CODE";
+    }
+}

@@ -1,0 +1,5 @@
+// Stands in for the JNI marshalling delegate _JniMarshal_PP_Z that the binding generator adds to a binding
+// assembly (part 014 names it and does not hold it): a Java callback into managed code.
+using System;
+
+public delegate bool _JniMarshal_PP_Z(IntPtr jnienv, IntPtr klass);

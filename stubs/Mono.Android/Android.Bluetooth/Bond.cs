@@ -1,0 +1,10 @@
+// Stands in for Android.Bluetooth.Bond.
+namespace Android.Bluetooth
+{
+    public enum Bond
+    {
+        None = 10,
+        Bonding = 11,
+        Bonded = 12,
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for Android.Content.PM.Permission.
+namespace Android.Content.PM
+{
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0,
+    }
+}

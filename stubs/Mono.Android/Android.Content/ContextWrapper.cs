@@ -1,0 +1,7 @@
+// Stands in for Android.Content.ContextWrapper.
+namespace Android.Content
+{
+    public class ContextWrapper : Context
+    {
+    }
+}

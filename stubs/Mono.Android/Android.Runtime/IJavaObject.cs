@@ -1,0 +1,10 @@
+// Stands in for Android.Runtime.IJavaObject: an object with a Java handle.
+using System;
+
+namespace Android.Runtime
+{
+    public interface IJavaObject : IDisposable
+    {
+        IntPtr Handle { get; }
+    }
+}

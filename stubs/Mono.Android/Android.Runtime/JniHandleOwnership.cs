@@ -1,0 +1,11 @@
+// Stands in for Android.Runtime.JniHandleOwnership: who owns a JNI handle handed to a wrapper.
+namespace Android.Runtime
+{
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+        TransferLocalRef = 1,
+        TransferGlobalRef = 2,
+        DoNotRegister = 16,
+    }
+}

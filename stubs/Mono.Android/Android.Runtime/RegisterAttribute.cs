@@ -1,0 +1,29 @@
+// Stands in for Android.Runtime.RegisterAttribute: names the Java member a binding member stands for.
+using System;
+
+namespace Android.Runtime
+{
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Struct | AttributeTargets.Enum)]
+    public sealed class RegisterAttribute : Attribute
+    {
+        public RegisterAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public RegisterAttribute(string name, string signature, string connector)
+            : this(name)
+        {
+            Signature = signature;
+            Connector = connector;
+        }
+
+        public string Name { get; }
+
+        public string Signature { get; set; }
+
+        public string Connector { get; set; }
+
+        public bool DoNotGenerateAcw { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for Android.Widget.ToastLength.
+namespace Android.Widget
+{
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1,
+    }
+}

@@ -1,0 +1,11 @@
+// Stands in for Java.IO.IOException.
+namespace Java.IO
+{
+    public class IOException : Java.Lang.Exception
+    {
+        public IOException(string message)
+            : base(message)
+        {
+        }
+    }
+}

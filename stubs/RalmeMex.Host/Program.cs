@@ -1,0 +1,154 @@
+// Stands in for Android's launcher and activity manager: starts the activity marked MainLauncher in the
+// app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
+// OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, and hands the device's
+// screen to the text screen: it is printed after each step, and a line of standard input is one touch.
+using System;
+using System.Collections.Generic;
+using Stopwatch = System.Diagnostics.Stopwatch;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+
+namespace RalmeMex.Host
+{
+    internal static class Program
+    {
+        private static readonly MainLooper _looper = new MainLooper();
+        private static readonly List<Activity> _activities = new List<Activity>();
+        private static readonly TextScreen _screen = new TextScreen();
+
+        private static int Main()
+        {
+            SynchronizationContext.SetSynchronizationContext(_looper);
+            var droid = Assembly.Load("RalmeMex.Droid");
+            var launcher = LoadableTypes(droid).First(t => typeof(Activity).IsAssignableFrom(t)
+                && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            Application.PendingIntents.Enqueue(new Intent(Application.Context, launcher));
+            Settle();
+
+            string line;
+            while (_activities.Count > 0 && (line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#"))
+                {
+                    continue;
+                }
+
+                if (Console.IsInputRedirected)
+                {
+                    Console.WriteLine($"> {line}");
+                }
+
+                if (line == "quit")
+                {
+                    break;
+                }
+
+                if (line == "back" && !_screen.Back())
+                {
+                    // Nothing on the screen took Back: the activity finishes, as Android's Back does.
+                    Finish(_activities[_activities.Count - 1]);
+                    _activities.LastOrDefault()?.PerformStart();
+                    _activities.LastOrDefault()?.PerformResume();
+                }
+                else if (line != "back")
+                {
+                    _screen.Run(line);
+                }
+
+                Settle();
+            }
+
+            while (_activities.Count > 0)
+            {
+                Finish(_activities[_activities.Count - 1]);
+            }
+
+            return 0;
+        }
+
+        /// <summary>
+        /// Runs the main thread's work and the activities started until the app has been quiet for a
+        /// moment (or a while has passed), printing each page the screen comes to and the last state.
+        /// </summary>
+        private static void Settle()
+        {
+            var total = Stopwatch.StartNew();
+            var quiet = Stopwatch.StartNew();
+            while (quiet.ElapsedMilliseconds < 1500 && total.ElapsedMilliseconds < 30000)
+            {
+                if (_looper.RunOne(50) | StartPendingActivities())
+                {
+                    quiet.Restart();
+                }
+                else if (_screen.Update())
+                {
+                    quiet.Restart();
+                    _screen.Print();
+                }
+            }
+
+            _screen.Print();
+        }
+
+        private static bool StartPendingActivities()
+        {
+            var started = false;
+            while (Application.PendingIntents.TryDequeue(out var intent))
+            {
+                if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
+                {
+                    Console.WriteLine($"[android] no activity here for {intent.Action ?? intent.ComponentType?.Name}");
+                    continue;
+                }
+
+                started = true;
+                var previous = _activities.LastOrDefault();
+                previous?.PerformPause();
+                var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+                activity.Intent = intent;
+                _activities.Add(activity);
+                Console.WriteLine($"[android] start {intent.ComponentType.Name}");
+                activity.PerformCreate(null);
+                activity.PerformStart();
+                activity.PerformResume();
+                if (previous != null)
+                {
+                    previous.PerformStop();
+                    if (previous.IsFinishing || previous.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
+                    {
+                        _activities.Remove(previous);
+                        previous.PerformDestroy();
+                    }
+                }
+            }
+
+            return started;
+        }
+
+        private static void Finish(Activity activity)
+        {
+            Console.WriteLine($"[android] finish {activity.GetType().Name}");
+            _activities.Remove(activity);
+            activity.Finish();
+            activity.PerformPause();
+            activity.PerformStop();
+            activity.PerformDestroy();
+        }
+
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(t => t != null);
+            }
+        }
+    }
+}

@@ -1,0 +1,467 @@
+// Stands in for the device's screen and touch, the part Android's Xamarin.Forms renderers play: it shows
+// the current page (its title, labels, entries, buttons, switches, list rows, toolbar and alerts) as text,
+// sends Appearing and Disappearing as pages come and go, and acts on the page's own controls for the
+// commands typed: tap, type, pick, toggle, back.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace RalmeMex.Host
+{
+    internal sealed class TextScreen
+    {
+        private readonly List<Page> _shown = new List<Page>();
+        private readonly List<Dialog> _dialogs = new List<Dialog>();
+        private readonly Dictionary<Element, string> _names = new Dictionary<Element, string>();
+        private readonly List<Target> _taps = new List<Target>();
+        private readonly List<Target> _fields = new List<Target>();
+        private readonly List<Target> _switches = new List<Target>();
+        private readonly List<Target> _rows = new List<Target>();
+        private string _printed;
+
+        public TextScreen()
+        {
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, a) => AddDialog(new Dialog(
+                $"[alert] {a.Title}: {a.Message}",
+                a.Accept == null ? null : () => a.SetResult(true), a.Accept,
+                () => a.SetResult(false), a.Cancel)));
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, a) =>
+            {
+                var dialog = new Dialog($"[choose] {a.Title}", null, null, () => a.SetResult(a.Cancel), a.Cancel);
+                foreach (var button in new[] { a.Destruction }.Concat(a.Buttons ?? Enumerable.Empty<string>()).Where(b => b != null))
+                {
+                    dialog.Buttons.Insert(dialog.Buttons.Count - 1, new Target(button, () => a.SetResult(button)));
+                }
+
+                AddDialog(dialog);
+            });
+            MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (page, a) =>
+            {
+                var dialog = new Dialog($"[prompt] {a.Title}: {a.Message} (type the answer)", null, a.Accept, () => a.SetResult(null), a.Cancel);
+                dialog.Text = a.InitialValue;
+                dialog.Buttons.Insert(0, new Target(a.Accept, () => a.SetResult(dialog.Text)));
+                AddDialog(dialog);
+            });
+        }
+
+        /// <summary>
+        /// Follows the app's main page to the page on show; when that changed, the pages gone get
+        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed.
+        /// </summary>
+        public bool Update()
+        {
+            var shown = new List<Page>();
+            var page = Application.Current?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? Application.Current?.MainPage;
+            while (page != null)
+            {
+                shown.Add(page);
+                page = page is NavigationPage navigation ? navigation.CurrentPage
+                    : page is MultiPage<Page> multi ? multi.CurrentPage
+                    : page is FlyoutPage flyout ? flyout.Detail : null;
+            }
+
+            if (shown.SequenceEqual(_shown))
+            {
+                return false;
+            }
+
+            foreach (var gone in _shown.Except(shown).Reverse())
+            {
+                gone.SendDisappearing();
+            }
+
+            _shown.Clear();
+            _shown.AddRange(shown);
+            foreach (var come in shown)
+            {
+                come.IsPlatformEnabled = true;
+                come.SendAppearing();
+            }
+
+            return true;
+        }
+
+        /// <summary>Prints the screen when it looks different from the last print.</summary>
+        public void Print()
+        {
+            var text = Render();
+            if (text != _printed)
+            {
+                Console.WriteLine(text);
+                _printed = text;
+            }
+        }
+
+        public void Run(string line)
+        {
+            Render();
+            var space = line.IndexOf(' ');
+            var verb = space < 0 ? line : line.Substring(0, space);
+            var rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+            var dialog = _dialogs.FirstOrDefault();
+            switch (verb)
+            {
+                case "show":
+                    _printed = null;
+                    break;
+                case "tap":
+                    Act(Find(dialog?.Buttons ?? _taps, rest), rest, dialog);
+                    break;
+                case "type" when dialog != null:
+                    dialog.Text = rest;
+                    break;
+                case "type":
+                    var field = FindField(rest, out var text);
+                    if (field != null)
+                    {
+                        ((BindableObject)field.Element).SetValue(field.Element is SearchBar ? SearchBar.TextProperty : InputView.TextProperty, text);
+                    }
+                    else
+                    {
+                        Console.WriteLine($"[screen] no field \"{rest}\"");
+                    }
+
+                    break;
+                case "pick" when dialog == null:
+                    Act(int.TryParse(rest, out var row) && row >= 1 && row <= _rows.Count ? _rows[row - 1] : Find(_rows, rest), rest, null);
+                    break;
+                case "toggle" when dialog == null:
+                    Act(Find(_switches, rest), rest, null);
+                    break;
+                default:
+                    Console.WriteLine(dialog != null
+                        ? "[screen] answer the dialog first: tap <button>, type <text>, or back"
+                        : "[screen] commands: tap <text>, type <field> <text>, pick <row>, toggle <switch>, back, show, quit");
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Android's Back: it answers an open dialog with its cancel button, else goes to the top modal
+        /// page, else to the main page. False when nothing took it, and the activity finishes.
+        /// </summary>
+        public bool Back()
+        {
+            var dialog = _dialogs.FirstOrDefault();
+            if (dialog != null)
+            {
+                Act(dialog.Buttons.Last(), "back", dialog);
+                return true;
+            }
+
+            var main = Application.Current?.MainPage;
+            var modal = main?.Navigation.ModalStack.LastOrDefault();
+            if (modal != null)
+            {
+                if (!modal.SendBackButtonPressed())
+                {
+                    main.Navigation.PopModalAsync();
+                }
+
+                return true;
+            }
+
+            return main != null && main.SendBackButtonPressed();
+        }
+
+        private void AddDialog(Dialog dialog)
+        {
+            lock (_dialogs)
+            {
+                _dialogs.Add(dialog);
+            }
+        }
+
+        private void Act(Target target, string query, Dialog dialog)
+        {
+            if (target == null)
+            {
+                Console.WriteLine($"[screen] nothing to do for \"{query}\" here");
+            }
+            else if (target.Element is VisualElement element && !element.IsEnabled)
+            {
+                Console.WriteLine($"[screen] \"{target.Names[0]}\" is disabled");
+            }
+            else
+            {
+                if (dialog != null)
+                {
+                    lock (_dialogs)
+                    {
+                        _dialogs.Remove(dialog);
+                    }
+                }
+
+                target.Action();
+            }
+        }
+
+        /// <summary>The first target named exactly so (any case), else the first starting so, else containing it.</summary>
+        private static Target Find(IList<Target> targets, string query)
+        {
+            return targets.FirstOrDefault(t => t.Names.Any(n => string.Equals(n, query, StringComparison.OrdinalIgnoreCase)))
+                ?? targets.FirstOrDefault(t => t.Names.Any(n => n.StartsWith(query, StringComparison.OrdinalIgnoreCase)))
+                ?? targets.FirstOrDefault(t => query.Length > 0 && t.Names.Any(n => n.Contains(query, StringComparison.OrdinalIgnoreCase)));
+        }
+
+        /// <summary>The field named by the longest run of leading words (or a "quoted" name); the words after it are the text.</summary>
+        private Target FindField(string rest, out string text)
+        {
+            if (rest.StartsWith("\""))
+            {
+                var end = rest.IndexOf('"', 1);
+                text = end < 0 ? string.Empty : rest.Substring(end + 1).Trim();
+                return Find(_fields, end < 0 ? rest.Trim('"') : rest.Substring(1, end - 1));
+            }
+
+            var words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            for (var count = words.Length - 1; count >= 1; count--)
+            {
+                var found = Find(_fields, string.Join(" ", words.Take(count)));
+                if (found != null)
+                {
+                    text = string.Join(" ", words.Skip(count));
+                    return found;
+                }
+            }
+
+            text = rest;
+            return null;
+        }
+
+        private string Render()
+        {
+            _taps.Clear();
+            _fields.Clear();
+            _switches.Clear();
+            _rows.Clear();
+            _names.Clear();
+            var page = _shown.LastOrDefault();
+            if (page == null)
+            {
+                return "== (no page) ==";
+            }
+
+            var screen = new StringBuilder();
+            screen.AppendLine($"== {page.Title ?? page.GetType().Name} ({page.GetType().Name}) ==");
+            foreach (var item in _shown.SelectMany(p => p.ToolbarItems))
+            {
+                screen.AppendLine($"  [toolbar: {item.Text}]");
+                _taps.Add(new Target(item.Text, () => ((IMenuItemController)item).Activate(), item));
+            }
+
+            Walk(page, screen);
+            lock (_dialogs)
+            {
+                foreach (var dialog in _dialogs.Take(1))
+                {
+                    screen.AppendLine(dialog.Title);
+                    screen.AppendLine("  " + string.Join("   ", dialog.Buttons.Select(b => $"[ {b.Names[0]} ]")));
+                }
+            }
+
+            return screen.ToString().TrimEnd();
+        }
+
+        private void Walk(Element element, StringBuilder screen)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+            {
+                return;
+            }
+
+            CollectNames(element);
+            switch (element)
+            {
+                case Button button:
+                    screen.AppendLine($"  [ {button.Text} ]{Disabled(button)}");
+                    _taps.Add(new Target(Names(button, button.Text), button.SendClicked, button));
+                    return;
+                case ImageButton imageButton:
+                    var imageName = Names(imageButton, (imageButton.Source as FileImageSource)?.File);
+                    screen.AppendLine($"  [ {imageName.FirstOrDefault()} ]{Disabled(imageButton)}");
+                    _taps.Add(new Target(imageName, imageButton.SendClicked, imageButton));
+                    return;
+                case Entry _:
+                case Editor _:
+                case SearchBar _:
+                    var input = (InputView)element;
+                    var placeholder = (string)input.GetType().GetProperty("Placeholder")?.GetValue(input);
+                    var shown = input is Entry entry && entry.IsPassword ? new string('*', input.Text?.Length ?? 0) : input.Text;
+                    var fieldNames = Names(input, placeholder);
+                    screen.AppendLine($"  [{input.GetType().Name} {fieldNames.FirstOrDefault()}: \"{shown}\"]");
+                    _fields.Add(new Target(fieldNames, null, input));
+                    return;
+                case Switch toggle:
+                    var switchNames = Names(toggle);
+                    screen.AppendLine($"  [switch {switchNames.FirstOrDefault()}: {(toggle.IsToggled ? "on" : "off")}]");
+                    _switches.Add(new Target(switchNames, () => toggle.IsToggled = !toggle.IsToggled, toggle));
+                    return;
+                case CheckBox check:
+                    var checkNames = Names(check);
+                    screen.AppendLine($"  [{(check.IsChecked ? "x" : " ")}] {checkNames.FirstOrDefault()}");
+                    _switches.Add(new Target(checkNames, () => check.IsChecked = !check.IsChecked, check));
+                    return;
+                case Picker picker:
+                    screen.AppendLine($"  [picker {Names(picker, picker.Title).FirstOrDefault()}: {picker.SelectedItem}]");
+                    return;
+                case ListView list:
+                    WalkRows(list, screen);
+                    return;
+                case WebView web:
+                    screen.AppendLine($"  [web {(web.Source as UrlWebViewSource)?.Url}]");
+                    return;
+                case ActivityIndicator busy when busy.IsRunning:
+                    screen.AppendLine("  (busy...)");
+                    return;
+            }
+
+            var tap = element is View view ? view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() : null;
+            if (tap != null && !HasControls(element))
+            {
+                var text = string.Join(" ", Texts(element));
+                var tapNames = Names(element, text.Length > 0 ? text : (element as Image)?.Source is FileImageSource file ? file.File : null);
+                screen.AppendLine($"  [ {tapNames.FirstOrDefault()} ]");
+                _taps.Add(new Target(tapNames, () => tap.SendTapped((View)element), element));
+                return;
+            }
+
+            if (element is Label label && !string.IsNullOrWhiteSpace(LabelText(label)))
+            {
+                screen.AppendLine($"  {LabelText(label)}");
+            }
+
+            foreach (var child in element.LogicalChildren.ToList())
+            {
+                Walk(child, screen);
+            }
+        }
+
+        /// <summary>The list's rows through its own templates, numbered on the screen; pick taps one as a finger does.</summary>
+        private void WalkRows(ListView list, StringBuilder screen)
+        {
+            var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            var groups = list.IsGroupingEnabled ? Enumerable.Range(0, items.Count).Select(i => items.GetGroup(i)).ToList() : new List<ITemplatedItemsList<Cell>> { items };
+            for (var group = 0; group < groups.Count; group++)
+            {
+                if (list.IsGroupingEnabled && groups[group].HeaderContent != null)
+                {
+                    screen.AppendLine($"  -- {CellText(groups[group].HeaderContent)} --");
+                }
+
+                for (var index = 0; index < groups[group].Count; index++)
+                {
+                    var cell = groups[group][index];
+                    var (g, i) = (group, index);
+                    var text = CellText(cell);
+                    _rows.Add(new Target(text, () => list.NotifyRowTapped(g, i, cell), list));
+                    screen.AppendLine($"  {_rows.Count}. {text}");
+                }
+            }
+        }
+
+        private string CellText(Cell cell)
+        {
+            switch (cell)
+            {
+                case TextCell text:
+                    return string.IsNullOrEmpty(text.Detail) ? text.Text : $"{text.Text} | {text.Detail}";
+                case ViewCell view when view.View != null:
+                    var row = new StringBuilder();
+                    Walk(view.View, row);
+                    return string.Join(" | ", row.ToString().Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
+                default:
+                    return cell?.BindingContext?.ToString();
+            }
+        }
+
+        private static string LabelText(Label label) => label.FormattedText?.ToString() ?? label.Text;
+
+        private static string Disabled(VisualElement element) => element.IsEnabled ? string.Empty : " (disabled)";
+
+        private static IEnumerable<string> Texts(Element element)
+        {
+            var own = element is Label label ? LabelText(label) : null;
+            return (string.IsNullOrWhiteSpace(own) ? Enumerable.Empty<string>() : new[] { own.Trim() })
+                .Concat(element.LogicalChildren.Where(c => !(c is VisualElement v) || v.IsVisible).SelectMany(Texts));
+        }
+
+        private static bool HasControls(Element element) =>
+            element.LogicalChildren.Any(c => c is Button || c is ImageButton || c is InputView || c is ListView || c is Switch || HasControls(c));
+
+        /// <summary>
+        /// What a control answers to: its text, its x:Name, its AutomationId, and the label just before
+        /// it in its layout.
+        /// </summary>
+        private string[] Names(Element element, params string[] own)
+        {
+            var before = element.Parent is Layout<View> layout ? layout.Children.TakeWhile(c => c != element).LastOrDefault() as Label : null;
+            return own.Concat(new[] { before == null ? null : LabelText(before), _names.GetValueOrDefault(element), element.AutomationId })
+                .Where(n => !string.IsNullOrWhiteSpace(n)).Select(n => n.Trim()).Distinct().DefaultIfEmpty(element.GetType().Name).ToArray();
+        }
+
+        /// <summary>The x:Name fields of the app's pages and controls.</summary>
+        private void CollectNames(Element element)
+        {
+            if (element.GetType().Assembly == typeof(Element).Assembly)
+            {
+                return;
+            }
+
+            foreach (var field in element.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Where(f => typeof(Element).IsAssignableFrom(f.FieldType)))
+            {
+                if (field.GetValue(element) is Element named)
+                {
+                    _names[named] = field.Name;
+                }
+            }
+        }
+
+        private sealed class Target
+        {
+            public Target(string name, Action action, Element element = null)
+                : this(new[] { name ?? string.Empty }, action, element)
+            {
+            }
+
+            public Target(string[] names, Action action, Element element)
+            {
+                Names = names;
+                Action = action;
+                Element = element;
+            }
+
+            public string[] Names { get; }
+
+            public Action Action { get; }
+
+            public Element Element { get; }
+        }
+
+        private sealed class Dialog
+        {
+            public Dialog(string title, Action accept, string acceptText, Action cancel, string cancelText)
+            {
+                Title = title;
+                if (accept != null)
+                {
+                    Buttons.Add(new Target(acceptText, accept));
+                }
+
+                Buttons.Add(new Target(cancelText ?? "Cancel", cancel));
+            }
+
+            public string Title { get; }
+
+            public List<Target> Buttons { get; } = new List<Target>();
+
+            public string Text { get; set; }
+        }
+    }
+}
