@@ -82,6 +82,7 @@ namespace RalmeMex
 
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
+            Settings.Container = Container;
             _container = containerRegistry.GetContainer();
             _container.Register<IViewModelLocator, ViewModelLocator>();
             _container.Resolve<IViewModelLocator>();//to trigger starting the application.

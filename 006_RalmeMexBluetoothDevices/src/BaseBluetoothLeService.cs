@@ -156,7 +156,7 @@ namespace RalmeMex.BluetoothDevices
         /// <param name="isScanning"></param>
         /// <param name="isPairing"></param>
         /// <param name="isTimedOut"></param>
-        protected void SetScanningStatusChanged(bool isScanning, bool isPairing, bool isTimedOut = false)
+        protected void SetScanningStatusChanged(bool isScanning, bool isPairing = false, bool isTimedOut = false)
         {
             try
             {

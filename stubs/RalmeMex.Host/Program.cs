@@ -47,16 +47,23 @@ namespace RalmeMex.Host
                     break;
                 }
 
-                if (line == "back" && !_screen.Back())
+                try
                 {
-                    // Nothing on the screen took Back: the activity finishes, as Android's Back does.
-                    Finish(_activities[_activities.Count - 1]);
-                    _activities.LastOrDefault()?.PerformStart();
-                    _activities.LastOrDefault()?.PerformResume();
+                    if (line == "back" && !_screen.Back())
+                    {
+                        // Nothing on the screen took Back: the activity finishes, as Android's Back does.
+                        Finish(_activities[_activities.Count - 1]);
+                        _activities.LastOrDefault()?.PerformStart();
+                        _activities.LastOrDefault()?.PerformResume();
+                    }
+                    else if (line != "back")
+                    {
+                        _screen.Run(line);
+                    }
                 }
-                else if (line != "back")
+                catch (Exception ex)
                 {
-                    _screen.Run(line);
+                    Console.Error.WriteLine($"[android] uncaught on the main thread: {ex}");
                 }
 
                 Settle();
@@ -78,16 +85,24 @@ namespace RalmeMex.Host
         {
             var total = Stopwatch.StartNew();
             var quiet = Stopwatch.StartNew();
-            while (quiet.ElapsedMilliseconds < 1500 && total.ElapsedMilliseconds < 30000)
+            _screen.Forget();
+            while (quiet.ElapsedMilliseconds < 1000 && total.ElapsedMilliseconds < 30000)
             {
-                if (_looper.RunOne(50) | StartPendingActivities())
+                try
                 {
-                    quiet.Restart();
+                    if (_looper.RunOne(50) | StartPendingActivities())
+                    {
+                        quiet.Restart();
+                    }
+                    else if (_screen.Update())
+                    {
+                        quiet.Restart();
+                        _screen.Print();
+                    }
                 }
-                else if (_screen.Update())
+                catch (Exception ex)
                 {
-                    quiet.Restart();
-                    _screen.Print();
+                    Console.Error.WriteLine($"[android] uncaught on the main thread: {ex}");
                 }
             }
 

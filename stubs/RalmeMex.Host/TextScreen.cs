@@ -1,9 +1,8 @@
 // Stands in for the device's screen and touch, the part Android's Xamarin.Forms renderers play: it shows
-// the current page (its title, labels, entries, buttons, switches, list rows, toolbar and alerts) as text,
+// the current page (its title, labels, entries, buttons, switches, list rows, toolbar, alerts and choices) as text,
 // sends Appearing and Disappearing as pages come and go, and acts on the page's own controls for the
 // commands typed: tap, type, pick, toggle, back.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -38,13 +37,6 @@ namespace RalmeMex.Host
                     dialog.Buttons.Insert(dialog.Buttons.Count - 1, new Target(button, () => a.SetResult(button)));
                 }
 
-                AddDialog(dialog);
-            });
-            MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (page, a) =>
-            {
-                var dialog = new Dialog($"[prompt] {a.Title}: {a.Message} (type the answer)", null, a.Accept, () => a.SetResult(null), a.Cancel);
-                dialog.Text = a.InitialValue;
-                dialog.Buttons.Insert(0, new Target(a.Accept, () => a.SetResult(dialog.Text)));
                 AddDialog(dialog);
             });
         }
@@ -89,12 +81,27 @@ namespace RalmeMex.Host
         /// <summary>Prints the screen when it looks different from the last print.</summary>
         public void Print()
         {
-            var text = Render();
+            string text;
+            try
+            {
+                text = Render();
+            }
+            catch (Exception ex)
+            {
+                text = $"[screen] cannot draw the page: {ex}";
+            }
+
             if (text != _printed)
             {
                 Console.WriteLine(text);
                 _printed = text;
             }
+        }
+
+        /// <summary>Lets the next Print show the screen even when it looks as before.</summary>
+        public void Forget()
+        {
+            _printed = null;
         }
 
         public void Run(string line)
@@ -107,19 +114,23 @@ namespace RalmeMex.Host
             switch (verb)
             {
                 case "show":
-                    _printed = null;
                     break;
                 case "tap":
                     Act(Find(dialog?.Buttons ?? _taps, rest), rest, dialog);
                     break;
-                case "type" when dialog != null:
-                    dialog.Text = rest;
-                    break;
-                case "type":
+                case "type" when dialog == null:
                     var field = FindField(rest, out var text);
-                    if (field != null)
+                    if (field?.Element is DatePicker date)
                     {
-                        ((BindableObject)field.Element).SetValue(field.Element is SearchBar ? SearchBar.TextProperty : InputView.TextProperty, text);
+                        date.Date = DateTime.Parse(text);
+                    }
+                    else if (field?.Element is TimePicker time)
+                    {
+                        time.Time = TimeSpan.Parse(text);
+                    }
+                    else if (field != null)
+                    {
+                        field.Element.SetValue(field.Element is SearchBar ? SearchBar.TextProperty : InputView.TextProperty, text);
                     }
                     else
                     {
@@ -135,8 +146,8 @@ namespace RalmeMex.Host
                     break;
                 default:
                     Console.WriteLine(dialog != null
-                        ? "[screen] answer the dialog first: tap <button>, type <text>, or back"
-                        : "[screen] commands: tap <text>, type <field> <text>, pick <row>, toggle <switch>, back, show, quit");
+                        ? "[screen] answer the dialog first: tap <button> or back"
+                        : "[screen] commands: tap <text>, type <field> <text or date>, pick <row>, toggle <switch>, back, show, quit");
                     break;
             }
         }
@@ -175,6 +186,19 @@ namespace RalmeMex.Host
             {
                 _dialogs.Add(dialog);
             }
+        }
+
+        /// <summary>A tapped picker opens its list as a dialog, as Android's does.</summary>
+        private static Dialog PickerDialog(Picker picker, string name)
+        {
+            var dialog = new Dialog($"[choose] {name}", null, null, () => { }, "Cancel");
+            for (var index = 0; index < picker.Items.Count; index++)
+            {
+                var chosen = index;
+                dialog.Buttons.Insert(index, new Target(picker.Items[index], () => picker.SelectedIndex = chosen));
+            }
+
+            return dialog;
         }
 
         private void Act(Target target, string query, Dialog dialog)
@@ -248,7 +272,7 @@ namespace RalmeMex.Host
             }
 
             var screen = new StringBuilder();
-            screen.AppendLine($"== {page.Title ?? page.GetType().Name} ({page.GetType().Name}) ==");
+            screen.AppendLine(string.IsNullOrEmpty(page.Title) ? $"== {page.GetType().Name} ==" : $"== {page.Title} ({page.GetType().Name}) ==");
             foreach (var item in _shown.SelectMany(p => p.ToolbarItems))
             {
                 screen.AppendLine($"  [toolbar: {item.Text}]");
@@ -297,6 +321,16 @@ namespace RalmeMex.Host
                     screen.AppendLine($"  [{input.GetType().Name} {fieldNames.FirstOrDefault()}: \"{shown}\"]");
                     _fields.Add(new Target(fieldNames, null, input));
                     return;
+                case DatePicker date:
+                    var dateNames = Names(date);
+                    screen.AppendLine($"  [date {dateNames.FirstOrDefault()}: {date.Date:yyyy-MM-dd}]");
+                    _fields.Add(new Target(dateNames, null, date));
+                    return;
+                case TimePicker time:
+                    var timeNames = Names(time);
+                    screen.AppendLine($"  [time {timeNames.FirstOrDefault()}: {time.Time:hh\\:mm}]");
+                    _fields.Add(new Target(timeNames, null, time));
+                    return;
                 case Switch toggle:
                     var switchNames = Names(toggle);
                     screen.AppendLine($"  [switch {switchNames.FirstOrDefault()}: {(toggle.IsToggled ? "on" : "off")}]");
@@ -308,7 +342,9 @@ namespace RalmeMex.Host
                     _switches.Add(new Target(checkNames, () => check.IsChecked = !check.IsChecked, check));
                     return;
                 case Picker picker:
-                    screen.AppendLine($"  [picker {Names(picker, picker.Title).FirstOrDefault()}: {picker.SelectedItem}]");
+                    var pickerNames = Names(picker, picker.Title);
+                    screen.AppendLine($"  [picker {pickerNames.FirstOrDefault()}: {picker.SelectedItem}]");
+                    _taps.Add(new Target(pickerNames, () => AddDialog(PickerDialog(picker, pickerNames[0])), picker));
                     return;
                 case ListView list:
                     WalkRows(list, screen);
@@ -460,8 +496,6 @@ namespace RalmeMex.Host
             public string Title { get; }
 
             public List<Target> Buttons { get; } = new List<Target>();
-
-            public string Text { get; set; }
         }
     }
 }
