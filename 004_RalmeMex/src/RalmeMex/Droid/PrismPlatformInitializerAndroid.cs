@@ -26,6 +26,7 @@ namespace RalmeMex.Droid
             Container.Register<ISqlite, DroidSqliteDatabase>(Reuse.Singleton);
             Container.Register<IDevicePlatform, DevicePlatformDroid>(Reuse.Singleton);
             Container.Register<ITimezoneService, TimezoneServiceDroid>(Reuse.Singleton);
+            Container.Register<IDateTimeInfoService, DateTimeInfoServiceDroid>(Reuse.Singleton);
             Container.Register<IImageFileManager, ImageFileManager>(Reuse.Singleton);
             Container.Register<IWebViewFileManager, WebViewFileManagerDroid>(Reuse.Singleton);
             Container.Register<IWebViewCookies, WebViewCookies>(Reuse.Singleton);
