@@ -820,9 +820,8 @@ namespace RalmeMex.BluetoothDevices
                 // The result is not checked. On failure, characteristicValue is "Error" and
                 // shouldSave is false.
                 TryParseCharacteristicEventArgs(e, out var characteristicValue, out var  shouldSave);
-                // The arguments are built here but no event is raised in the base, so
-                // TemperatureDataUpdated fires only if a derived class raises it.
                 var eventArgs = new DataUpdatedEventArgs { BluetoothValue = characteristicValue, SaveValue = shouldSave };
+                TemperatureDataUpdated?.Invoke(this, eventArgs);
             }
             catch (Exception exception)
             {

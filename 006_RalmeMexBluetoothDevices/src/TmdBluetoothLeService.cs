@@ -242,7 +242,7 @@ namespace RalmeMex.BluetoothDevices
             // Bytes 2-3 hold a little-endian signed tenth-degree count, so a raw 235 becomes 23.5
             // and -42 becomes -4.2.
             var measurementValue = (BitConverter.ToInt16(Characteristic.Value, 2) / 10d).ToString();
-            var fahrenheitValue = Encoding.GetEncoding("UTF-7").GetString(rawData, 0, 1);
+            var fahrenheitValue = Encoding.UTF7.GetString(rawData, 0, 1);
 
             // Converts only when the device unit flag and the selected scale differ; any other
             // flag value passes the number through unchanged.

@@ -996,15 +996,13 @@ namespace RalmeMex.DataServices
                 {
                     loopCondition = false;
                 }
-                else if (nextStartDateTime.AddHours(totalRecurrence) > refreshDateTime)
+                else if (nextStartDateTime.AddHours(totalRecurrence) > refreshDateTime
+                         && nextStartDateTime.AddHours(effectiveDuration) >= refreshDateTime)
                 {
-                    // The refresh time falls inside this slot's step. If its effective window has
-                    // already closed, it moves to the next start. Example: start 06:00, duration
-                    // 1, gap 2, refresh 08:00. The window closed at 07:00, so the result is 09:00.
-                    if (nextStartDateTime.AddHours(effectiveDuration) < refreshDateTime)
-                    {
-                        nextStartDateTime = nextStartDateTime.AddHours(totalRecurrence);
-                    }
+                    // The refresh time falls inside this slot's open window. A window that has
+                    // already closed moves on below like any other slot, keeping to the day's
+                    // first and last start. Example: start 06:00, duration 1, gap 2, refresh
+                    // 08:00. The window closed at 07:00, so the result is 09:00.
                     loopCondition = false;
                 }
                 else if (nextStartDateTime.AddHours(totalRecurrence).TimeOfDay > checklistTemplate.LastStartTime)

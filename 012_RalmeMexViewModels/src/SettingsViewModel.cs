@@ -113,6 +113,7 @@ namespace RalmeMex.ViewModels
                 if (SetProperty(ref _isCelsius, value))
                 {
                     Settings.SelectedTemperatureScale = value ? AppConfig.TemperatureMeasurementUnits.Celsius : AppConfig.TemperatureMeasurementUnits.Fahrenheit;
+                    Settings.UserSetTemperatureScale = true;
                     TemperatureScaleChanged?.Invoke(this, EventArgs.Empty);
                 }
             }

@@ -1,9 +1,11 @@
 // Stands in for Android's launcher and activity manager: starts the activity marked MainLauncher in the
 // app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
-// OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, and hands the device's
-// screen to the text screen: it is printed after each step, and a line of standard input is one touch.
+// OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, gives the app its own
+// folder, and hands the device's screen to the text screen: it is printed after each step, and a line
+// of standard input is one touch.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.Linq;
 using System.Reflection;
@@ -21,6 +23,16 @@ namespace RalmeMex.Host
 
         private static int Main()
         {
+            // Android gives the app a folder of its own: its data folder (RALMEMEX_DATA, else the user's
+            // local data folder/RalmeMex), whose files folder is the app's Personal (MyDocuments) folder.
+            var data = System.Environment.GetEnvironmentVariable("RALMEMEX_DATA");
+            if (string.IsNullOrEmpty(data))
+            {
+                data = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), "RalmeMex");
+            }
+
+            System.Environment.SetEnvironmentVariable("RALMEMEX_DATA", Path.GetFullPath(data));
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(Path.GetFullPath(data), "files")).FullName);
             SynchronizationContext.SetSynchronizationContext(_looper);
             var droid = Assembly.Load("RalmeMex.Droid");
             var launcher = LoadableTypes(droid).First(t => typeof(Activity).IsAssignableFrom(t)
@@ -66,7 +78,10 @@ namespace RalmeMex.Host
                     Console.Error.WriteLine($"[android] uncaught on the main thread: {ex}");
                 }
 
-                Settle();
+                if (_activities.Count > 0)
+                {
+                    Settle();
+                }
             }
 
             while (_activities.Count > 0)
@@ -86,7 +101,7 @@ namespace RalmeMex.Host
             var total = Stopwatch.StartNew();
             var quiet = Stopwatch.StartNew();
             _screen.Forget();
-            while (quiet.ElapsedMilliseconds < 1000 && total.ElapsedMilliseconds < 30000)
+            while (quiet.ElapsedMilliseconds < 1000 && total.ElapsedMilliseconds < 10000)
             {
                 try
                 {

@@ -116,25 +116,27 @@ namespace RalmeMex.Host
                 case "show":
                     break;
                 case "tap":
-                    Act(Find(dialog?.Buttons ?? _taps, rest), rest, dialog);
+                case "pick" when dialog != null:
+                    var choices = dialog?.Buttons ?? _taps;
+                    Act(dialog != null && int.TryParse(rest, out var number) && number >= 1 && number <= choices.Count ? choices[number - 1] : Find(choices, rest), rest, dialog);
                     break;
                 case "type" when dialog == null:
                     var field = FindField(rest, out var text);
-                    if (field?.Element is DatePicker date)
+                    if (field?.Element is DatePicker date && DateTime.TryParse(text, out var day))
                     {
-                        date.Date = DateTime.Parse(text);
+                        date.Date = day;
                     }
-                    else if (field?.Element is TimePicker time)
+                    else if (field?.Element is TimePicker time && TimeSpan.TryParse(text, out var clock))
                     {
-                        time.Time = TimeSpan.Parse(text);
+                        time.Time = clock;
                     }
-                    else if (field != null)
+                    else if (field != null && field.Element is InputView)
                     {
                         field.Element.SetValue(field.Element is SearchBar ? SearchBar.TextProperty : InputView.TextProperty, text);
                     }
                     else
                     {
-                        Console.WriteLine($"[screen] no field \"{rest}\"");
+                        Console.WriteLine($"[screen] no field for \"{rest}\" (or not a date/time for a picker)");
                     }
 
                     break;
@@ -228,9 +230,10 @@ namespace RalmeMex.Host
         /// <summary>The first target named exactly so (any case), else the first starting so, else containing it.</summary>
         private static Target Find(IList<Target> targets, string query)
         {
-            return targets.FirstOrDefault(t => t.Names.Any(n => string.Equals(n, query, StringComparison.OrdinalIgnoreCase)))
+            return query.Length == 0 ? null
+                : targets.FirstOrDefault(t => t.Names.Any(n => string.Equals(n, query, StringComparison.OrdinalIgnoreCase)))
                 ?? targets.FirstOrDefault(t => t.Names.Any(n => n.StartsWith(query, StringComparison.OrdinalIgnoreCase)))
-                ?? targets.FirstOrDefault(t => query.Length > 0 && t.Names.Any(n => n.Contains(query, StringComparison.OrdinalIgnoreCase)));
+                ?? targets.FirstOrDefault(t => t.Names.Any(n => n.Contains(query, StringComparison.OrdinalIgnoreCase)));
         }
 
         /// <summary>The field named by the longest run of leading words (or a "quoted" name); the words after it are the text.</summary>
@@ -285,7 +288,9 @@ namespace RalmeMex.Host
                 foreach (var dialog in _dialogs.Take(1))
                 {
                     screen.AppendLine(dialog.Title);
-                    screen.AppendLine("  " + string.Join("   ", dialog.Buttons.Select(b => $"[ {b.Names[0]} ]")));
+                    screen.AppendLine(dialog.Buttons.Count <= 3
+                        ? "  " + string.Join("   ", dialog.Buttons.Select(b => $"[ {b.Names[0]} ]"))
+                        : string.Join(System.Environment.NewLine, dialog.Buttons.Select((b, i) => $"  {i + 1}. [ {b.Names[0]} ]")));
                 }
             }
 
@@ -343,7 +348,7 @@ namespace RalmeMex.Host
                     return;
                 case Picker picker:
                     var pickerNames = Names(picker, picker.Title);
-                    screen.AppendLine($"  [picker {pickerNames.FirstOrDefault()}: {picker.SelectedItem}]");
+                    screen.AppendLine($"  [picker {pickerNames.FirstOrDefault()}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : null)}]");
                     _taps.Add(new Target(pickerNames, () => AddDialog(PickerDialog(picker, pickerNames[0])), picker));
                     return;
                 case ListView list:

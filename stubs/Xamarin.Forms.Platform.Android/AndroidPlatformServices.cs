@@ -1,5 +1,6 @@
 // Part of the Xamarin.Forms.Platform.Android stand-in: Xamarin.Forms' platform services on a machine
-// without a device. The screen thread is the calling thread, timers run on the thread pool, the app's
+// without a device. The screen thread is the thread that ran Forms.Init: work from other threads is
+// posted to its synchronization context when it has one. Timers run on the thread pool, the app's
 // store is a folder under the app's data folder, sizes are Android's named sizes.
 using System;
 using System.IO;
@@ -17,13 +18,26 @@ namespace Xamarin.Forms.Platform.Android
     {
         private static readonly HttpClient _httpClient = new HttpClient();
 
-        public bool IsInvokeRequired => false;
+        private readonly SynchronizationContext _mainContext = SynchronizationContext.Current;
+        private readonly int _mainThreadId = Environment.CurrentManagedThreadId;
+
+        public bool IsInvokeRequired => _mainContext != null && Environment.CurrentManagedThreadId != _mainThreadId;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
         public string RuntimePlatform => Device.Android;
 
-        public void BeginInvokeOnMainThread(Action action) => action();
+        public void BeginInvokeOnMainThread(Action action)
+        {
+            if (IsInvokeRequired)
+            {
+                _mainContext.Post(_ => action(), null);
+            }
+            else
+            {
+                action();
+            }
+        }
 
         public Ticker CreateTicker() => new AndroidTicker();
 

@@ -695,11 +695,11 @@ namespace RalmeMex.DataServices.Repositories
                 // with the same name from counting as a table.
                 var query = "SELECT name FROM sqlite_master WHERE type='table' AND name=?;";
                 _sqlDb.CreateCommand(query, tableName);
-                var value = _sqlDb.Query<object>(query, tableName);
+                var value = _sqlDb.ExecuteScalar<string>(query, tableName);
 
                 // Any returned row means the table exists. A SQLite error is reported as false, so
                 // callers treat an unreadable schema as a missing table.
-                return value != null && value.Count > 0;
+                return value != null;
             }
             catch (SQLite.SQLiteException)
             {
@@ -721,9 +721,9 @@ namespace RalmeMex.DataServices.Repositories
                 // maps to a table with the same name.
                 var query = "SELECT name FROM sqlite_master WHERE type='table' AND name=?;";
                 _sqlDb.CreateCommand(query, typeof(T).Name);
-                var value = _sqlDb.Query<object>(query, typeof(T).Name);
+                var value = _sqlDb.ExecuteScalar<string>(query, typeof(T).Name);
 
-                return value != null && value.Count > 0;
+                return value != null;
             }
             catch (SQLite.SQLiteException)
             {
