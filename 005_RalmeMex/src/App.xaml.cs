@@ -85,6 +85,7 @@ namespace RalmeMex
             Settings.Container = Container;
             _container = containerRegistry.GetContainer();
             _container.Register<IViewModelLocator, ViewModelLocator>();
+            _container.Register<ICameraService, CameraFeatures>();
             _container.Resolve<IViewModelLocator>();//to trigger starting the application.
             RegisterNavigationServices(containerRegistry);
         }

@@ -508,7 +508,7 @@ namespace RalmeMex.ViewModels
             newChecklist.ExpirationDateTime = selectedChecklist.ExpirationDate.Value;
             newChecklist.EffectiveDateTime = selectedChecklist.EffectiveDate.Value;
             newChecklist.ChecklistRecurranceType = (ChecklistRecurrenceType)selectedChecklist.ChecklistRecurrenceType;
-            newChecklist.SubmissionStatus = SubmissionStatus.Draft.ToString();
+            newChecklist.SubmissionStatus = SubmissionStatus.NotSubmitted.ToString();
             newChecklist.ListTypeCodeValueId = selectedChecklist.ListTypeCodeValueId;
             if (DbHelper.PopulateTags((int)TagAssociationType.CHECKLIST, newChecklist.ListKey) != null && DbHelper.PopulateTags((int)TagAssociationType.CHECKLIST, newChecklist.ListKey).Count > 0)
             {

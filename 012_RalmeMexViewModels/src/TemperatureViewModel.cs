@@ -2941,7 +2941,7 @@ namespace RalmeMex.ViewModels
                     if (SelectedFoodItem.FoodItemType != null)
                     {
 
-                        if (SelectedFoodItem.FoodItemType.Equals(FoodItemType.Cold_Holding.ToString()))
+                        if (SelectedFoodItem.FoodItemType.Equals(FoodItemType.ColdHolding.ToString()))
                         {
                             GaugeLowTemp = _configurationsManagerHelper.Configuration.CustomTempGaugeSettings.ColdHoldingLowTemperature;
                             GaugeHighTemp = _configurationsManagerHelper.Configuration.CustomTempGaugeSettings.ColdHoldingHighTemperature;
@@ -2963,7 +2963,7 @@ namespace RalmeMex.ViewModels
                             SelectedFoodItemComplianceLowTemp = SelectedFoodItem.ComplianceTemperatureLow;
                             SelectedFoodItemComplianceHighTemp = SelectedFoodItem.ComplianceTemperatureHigh;
                         }
-                        else if (SelectedFoodItem.FoodItemType.Equals(FoodItemType.Hot_Holding.ToString()))
+                        else if (SelectedFoodItem.FoodItemType.Equals(FoodItemType.HotHolding.ToString()))
                         {
                             GaugeLowTemp = _configurationsManagerHelper.Configuration.CustomTempGaugeSettings.HotHoldingLowTemperature;
                             GaugeHighTemp = _configurationsManagerHelper.Configuration.CustomTempGaugeSettings.HotHoldingHighTemperature;

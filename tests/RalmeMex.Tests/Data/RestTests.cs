@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using Bratero.CustomerAuditApplication.Enum;
+using Bratero.CustomerAuditApplication.RestServices;
+using Newtonsoft.Json.Linq;
+using RalmeMex.Common;
+using RalmeMex.DataServices;
+using RalmeMex.Models;
+using RalmeMex.Tests.Support;
+using Xunit;
+
+namespace RalmeMex.Tests.Data
+{
+    /// <summary>
+    /// The REST layer (part 003) as the services call it, against a server on 127.0.0.1. In the
+    /// App collection: the connectivity precheck reads AppConfig and the bearer lookup the app's
+    /// container.
+    /// </summary>
+    [Collection("App")]
+    public class RestTests
+    {
+        public RestTests(AppFixture app)
+        {
+        }
+
+        /// <summary>
+        /// A submitted checklist is posted as EventHubService posts it: the body is the checklist's
+        /// JSON under the names its attributes give, the SAS is the Authorization header, and only
+        /// a 201 counts as accepted.
+        /// </summary>
+        [Theory]
+        [InlineData(201, true)]
+        [InlineData(200, false)]
+        public async Task SubmittedChecklistPostReachesServerAsItsJson(int status, bool accepted)
+        {
+            using var server = new LocalServer((status, string.Empty));
+            var id = Guid.NewGuid();
+            var checklist = new Checklist { InstanceIdentifier = id, SubmissionStatus = "Submitted", FirstStartTime = TimeSpan.FromHours(6) };
+            var succeeded = 0;
+            var failed = 0;
+
+            var result = await Rest.Post<string, ChecklistList>(server.BaseAddress + "/hub/publishers/device/messages", new ChecklistList { Checklist = checklist })
+                .WithTrackingIndicator("R1020")
+                .WithConnectivityPrecheck(true, res => { })
+                .WithSASAuthorization("SharedAccessSignature sr=hub&sig=x")
+                .WithSuccessCriteria(res => res.StatusCode == HttpStatusCode.Created)
+                .WithSuccessAction(res => succeeded++)
+                .WithFailureAction(res => failed++)
+                .ExecuteAsync();
+
+            var request = Assert.Single(server.Requests);
+            Assert.Equal("POST", request.Method);
+            Assert.Equal("SharedAccessSignature sr=hub&sig=x", request.Authorization);
+            var sent = JObject.Parse(request.Body)["Checklist"];
+            Assert.Equal(id, (Guid)sent["InstanceIdentifier"]);
+            Assert.Equal("Submitted", (string)sent["SubmissionStatus"]);
+            Assert.Equal("06:00:00", (string)sent["EffectiveTime"]);
+            Assert.Null(sent["FirstStartTime"]);
+            Assert.Equal(accepted, result.RestCallSucceeded);
+            Assert.Equal(accepted ? 1 : 0, succeeded);
+            Assert.Equal(accepted ? 0 : 1, failed);
+        }
+
+        /// <summary>
+        /// Offline, a call with the precheck is not sent: without an offline action it throws
+        /// OfflineException, with one that action gets the result.
+        /// </summary>
+        [Fact]
+        public async Task OfflinePrecheckRefusesTheCall()
+        {
+            using var server = new LocalServer((200, "ok"));
+            var previous = AppConfig.AppConnectivityState;
+            try
+            {
+                AppConfig.AppConnectivityState = NetworkStates.Offline;
+                await Assert.ThrowsAsync<OfflineException>(() => Rest.Get<string>(server.BaseAddress + "/api/a")
+                    .WithConnectivityPrecheck()
+                    .ExecuteAsync());
+
+                AppConfig.AppConnectivityState = NetworkStates.HardOffline;
+                var offlineCalls = 0;
+                var result = await Rest.Get<string>(server.BaseAddress + "/api/b")
+                    .WithConnectivityPrecheck(true, res => offlineCalls++)
+                    .ExecuteAsync();
+
+                Assert.Equal(1, offlineCalls);
+                Assert.False(result.RestCallSucceeded);
+                Assert.Empty(server.Requests);
+            }
+            finally
+            {
+                AppConfig.AppConnectivityState = previous;
+            }
+        }
+
+        /// <summary>
+        /// With retryOnFail a 503 is tried again and the later reply is read as TResult; without
+        /// it the first 503 goes to the failure action.
+        /// </summary>
+        [Theory]
+        [InlineData(true, 2, true)]
+        [InlineData(false, 1, false)]
+        public async Task TransientFailureIsRetriedOnlyWhenAsked(bool retryOnFail, int expectedRequests, bool expectedSuccess)
+        {
+            using var server = new LocalServer((503, string.Empty), (200, "{\"Store\":\"0042\"}"));
+            HttpStatusCode failedWith = 0;
+
+            var result = await Rest.Get<Dictionary<string, string>>(server.BaseAddress + "/api/store")
+                .WithAuthorizationRequired(false)
+                .WithFailureAction(res => failedWith = res.StatusCode)
+                .ExecuteAsync(retryOnFail, 3);
+
+            Assert.Equal(expectedRequests, server.Requests.Count);
+            Assert.Equal(expectedSuccess, result.RestCallSucceeded);
+            if (expectedSuccess)
+            {
+                Assert.Equal("0042", result.ResultObject["Store"]);
+            }
+            else
+            {
+                Assert.Equal(HttpStatusCode.ServiceUnavailable, failedWith);
+            }
+        }
+    }
+}

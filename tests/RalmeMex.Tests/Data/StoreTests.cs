@@ -1,0 +1,95 @@
+using System;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using RalmeMex.Common;
+using RalmeMex.Common.Core;
+using RalmeMex.Entities;
+using RalmeMex.Interfaces.DataLayer;
+using RalmeMex.Interfaces.Services;
+using RalmeMex.Tests.Support;
+using Xunit;
+
+namespace RalmeMex.Tests.Data
+{
+    /// <summary>
+    /// The checklist data kept in the app's SQLite file (DroidSqliteDatabase, tables made by
+    /// MGMDatabase.InitializeOrMigrate when the app starts), through the services and repositories
+    /// the app's container gives.
+    /// </summary>
+    [Collection("App")]
+    public class StoreTests
+    {
+        private readonly AppFixture _app;
+
+        public StoreTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public async Task DownloadedTemplateIsStoredAndFoundAgain()
+        {
+            var id = Guid.NewGuid();
+            var template = new ChecklistTemplate
+            {
+                InstanceIdentifier = id,
+                ListKey = 4711,
+                ListAreaName = "Deli",
+                ScheduleRecurrenceType = "Daily",
+                FirstStartTime = TimeSpan.FromHours(6),
+                EffectiveDateTime = DateTime.Today,
+                ExpirationDateTime = DateTime.Today.AddDays(1)
+            };
+            using var server = new LocalServer((200, JsonConvert.SerializeObject(new ChecklistDetailsBase { ChecklistDetails = { template } })));
+            var address = AppConfig.ServiceConfig.ChecklistAPIBaseAddress;
+            var lastUpdate = Settings.LastListUpdateCheckListServiceMetaDataCheck;
+            try
+            {
+                AppConfig.ServiceConfig.ChecklistAPIBaseAddress = server.BaseAddress;
+                Settings.LastListUpdateCheckListServiceMetaDataCheck = null;
+
+                Assert.True(await _app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false));
+                Assert.NotNull(Settings.LastListUpdateCheckListServiceMetaDataCheck);
+            }
+            finally
+            {
+                AppConfig.ServiceConfig.ChecklistAPIBaseAddress = address;
+                Settings.LastListUpdateCheckListServiceMetaDataCheck = lastUpdate;
+            }
+
+            var stored = _app.Resolve<ITemplateDataService>().FetchChecklistTemplate(id);
+            Assert.NotNull(stored);
+            Assert.Equal(4711, stored.ListKey);
+            Assert.Equal("Deli", stored.ListAreaName);
+            Assert.Equal(TimeSpan.FromHours(6), stored.FirstStartTime);
+            Assert.Equal(DateTime.Today.AddDays(1), stored.ExpirationDateTime);
+        }
+
+        /// <summary>
+        /// Saving a checklist again updates its row (found by primary key, by its template as the
+        /// foreign key, and by the repository's own query) instead of adding one.
+        /// </summary>
+        [Fact]
+        public void ChecklistSavedTwiceIsOneRowWithTheLatestState()
+        {
+            var repository = _app.Resolve<IChecklistRepository>();
+            var templateId = Guid.NewGuid().ToString();
+            var checklist = new Models.Checklist
+            {
+                InstanceIdentifier = Guid.NewGuid(),
+                AssociatedMasterChecklistIdentifier = templateId,
+                ListAreaName = "Deli",
+                SubmissionStatus = SubmissionStatus.Draft.ToString()
+            };
+
+            repository.Upsert(checklist, false);
+            checklist.SubmissionStatus = SubmissionStatus.Submitted.ToString();
+            repository.Upsert(checklist, false);
+
+            var stored = Assert.Single(repository.FindAllInstancesForTemplateId(templateId));
+            Assert.Equal("Submitted", stored.SubmissionStatus);
+            Assert.Equal(checklist.InstanceIdentifier.ToString(), Assert.Single(repository.FindAll(templateId)).InstanceIdentifier);
+            Assert.Equal(templateId, repository.Find(checklist.InstanceIdentifier.ToString()).AssociatedMasterChecklistIdentifier);
+        }
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Bratero.CustomerAuditApplication.Enum;
+using Bratero.CustomerAuditApplication.Enum.Extensions;
+using Newtonsoft.Json;
+using RalmeMex.Common;
+using RalmeMex.Common.Core;
+using RalmeMex.DataServices;
+using RalmeMex.Interfaces.DataLayer;
+using RalmeMex.Interfaces.Services;
+using RalmeMex.Models;
+using RalmeMex.Droid;
+using RalmeMex.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace RalmeMex.Tests.Support
+{
+    /// <summary>
+    /// Starts the app once per test run as MainActivity.OnCreate does: Forms.Init with a stand-in
+    /// activity, the service configuration, PrismPlatformInitializerAndroid and LoadApplication(new
+    /// App(initializer)), in a temp data folder (RALMEMEX_DATA; the SQLite file goes to the documents
+    /// folder, pointed there too). The connection is kept in a static, so there is one app a process.
+    /// </summary>
+    public sealed class AppFixture : IDisposable
+    {
+        public AppFixture()
+        {
+            DataFolder = Path.Combine(Path.GetTempPath(), "ralmemex-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataFolder);
+            System.Environment.SetEnvironmentVariable("RALMEMEX_DATA", DataFolder);
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataFolder);
+
+            // The user answers each alert with its cancel (only) button, as on the host's text screen.
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => alert.SetResult(false));
+            var activity = new HostActivity();
+            Forms.Init(activity, null);
+            AppConfig.CurrentAppAssembly = typeof(App).Assembly;
+            using (var reader = new StreamReader(AppConfig.CurrentAppAssembly.GetManifestResourceStream(Constants.SVC_CONFIG_FILE)))
+            {
+                AppConfig.ServiceConfig = JsonConvert.DeserializeObject<SvcConfig>(reader.ReadToEnd());
+            }
+
+            Initializer = new PrismPlatformInitializerAndroid();
+            App = new App(Initializer);
+            activity.Load(App);
+            WaitFor(() => CurrentPage is LoadingPage);
+            LandingPage = CurrentPage;
+            LandingViewModel = LandingPage.BindingContext;
+            SaveStoreConfiguration("f");
+        }
+
+        public const string StoreId = "7f3c2a10-0000-4000-8000-000000000012";
+
+        /// <summary>
+        /// Puts the app where a signed-in store manager has it: the role, and the store's device
+        /// configuration saved by the program's repository and loaded from the local database, as
+        /// DeviceConfigurationsManager does when the server does not answer.
+        /// </summary>
+        public void SaveStoreConfiguration(string temperatureScaleDisplay, Action<DeviceConfiguration> configure = null)
+        {
+            if (string.IsNullOrEmpty(Settings.DeviceId))
+            {
+                Settings.DeviceId = "test-device";
+            }
+
+            Settings.AssignedStoreIdentifier = StoreId;
+            AppConfig.LoggedInUser = "manager.one";
+            Settings.UserRole = ChecklistRole.Manager.GetDescription();
+            var configuration = new DeviceConfiguration { LocationId = StoreId, LocationName = "Store 12", TemperatureScaleDisplay = temperatureScaleDisplay };
+            configure?.Invoke(configuration);
+            Resolve<IDeviceConfigurationsRepository>().InsertOrReplace(Settings.DeviceId, configuration);
+            DeviceConfigurationsManager.Configuration = Resolve<IDeviceConfigurationsService>().GetDeviceConfigFromLocalDB();
+        }
+
+        public string DataFolder { get; }
+
+        public PrismPlatformInitializerAndroid Initializer { get; }
+
+        public App App { get; }
+
+        /// <summary>
+        /// The page the first navigation landed on.
+        /// </summary>
+        public Page LandingPage { get; }
+
+        /// <summary>
+        /// The landing page's binding context when it landed (leaving a page clears it).
+        /// </summary>
+        public object LandingViewModel { get; }
+
+        public DryIoc.IContainer Container => Initializer.Container;
+
+        /// <summary>
+        /// The page on top: the last modal page if any, else the main page, each inside its
+        /// navigation page.
+        /// </summary>
+        public Page CurrentPage
+        {
+            get
+            {
+                var page = App.MainPage?.Navigation.ModalStack.LastOrDefault() ?? App.MainPage;
+                return (page as NavigationPage)?.CurrentPage ?? page;
+            }
+        }
+
+        public T Resolve<T>() => DryIoc.Registrator.Resolve<T>(Container);
+
+        /// <summary>
+        /// Waits (up to ten seconds) for work the app runs in async void methods, running the main
+        /// thread's work meanwhile when the caller is on a MainLooper.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                {
+                    return false;
+                }
+
+                if (!(SynchronizationContext.Current is MainLooper looper && looper.RunOne(20)))
+                {
+                    Thread.Sleep(20);
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// The first element under root (in logical tree order) with this AutomationId.
+        /// </summary>
+        public static T Find<T>(Element root, string automationId) where T : Element
+        {
+            if (root is T found && root.AutomationId == automationId)
+            {
+                return found;
+            }
+
+            return ((IElementController)root).LogicalChildren.Select(child => Find<T>(child, automationId)).FirstOrDefault(child => child != null);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Directory.Delete(DataFolder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
