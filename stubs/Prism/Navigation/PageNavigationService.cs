@@ -14,6 +14,9 @@ namespace Prism.Navigation
     {
         private readonly IContainerProvider _container;
 
+        /// <summary>True while this service pops pages itself, so the system back handler stays out.</summary>
+        private static bool _poppingItself;
+
         public PageNavigationService(IContainerProvider container)
         {
             _container = container;
@@ -98,13 +101,16 @@ namespace Prism.Navigation
                         throw new InvalidOperationException("There is no page to go back to.");
                     }
                     removed = StackOf(mainPage.Navigation.ModalStack.Last());
+                    _poppingItself = true;
                     await mainPage.Navigation.PopModalAsync(animated);
                 }
                 else
                 {
                     removed = new List<Page> { page };
+                    _poppingItself = true;
                     await navigationPage.PopAsync(animated);
                 }
+                _poppingItself = false;
                 NavigatedFrom(page, parameters);
                 await NavigatedTo(PageUtilities.GetCurrentPage(mainPage), parameters);
                 removed.ForEach(Destroy);
@@ -112,6 +118,7 @@ namespace Prism.Navigation
             }
             catch (Exception ex)
             {
+                _poppingItself = false;
                 return new NavigationResult(ex);
             }
         }
@@ -127,7 +134,9 @@ namespace Prism.Navigation
                     throw new InvalidOperationException("The current page is not in a NavigationPage.");
                 }
                 var removed = navigationPage.Navigation.NavigationStack.Skip(1).ToList();
+                _poppingItself = true;
                 await navigationPage.PopToRootAsync(false);
+                _poppingItself = false;
                 NavigatedFrom(page, parameters);
                 await NavigatedTo(navigationPage.RootPage, parameters);
                 removed.ForEach(Destroy);
@@ -135,6 +144,7 @@ namespace Prism.Navigation
             }
             catch (Exception ex)
             {
+                _poppingItself = false;
                 return new NavigationResult(ex);
             }
         }
@@ -158,6 +168,10 @@ namespace Prism.Navigation
             {
                 page.BindingContext = _container.Resolve(viewModelType);
             }
+            if (page is NavigationPage navigationPage)
+            {
+                navigationPage.Popped += OnSystemBack;
+            }
             return page;
         }
 
@@ -176,6 +190,22 @@ namespace Prism.Navigation
                 pages.AddRange(navigationPage.Navigation.NavigationStack);
             }
             return pages;
+        }
+
+        /// <summary>
+        /// A page popped by the device's back button, not by this service: the hooks run as for
+        /// GoBackAsync.
+        /// </summary>
+        private static async void OnSystemBack(object sender, NavigationEventArgs e)
+        {
+            if (_poppingItself)
+            {
+                return;
+            }
+            var parameters = new NavigationParameters();
+            NavigatedFrom(e.Page, parameters);
+            await NavigatedTo(((NavigationPage)sender).CurrentPage, parameters);
+            Destroy(e.Page);
         }
 
         private static IEnumerable<object> Targets(Page page)
