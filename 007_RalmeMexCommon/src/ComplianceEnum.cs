@@ -2,8 +2,9 @@ namespace RalmeMex.Common
 {
     /// <summary>
     /// The values do not run in order: NonCompliant is 26, and InComplianceOutOfPreferedRange (96)
-    /// equals 32 + 64, the Low and High values added together. Do not renumber them. The
-    /// members from 100 on have no bit meaning.
+    /// equals 32 + 64, the Low and High values added together. Do not renumber them. The colour
+    /// names are the temperature screen's names for the same flags; the other members from 100 on
+    /// have no bit meaning.
     /// </summary>
     public enum ComplianceEnum
     {
@@ -38,7 +39,7 @@ namespace RalmeMex.Common
         FoodExcessiveLow = 118,
         FoodTooHigh = 119,
         FoodTooLow = 120,
-        GreenPreferred = 121,
+        GreenPreferred = InComplianceInPreferedRange,
         High = 122,
         Information = 123,
         Low = 124,
@@ -56,14 +57,14 @@ namespace RalmeMex.Common
         PreferredLow = 136,
         PreferredMisMatch = 137,
         Preferred_Yellow = 138,
-        RedTooHigh = 139,
-        RedTooLow = 140,
+        RedTooHigh = OutOfComplianceHigh,
+        RedTooLow = OutOfComplianceLow,
         Requirement_Green = 141,
         Undetermined = 142,
         Warning = 143,
         WithHandSanitizer = 144,
-        YellowTooHigh = 145,
-        YellowTooLow = 146,
+        YellowTooHigh = InComplianceOutOfPreferedHigh,
+        YellowTooLow = InComplianceOutOfPreferedLow,
         Yes = 147
     }
 }

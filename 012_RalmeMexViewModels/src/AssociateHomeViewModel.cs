@@ -441,6 +441,8 @@ namespace RalmeMex.ViewModels
             RalmeMex.DataServices.Helpers.Utility.APPDLOGSendEvent("Navigated To -", "Associate Home Screen", parameters);
             base.OnNavigatedTo(parameters);
             OnLoadInitialization();
+            ChecklistEvents.ChecklistsRefresh += ChecklistsRefreshed;
+            ChecklistEvents.UpdateDepartmentIcons += UpdateDepartmentIconsRefreshed;
             // The language notice is shown only on the first run of the SPARK variant, and only
             // for associates.
             if (AppConfig.IsSparkFirstRun && IsSpark && Settings.UserRole == ChecklistRole.Associate.GetDescription())
@@ -452,6 +454,8 @@ namespace RalmeMex.ViewModels
 
         public override void OnNavigatedFrom(INavigationParameters parameters)
         {
+            ChecklistEvents.ChecklistsRefresh -= ChecklistsRefreshed;
+            ChecklistEvents.UpdateDepartmentIcons -= UpdateDepartmentIconsRefreshed;
             base.OnNavigatedFrom(parameters);
         }
 

@@ -132,7 +132,10 @@ namespace RalmeMex.Host
                     }
                     else if (field != null && field.Element is InputView)
                     {
+                        // As on a device, the field has the focus while it is typed into and loses it after.
+                        SetFocused(field.Element, true);
                         field.Element.SetValue(field.Element is SearchBar ? SearchBar.TextProperty : InputView.TextProperty, text);
+                        SetFocused(field.Element, false);
                     }
                     else
                     {
@@ -501,6 +504,12 @@ namespace RalmeMex.Host
             public string Title { get; }
 
             public List<Target> Buttons { get; } = new List<Target>();
+        }
+
+        /// <summary>Sets IsFocused as Android's renderer does, so Focused/Unfocused and bindings to it run.</summary>
+        private static void SetFocused(Element element, bool focused)
+        {
+            ((IElementController)element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, focused);
         }
     }
 }

@@ -232,7 +232,12 @@ namespace Prism.Navigation
                 (target as INavigatedAware)?.OnNavigatedTo(parameters);
                 if (target is INavigatedAwareAsync asyncTarget)
                 {
-                    await asyncTarget.OnNavigatedToAsync(parameters);
+                    // A view model that has nothing to wait for may hand back no task at all.
+                    var navigatedTo = asyncTarget.OnNavigatedToAsync(parameters);
+                    if (navigatedTo != null)
+                    {
+                        await navigatedTo;
+                    }
                 }
             }
         }

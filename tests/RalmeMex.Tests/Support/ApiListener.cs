@@ -58,17 +58,24 @@ namespace RalmeMex.Tests.Support
                     return;
                 }
 
-                using (var reader = new StreamReader(context.Request.InputStream))
+                try
                 {
-                    Requests.Enqueue(new KeyValuePair<string, string>(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery, reader.ReadToEnd()));
-                }
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                    {
+                        Requests.Enqueue(new KeyValuePair<string, string>(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery, reader.ReadToEnd()));
+                    }
 
-                var found = _answers.TryGetValue(context.Request.Url.AbsolutePath, out var json);
-                context.Response.StatusCode = found ? 200 : 404;
-                context.Response.ContentType = "application/json";
-                var bytes = Encoding.UTF8.GetBytes(json ?? string.Empty);
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
+                    var found = _answers.TryGetValue(context.Request.Url.AbsolutePath, out var json);
+                    context.Response.StatusCode = found ? 200 : 404;
+                    context.Response.ContentType = "application/json";
+                    var bytes = Encoding.UTF8.GetBytes(json ?? string.Empty);
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+                catch (Exception ex) when (ex is HttpListenerException || ex is IOException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                {
+                    // The app gave up on the request, or the test closed the listener meanwhile.
+                }
             }
         }
 
