@@ -2062,8 +2062,7 @@ namespace RalmeMex.ViewModels
             }
 
 
-            // This telemetry line is sent on every call, including the repeated call made while
-            // saving.
+            // This telemetry line is sent on every call.
             LoggingService.SendEvent("Food Item complaince in temp controlChkAgn", $"T:{temperature}"
                 + $"Cmplnc:{(int)compliance}MxTR:{GaugeHighTemp}"
                 + $"MnTR:{GaugeLowTemp}MxComp:{ComplianceHighTemp}"
@@ -2183,8 +2182,8 @@ namespace RalmeMex.ViewModels
                 {
                     // When the fresh check disagrees with IsFoodItemCompliant, the computed
                     // response and compliance are used. When they agree and no FoodCompliance was
-                    // set, the computed values are applied only if the check passes. Otherwise the
-                    // view's IsFoodItemCompliant and FoodCompliance are kept.
+                    // set, the computed values are used as well. Otherwise the view's
+                    // IsFoodItemCompliant and FoodCompliance are kept.
                     if (IsFoodItemCompliant != FoodItemComplianceCheck(Convert.ToDouble(tempQuestionResponse.ResponseValue, CultureInfo.InvariantCulture)))
                     {
                         SelectedChecklistQuestion.IsCompliant = response;
@@ -2192,11 +2191,8 @@ namespace RalmeMex.ViewModels
                     }
                     else if (FoodCompliance == ComplianceEnum.None)
                     {
-                        if (FoodItemComplianceCheck(Convert.ToDouble(tempQuestionResponse.ResponseValue, CultureInfo.InvariantCulture)))
-                        {
-                            SelectedChecklistQuestion.IsCompliant = response;
-                            tempQuestionResponse.ResponseType = compliance;
-                        }
+                        SelectedChecklistQuestion.IsCompliant = response;
+                        tempQuestionResponse.ResponseType = compliance;
                     }
                     else
                     {
