@@ -1,6 +1,6 @@
 // Part of the Xamarin.Forms.Platform.Android stand-in: Xamarin.Forms' platform services on a machine
-// without a device. The screen thread is the thread that ran Forms.Init: work from other threads is
-// posted to its synchronization context when it has one. Timers run on the thread pool, the app's
+// without a device. The screen thread is the thread that ran Forms.Init: work for it is queued on its
+// synchronization context when it has one. Timers run on the thread pool, the app's
 // store is a folder under the app's data folder, sizes are Android's named sizes.
 using System;
 using System.IO;
@@ -29,7 +29,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public void BeginInvokeOnMainThread(Action action)
         {
-            if (IsInvokeRequired)
+            // As Android's handler does, the action is queued even when the main thread asks.
+            if (_mainContext != null)
             {
                 _mainContext.Post(_ => action(), null);
             }
