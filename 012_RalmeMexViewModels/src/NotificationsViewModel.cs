@@ -50,20 +50,7 @@ namespace RalmeMex.ViewModels
         public Notification SelectedNotificaiton
         {
             get => _selectedNotificaiton;
-            set
-            {
-                SetProperty(ref _selectedNotificaiton, value);
-                RaisePropertyChanged(nameof(SelectedNotification));
-            }
-        }
-
-        /// <summary>
-        /// The list page binds this spelling; it is the same value as SelectedNotificaiton.
-        /// </summary>
-        public Notification SelectedNotification
-        {
-            get => SelectedNotificaiton;
-            set => SelectedNotificaiton = value;
+            set => SetProperty(ref _selectedNotificaiton, value);
         }
 
         public string UnsyncedCount
