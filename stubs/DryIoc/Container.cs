@@ -119,7 +119,8 @@ namespace DryIoc
                 ?? constructors.FirstOrDefault(c => c.GetParameters().All(CanResolve));
             if (constructor == null)
             {
-                throw new InvalidOperationException($"Unable to resolve {implementationType.FullName}: no public constructor with resolvable parameters.");
+                var missing = constructors.SelectMany(c => c.GetParameters()).Where(p => !CanResolve(p)).Select(p => p.ParameterType.FullName).Distinct();
+                throw new InvalidOperationException($"Unable to resolve {implementationType.FullName}: nothing registered for {string.Join(", ", missing)}.");
             }
             _building = _building ?? new HashSet<Type>();
             if (!_building.Add(implementationType))

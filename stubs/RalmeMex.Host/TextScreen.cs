@@ -311,8 +311,9 @@ namespace RalmeMex.Host
             switch (element)
             {
                 case Button button:
-                    screen.AppendLine($"  [ {button.Text} ]{Disabled(button)}");
-                    _taps.Add(new Target(Names(button, button.Text), button.SendClicked, button));
+                    var buttonNames = Names(button, button.Text);
+                    screen.AppendLine($"  [ {buttonNames.FirstOrDefault()} ]{Disabled(button)}");
+                    _taps.Add(new Target(buttonNames, button.SendClicked, button));
                     return;
                 case ImageButton imageButton:
                     var imageName = Names(imageButton, (imageButton.Source as FileImageSource)?.File);

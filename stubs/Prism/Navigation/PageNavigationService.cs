@@ -81,6 +81,8 @@ namespace Prism.Navigation
             }
             catch (Exception ex)
             {
+                // The failure goes back in the result, as Prism's does; the log shows it too.
+                Console.Error.WriteLine($"[prism] navigation to {name} failed: {ex}");
                 return new NavigationResult(ex);
             }
         }

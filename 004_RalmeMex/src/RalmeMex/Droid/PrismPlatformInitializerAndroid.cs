@@ -36,6 +36,7 @@ namespace RalmeMex.Droid
             Container.Register<IFirebaseRegistrationService, FirebaseRegistrationService>(Reuse.Singleton);
             Container.Register<IFirebaseDeleteService, FirebaseDeleteIdService>(Reuse.Singleton);
             Container.Register<ITmdKitKatBluetoothLeService, TmdKitKatBluetoothLeService>(Reuse.Singleton);
+            Container.Register<IAutoLogOutAlert, AutoLogOutAlertAndroid>(Reuse.Singleton);
         }
     }
 }
