@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the program: the web API stand-in (stubs/RalmeMex.Api) in the background, its requests logged
 # to api.log in its data folder, then the host (stubs/RalmeMex.Host), which starts the app and plays the
-# device's screen as text on this terminal. The stand-in ends when the host does.
+# device's screen as text on this terminal, with the stand-in's https certificate installed on the
+# device as a user certificate. The stand-in ends when the host does.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build stubs/RalmeMex.Api/RalmeMex.Api.csproj -v q -nologo >/dev/null
@@ -17,4 +18,4 @@ until (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null; do
     sleep 0.2
 done
 
-dotnet run --no-build --project stubs/RalmeMex.Host
+RALMEMEX_USER_CERTIFICATE="$api_data/eventhub.crt" dotnet run --no-build --project stubs/RalmeMex.Host

@@ -64,8 +64,9 @@ namespace RalmeMex.DataServices
 
         /// <summary>
         /// Marks the checklist as submitted on this device, keeps it, and sends it. A checklist the
-        /// server accepted reads Submitted; one it did not stays ManualSubmissionInitiated and is
-        /// sent again by SubmitAllManuallySubmittedChecklistsAsync.
+        /// server accepted reads Submitted and server-synched; one it did not stays
+        /// ManualSubmissionInitiated (or Submitted, not synched) and is sent again by
+        /// SubmitAllManuallySubmittedChecklistsAsync.
         /// </summary>
         public async Task<bool> SubmitChecklistManuallyAsync(Checklist checklist, bool manualSubmit = true)
         {
@@ -91,9 +92,10 @@ namespace RalmeMex.DataServices
                 _checklistRepository.Upsert(checklist, true);
 
                 var submitted = await _eventHubService.SubmitChecklistToEventHubAsync(checklist);
-                if (submitted && checklist.SubmissionStatus == SubmissionStatus.ManualSubmissionInitiated.ToString())
+                if (submitted)
                 {
-                    checklist.SubmissionStatus = SubmissionStatus.Submitted.ToString();
+                    checklist.IsServersynched = true;
+                    checklist.SubmissionStatus = checklist.SubmissionStatus == SubmissionStatus.ManualSubmissionInitiated.ToString() ? SubmissionStatus.Submitted.ToString() : checklist.SubmissionStatus;
                     _checklistRepository.Upsert(checklist, false);
                 }
                 return submitted;
@@ -115,13 +117,14 @@ namespace RalmeMex.DataServices
         }
 
         /// <summary>
-        /// Sends again every checklist of the store that was submitted here but not accepted yet.
-        /// True when all of them went through.
+        /// Sends again every checklist of the store that was submitted here (online or offline) but
+        /// not accepted yet. True when all of them went through.
         /// </summary>
         public async Task<bool> SubmitAllManuallySubmittedChecklistsAsync()
         {
             var pending = StoreChecklists(true).Where(c => c.SubmissionStatus == SubmissionStatus.ManualSubmissionInitiated.ToString()
-                                                           || c.SubmissionStatus == SubmissionStatus.SubmissionFailed.ToString()).ToList();
+                                                           || c.SubmissionStatus == SubmissionStatus.SubmissionFailed.ToString()
+                                                           || (c.IsSubmitted && !c.IsServersynched)).ToList();
             var allSubmitted = true;
             foreach (var checklist in pending)
             {
@@ -179,6 +182,7 @@ namespace RalmeMex.DataServices
                     checklist.SubmissionStatus = SubmissionStatus.AutoSubmitted.ToString();
                     if (await _eventHubService.SubmitChecklistToEventHubAsync(checklist))
                     {
+                        checklist.IsServersynched = true;
                         _checklistRepository.Upsert(checklist, false);
                     }
                     else
@@ -300,6 +304,7 @@ namespace RalmeMex.DataServices
             var checklist = await GetChecklistHistoryByStorageURL(checklistHeaderModel.StorageURL, checklistHeaderModel.InstanceIdentifier.ToString());
             if (checklist != null)
             {
+                checklist.IsServersynched = true;
                 checklist.StorageURL = checklistHeaderModel.StorageURL;
                 _checklistRepository.Upsert(checklist, true);
             }

@@ -18,9 +18,10 @@ namespace RalmeMex.Api
         {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
-            builder.WebHost.UseUrls(urls);
-            var app = builder.Build();
             var data = new ApiData(folder);
+            builder.WebHost.UseUrls(urls);
+            builder.WebHost.ConfigureKestrel(kestrel => kestrel.ConfigureHttpsDefaults(https => https.ServerCertificate = EventHubApi.Certificate(data.Folder)));
+            var app = builder.Build();
             app.Use(async (context, next) =>
             {
                 var bearer = Sessions.Bearer(context.Request);
@@ -42,6 +43,8 @@ namespace RalmeMex.Api
             ChecklistApi.Map(app, data);
             NotificationApi.Map(app, data);
             ReportApi.Map(app, data);
+            EventHubApi.Map(app, data);
+            CorrectiveActionApi.Map(app, data);
             return app;
         }
     }

@@ -2,13 +2,14 @@
 // app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
 // OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, gives the app its own
 // folder, and hands the device's screen to the text screen: it is printed after each step, and a line
-// of standard input is one touch.
+// of standard input is one touch ("network off"/"network on" is the device's airplane mode).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -33,6 +34,7 @@ namespace RalmeMex.Host
 
             System.Environment.SetEnvironmentVariable("RALMEMEX_DATA", Path.GetFullPath(data));
             System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(Path.GetFullPath(data), "files")).FullName);
+            InstallUserCertificate();
             SynchronizationContext.SetSynchronizationContext(_looper);
             var droid = Assembly.Load("RalmeMex.Droid");
             var launcher = LoadableTypes(droid).First(t => typeof(Activity).IsAssignableFrom(t)
@@ -68,7 +70,7 @@ namespace RalmeMex.Host
                         _activities.LastOrDefault()?.PerformStart();
                         _activities.LastOrDefault()?.PerformResume();
                     }
-                    else if (line != "back")
+                    else if (line != "back" && !SetNetwork(line))
                     {
                         _screen.Run(line);
                     }
@@ -157,6 +159,41 @@ namespace RalmeMex.Host
             }
 
             return started;
+        }
+
+        /// <summary>
+        /// The device's network switch (airplane mode): "network off" and "network on" set what the
+        /// Essentials stand-in reads as the connectivity. False for any other line.
+        /// </summary>
+        private static bool SetNetwork(string line)
+        {
+            if (line != "network off" && line != "network on")
+            {
+                return false;
+            }
+
+            System.Environment.SetEnvironmentVariable("RALMEMEX_OFFLINE", line == "network off" ? "1" : null);
+            Console.WriteLine($"[android] {line}");
+            return true;
+        }
+
+        /// <summary>
+        /// A certificate the user installed on the device (the file RALMEMEX_USER_CERTIFICATE names) is
+        /// trusted as the user's, as Android trusts user certificates.
+        /// </summary>
+        private static void InstallUserCertificate()
+        {
+            var file = System.Environment.GetEnvironmentVariable("RALMEMEX_USER_CERTIFICATE");
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+            {
+                return;
+            }
+
+            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+            {
+                store.Open(OpenFlags.ReadWrite);
+                store.Add(X509CertificateLoader.LoadCertificateFromFile(file));
+            }
         }
 
         private static void Finish(Activity activity)

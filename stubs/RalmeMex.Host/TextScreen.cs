@@ -1,7 +1,8 @@
 // Stands in for the device's screen and touch, the part Android's Xamarin.Forms renderers play: it shows
 // the current page (its title, labels, entries, buttons, switches, list rows, toolbar, alerts and choices) as text,
 // sends Appearing and Disappearing as pages come and go, and acts on the page's own controls for the
-// commands typed: tap, type, pick, toggle, back.
+// commands typed: tap, type, pick, toggle, back. A control in a list row also answers to its name
+// after the row's number ("2.Yes").
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -403,9 +404,27 @@ namespace RalmeMex.Host
                 {
                     var cell = groups[group][index];
                     var (g, i) = (group, index);
+                    var counts = (_taps.Count, _fields.Count, _switches.Count);
                     var text = CellText(cell);
+                    NameRowControls(_rows.Count + 1, counts);
                     _rows.Add(new Target(text, () => list.NotifyRowTapped(g, i, cell), list));
                     screen.AppendLine($"  {_rows.Count}. {text}");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The controls of a list row also answer to their names after the row's number and a dot
+        /// ("tap 2.Yes"), as a finger picks the Yes of the second row.
+        /// </summary>
+        private void NameRowControls(int row, (int Taps, int Fields, int Switches) before)
+        {
+            foreach (var (targets, start) in new[] { (_taps, before.Taps), (_fields, before.Fields), (_switches, before.Switches) })
+            {
+                for (var index = start; index < targets.Count; index++)
+                {
+                    var target = targets[index];
+                    targets[index] = new Target(target.Names.Concat(target.Names.Select(n => $"{row}.{n}")).ToArray(), target.Action, target.Element);
                 }
             }
         }

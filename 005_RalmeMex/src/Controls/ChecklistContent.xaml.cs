@@ -32,7 +32,7 @@ namespace RalmeMex.Controls
             InitializeComponent();
             _checklistsHomeProperties = Settings.Container.Resolve<IChecklistsHomeProperties>();
             _cameraFeatures = new CameraFeatures();
-            listView.ItemTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            ((QuestionTypeTemplateSelector)listView.ItemTemplate).UndefinedTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
         }
 
         public event EventHandler HelpIconTapped;

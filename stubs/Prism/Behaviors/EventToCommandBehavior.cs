@@ -1,5 +1,5 @@
 // Stands in for Prism.Forms' EventToCommandBehavior: runs a bound command when the named event of the
-// element fires, passing the event arguments.
+// element fires, passing the command parameter when one is set, else the event arguments.
 using System;
 using System.Reflection;
 using System.Windows.Input;
@@ -15,6 +15,9 @@ namespace Prism.Behaviors
         public static readonly BindableProperty CommandProperty =
             BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(EventToCommandBehavior));
 
+        public static readonly BindableProperty CommandParameterProperty =
+            BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(EventToCommandBehavior));
+
         private VisualElement _associatedObject;
         private EventInfo _eventInfo;
         private Delegate _handler;
@@ -29,6 +32,12 @@ namespace Prism.Behaviors
         {
             get => (ICommand)GetValue(CommandProperty);
             set => SetValue(CommandProperty, value);
+        }
+
+        public object CommandParameter
+        {
+            get => GetValue(CommandParameterProperty);
+            set => SetValue(CommandParameterProperty, value);
         }
 
         protected override void OnAttachedTo(VisualElement bindable)
@@ -58,9 +67,10 @@ namespace Prism.Behaviors
 
         private void OnEventRaised(object sender, EventArgs eventArgs)
         {
-            if (Command != null && Command.CanExecute(eventArgs))
+            var parameter = CommandParameter ?? eventArgs;
+            if (Command != null && Command.CanExecute(parameter))
             {
-                Command.Execute(eventArgs);
+                Command.Execute(parameter);
             }
         }
     }

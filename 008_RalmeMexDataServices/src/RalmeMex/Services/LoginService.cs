@@ -279,6 +279,7 @@ namespace RalmeMex.Services
                         if (user != null && !string.IsNullOrEmpty(user.CorporateAccountIdentifier))
                         {
                             Core.Settings.AssignedCorporateIdentifier = user.CorporateAccountIdentifier;
+                            Core.Settings.AssignedCorporateAccountId = user.CorporateAccountId;
                         }
                     }
                     else
@@ -286,6 +287,7 @@ namespace RalmeMex.Services
                         if (user != null && !string.IsNullOrEmpty(user.CorporateAccountIdentifier))
                         {
                             Core.Settings.AssignedCorporateIdentifier = user.CorporateAccountIdentifier;
+                            Core.Settings.AssignedCorporateAccountId = user.CorporateAccountId;
                         }
                         // A different user signing in on the same device drops the just-in-time
                         // store-based flag from the previous user.
@@ -741,6 +743,7 @@ namespace RalmeMex.Services
                     if (user != null && !string.IsNullOrEmpty(user.CorporateAccountIdentifier))
                     {
                         Core.Settings.AssignedCorporateIdentifier = user.CorporateAccountIdentifier;
+                        Core.Settings.AssignedCorporateAccountId = user.CorporateAccountId;
                     }
 
                     if (user != null && user.Role != null && user.Role.Equals("manager", StringComparison.OrdinalIgnoreCase))

@@ -4,8 +4,9 @@ namespace Bratero.CustomerAuditApplication.Enum
 {
     /// <summary>
     /// Role a checklist or a user belongs to. GetDescription gives the text stored in settings and
-    /// in checklist rows; the upper-case members give the same text as their mixed-case twins, and
-    /// Auditor gives the associate's text, as the sign-in's navigation and the manager home read it.
+    /// in checklist rows; the upper-case members give the same text as their mixed-case twins,
+    /// Auditor gives the associate's text, as the sign-in's navigation and the manager home read it,
+    /// and Admin the manager's, the role that the sign-in sets for the store's administrator.
     /// </summary>
     public enum ChecklistRole
     {
@@ -15,6 +16,7 @@ namespace Bratero.CustomerAuditApplication.Enum
         ASSOCIATE,
         [Description("Manager")]
         MANAGER,
+        [Description("Manager")]
         Admin,
         [Description("Associate")]
         Auditor,
