@@ -117,7 +117,7 @@ namespace RalmeMex.DataServices
                             // Cached data is wiped when the device moves to another location or
                             // the app version differs from the local database version, so stale
                             // rows and icons never outlive either change.
-                            if ((existingConfiguration != null && existingConfiguration.LocationId != configs.LocationId) || Settings.AppVersion != Settings.LocalDbVersion)
+                            if ((existingConfiguration != null && !string.Equals(existingConfiguration.LocationId, configs.LocationId, StringComparison.OrdinalIgnoreCase)) || Settings.AppVersion != Settings.LocalDbVersion)
                             {
                                 // Remove Old Table Entries
                                 MGMDatabase.CleanupDatabaseEntries();

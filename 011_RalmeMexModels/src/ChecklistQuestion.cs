@@ -204,6 +204,7 @@ namespace RalmeMex.Models
 
         public string Text { get; set; }
 
+        [JsonIgnore]
         public string UnitOfMeasurePlaceholderText
         {
             // Each read rebuilds the text from the resource and UnitofMeasureText, so a value

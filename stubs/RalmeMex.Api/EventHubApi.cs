@@ -46,7 +46,8 @@ namespace RalmeMex.Api
 
         /// <summary>
         /// The https certificate kept in the folder (eventhub.pfx, with eventhub.crt for a device to
-        /// trust), made self-signed for 127.0.0.1 when the folder has none.
+        /// trust), made self-signed for 127.0.0.1 when the folder has none; its name is its own, so
+        /// that a device trusting several of them finds the right one.
         /// </summary>
         public static X509Certificate2 Certificate(string folder)
         {
@@ -55,7 +56,7 @@ namespace RalmeMex.Api
             {
                 using (var key = RSA.Create(2048))
                 {
-                    var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                    var request = new CertificateRequest($"CN=RalmeMex web API stand-in {Guid.NewGuid():N}", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
                     var names = new SubjectAlternativeNameBuilder();
                     names.AddIpAddress(IPAddress.Loopback);
                     request.CertificateExtensions.Add(names.Build());

@@ -377,6 +377,14 @@ namespace RalmeMex.Host
                 return;
             }
 
+            if (tap != null)
+            {
+                // A tile that holds controls of its own is touched beside them: it answers to its texts.
+                var tileNames = Names(element, string.Join(" ", Texts(element)));
+                screen.AppendLine($"  [ {tileNames.FirstOrDefault()} ]");
+                _taps.Add(new Target(tileNames, () => tap.SendTapped((View)element), element));
+            }
+
             if (element is Label label && !string.IsNullOrWhiteSpace(LabelText(label)))
             {
                 screen.AppendLine($"  {LabelText(label)}");

@@ -18,7 +18,6 @@ namespace RalmeMex.Views
         {
             viewModel = viewModel ?? (IDepartmentChecklistsViewModel)BindingContext;
             viewModel?.OnDisappearingCommand.Execute();
-            departmentCheckList.ItemTapped -= Handle_ItemTapped;
             base.OnDisappearing();
         }
 
