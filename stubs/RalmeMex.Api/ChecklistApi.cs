@@ -107,7 +107,7 @@ namespace RalmeMex.Api
             });
 
             // A question marked (or no longer marked) not available in a store's area, kept in the store's
-            // templates as the app reads them back.
+            // templates' QuestionNotAvailableList, whose shape it has, as the app reads them back.
             app.MapPost("/checklistapi/api/Checklist/QuestionNotAvailable", async (HttpRequest request) =>
             {
                 var marks = await Json.Body(request) as JsonArray ?? new JsonArray();
@@ -122,22 +122,13 @@ namespace RalmeMex.Api
                         }
 
                         var list = (store["Templates"] as JsonObject ?? (JsonObject)(store["Templates"] = new JsonObject())).List("QuestionNotAvailableList");
-                        foreach (var old in list.OfType<JsonObject>().Where(q => q.Text("ListQuestionKey") == mark.Text("QuestionId")
+                        foreach (var old in list.OfType<JsonObject>().Where(q => q.Text("ListQuestionKey") == mark.Text("ListQuestionKey")
                             && q.Text("AreaTextId") == mark.Text("AreaTextId") && q.Text("TriggerQuestionID") == mark.Text("TriggerQuestionID")).ToList())
                         {
                             list.Remove(old);
                         }
 
-                        list.Add(new JsonObject
-                        {
-                            ["ListQuestionKey"] = mark["QuestionId"]?.DeepClone(),
-                            ["LocationIdentifier"] = mark.Text("LocationIdentifier"),
-                            ["AreaTextId"] = mark["AreaTextId"]?.DeepClone(),
-                            ["LocationActiveFlag"] = mark["ActiveFlag"]?.DeepClone(),
-                            ["LocationStartDate"] = mark["StartDate"]?.DeepClone(),
-                            ["LocationEndDate"] = mark["EndDate"]?.DeepClone(),
-                            ["TriggerQuestionID"] = mark["TriggerQuestionID"]?.DeepClone(),
-                        });
+                        list.Add(mark.DeepClone());
                     }
 
                     return Json.Reply("saved");

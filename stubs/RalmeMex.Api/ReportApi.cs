@@ -2,6 +2,7 @@
 using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 
 namespace RalmeMex.Api
 {
@@ -9,6 +10,9 @@ namespace RalmeMex.Api
     {
         public static void Map(WebApplication app, ApiData data)
         {
+            // The checklist API answers a request at its root, as the reports page checks it is reachable.
+            app.MapGet("/checklistapi", () => Results.Ok());
+
             // The company's reports in the language, as a ReportDetailsBase.
             app.MapGet("/checklistapi/api/GetReportsForMobile", (string corporateAccountIdentifier, string languageCode) => data.Answer(root =>
             {
