@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.Json.Nodes;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
@@ -9,20 +10,22 @@ using RalmeMex.Api;
 namespace RalmeMex.Tests.Support
 {
     /// <summary>
-    /// The web API stand-in (stubs/RalmeMex.Api) in this process, on 127.0.0.1:5080 where the embedded
-    /// service configuration points, over a new data folder that its example data seeds. Data reads
-    /// the data file as the stand-in last wrote it.
+    /// The web API stand-in (stubs/RalmeMex.Api) in this process, on 127.0.0.1:5080 and 5443 (https)
+    /// where the embedded service configuration points, over a new data folder that its example data
+    /// seeds; its certificate is trusted as the user's while it runs. Data reads the data file as the
+    /// stand-in last wrote it.
     /// </summary>
     public sealed class ApiStandIn : IDisposable
     {
         private readonly WebApplication _server;
+        private readonly X509Certificate2 _certificate;
 
         public ApiStandIn()
         {
             Folder = Path.Combine(Path.GetTempPath(), "ralmemex-api-" + Guid.NewGuid().ToString("N"));
             for (var attempt = 0; ; attempt++)
             {
-                _server = ApiServer.Build(Folder, "http://127.0.0.1:5080");
+                _server = ApiServer.Build(Folder, "http://127.0.0.1:5080", "https://127.0.0.1:5443");
                 try
                 {
                     _server.StartAsync().Wait();
@@ -34,6 +37,9 @@ namespace RalmeMex.Tests.Support
                     Thread.Sleep(100);
                 }
             }
+
+            _certificate = X509CertificateLoader.LoadCertificateFromFile(Path.Combine(Folder, "eventhub.crt"));
+            UserRoots(store => store.Add(_certificate));
         }
 
         public string Folder { get; }
@@ -42,9 +48,19 @@ namespace RalmeMex.Tests.Support
 
         public void Dispose()
         {
+            UserRoots(store => store.Remove(_certificate));
             _server.StopAsync().Wait();
             ((IDisposable)_server).Dispose();
             Directory.Delete(Folder, true);
+        }
+
+        private static void UserRoots(Action<X509Store> change)
+        {
+            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+            {
+                store.Open(OpenFlags.ReadWrite);
+                change(store);
+            }
         }
     }
 }

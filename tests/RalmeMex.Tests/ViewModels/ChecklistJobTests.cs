@@ -1,0 +1,243 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Bratero.CustomerAuditApplication.Enum;
+using Bratero.CustomerAuditApplication.Interfaces;
+using Bratero.CustomerAuditApplication.Model;
+using Prism.Navigation;
+using RalmeMex.Common;
+using RalmeMex.Common.Core;
+using RalmeMex.DataServices;
+using RalmeMex.DataServices.Repositories;
+using RalmeMex.Interfaces.DataLayer;
+using RalmeMex.Interfaces.Services;
+using RalmeMex.Interfaces.ViewModels;
+using RalmeMex.Models;
+using RalmeMex.Tests.Support;
+using RalmeMex.ViewModels;
+using RalmeMex.Views;
+using Xunit;
+
+namespace RalmeMex.Tests.ViewModels
+{
+    /// <summary>
+    /// The checklist jobs against the web API stand-in and its example data: an associate fills the
+    /// Bakery case check (one Yes/No question) and submits it, online and offline; the manager marks a
+    /// question of the opening walk not available, and signs off the walk.
+    /// </summary>
+    [Collection("App")]
+    public class ChecklistJobTests
+    {
+        private readonly AppFixture _app;
+
+        public ChecklistJobTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void SubmittedChecklistReachesTheStandInAndMovesToCompleted()
+        {
+            using (var api = new ApiStandIn())
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                Assert.Equal("501", Settings.AssignedCorporateAccountId);
+                var header = Bakery().AvailableChecklists.Single();
+                Assert.Equal("Bakery case check", header.Name);
+
+                Submit(AnswerYes(header));
+                Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "not received");
+                Assert.Equal(104, (int)api.Data["Checklists"][0]["ListKey"]);
+                Assert.Empty(Bakery().AvailableChecklists);
+                Assert.Single(Bakery().HistoryChecklist);
+
+                // After a restart the store's configuration is read back from the device (which keeps
+                // its id in capitals) and fetched again: the device's checklists stay.
+                DeviceConfigurationsManager.Configuration = _app.Resolve<IDeviceConfigurationsService>().GetDeviceConfigFromLocalDB();
+                DeviceConfigurationsManager.Initialize(Settings.DeviceId, true, true, false).Wait();
+                Assert.Single(Bakery().HistoryChecklist);
+                LogOut();
+            }
+        }
+
+        [Fact]
+        public void ChecklistSubmittedOfflineIsSentWhenTheNetworkReturns()
+        {
+            using (var api = new ApiStandIn())
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var viewModel = AnswerYes(Bakery().AvailableChecklists.Single());
+                var id = viewModel.SelectedChecklist.InstanceIdentifier.ToString();
+                SetNetwork(false);
+                try
+                {
+                    Submit(viewModel);
+                    Assert.True(AppFixture.WaitFor(() => _app.Resolve<IChecklistRepository>().Find(id)?.SubmissionStatus == "Submitted"), "not kept");
+                    Assert.Empty(api.Data["Checklists"].AsArray());
+                }
+                finally
+                {
+                    SetNetwork(true);
+                }
+
+                Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1, 20000), "not sent on reconnect");
+                LogOut();
+            }
+        }
+
+        [Fact]
+        public void QuestionMarkedNotAvailableIsKeptForTheStoreArea()
+        {
+            using (var api = new ApiStandIn())
+            {
+                SignIn("maria.lopez@examplefoods.example", "Manager#2026");
+                var viewModel = Open(ManagerHome().AvailableChecklists.Single(h => h.Name == "Manager opening walk"));
+                var question = viewModel.SelectedChecklist.Questions.Single(q => q.Text == "Is the back door locked?");
+                Assert.True(question.IsQNAOptionAvailable);
+
+                viewModel.QuestionNotAvailableCommand.Execute(question);
+                Assert.True(AppFixture.WaitFor(() => viewModel.IsCustomPopUpVisible), "no once/always choice");
+                viewModel.PopUpButtonClickCommand.Execute("FirstButtonParam");
+                Assert.True(AppFixture.WaitFor(() => api.Data["Stores"][0]["Templates"]["QuestionNotAvailableList"].AsArray().Count == 1), "not kept");
+                var mark = api.Data["Stores"][0]["Templates"]["QuestionNotAvailableList"][0];
+                Assert.Equal(1011, (int)mark["ListQuestionKey"]);
+                Assert.True((bool)mark["LocationActiveFlag"]);
+                Assert.True(question.IsQuestionNotAvailable);
+                LogOut();
+            }
+        }
+
+        [Fact]
+        public void ManagerSignOffListsTheSubmittedWalkAndKeepsTheReview()
+        {
+            using (var api = new ApiStandIn())
+            {
+                SignIn("maria.lopez@examplefoods.example", "Manager#2026");
+                var walk = Open(ManagerHome().AvailableChecklists.Single(h => h.Name == "Manager opening walk"));
+                foreach (var question in walk.SelectedChecklist.Questions.ToList())
+                {
+                    walk.YesButtonCommand.Execute(question);
+                    Assert.True(AppFixture.WaitFor(() => question.IsAnswered), "not answered");
+                }
+
+                var walkId = walk.SelectedChecklist.InstanceIdentifier.ToString();
+                Submit(walk);
+                Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "walk not received");
+
+                _app.Resolve<IChecklistsHomeProperties>().DetermineNavigationForChecklist(ManagerHome().AvailableChecklists.Single(h => h.ListTypeCodeValueId == 107)).Wait();
+                var signOff = Assert.IsType<ManagerSignoffViewModel>(_app.CurrentPage.BindingContext);
+                Assert.True(AppFixture.WaitFor(() => signOff.Checklists?.Any(c => c.InstanceIdentifier.ToString() == walkId) == true), "walk not listed");
+                signOff.Comments = "Walk checked with the team";
+
+                // The sign-off runs on the device's main thread, where its success alert (whose button
+                // text is a withheld UI text) is left queued once the review is kept.
+                var previous = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new MainLooper());
+                try
+                {
+                    signOff.SubmitReviewCommand.Execute();
+                    Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Any(c => (string)c["InstanceIdentifier"] == walkId && c["ListReviews"] != null)), "review not kept");
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
+
+                Assert.Equal(2, api.Data["Checklists"].AsArray().Count);
+                var review = api.Data["Checklists"].AsArray().Single(c => (string)c["InstanceIdentifier"] == walkId)["ListReviews"].AsArray().Single();
+                Assert.Equal("Walk checked with the team", (string)review["Comment"]);
+                LogOut();
+            }
+        }
+
+        [Fact]
+        public void TemplatesComeWithChildQuestionsAndTheCompanysDynamicCorrectiveActions()
+        {
+            using (var api = new ApiStandIn())
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var child = Assert.Single(_app.Resolve<ITemplateService>().GetChildQuestionTemplates(102));
+                Assert.Equal("Were the delivery temperatures logged?", child.QuestionText);
+
+                var dynamic = _app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9504, 1, 5m, "Checklist Food Item CA Safety").Result;
+                Assert.True(dynamic.IsDynamicCorrectiveAction);
+                Assert.Equal("Put the patty back on the grill for two minutes", dynamic.CorrectiveActionText);
+                Assert.Null(_app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9504, 1, -5m, "Checklist Food Item CA Safety").Result);
+                LogOut();
+            }
+        }
+
+        private ChecklistSummaryModel Bakery()
+        {
+            return _app.Resolve<IDepartmentChecklistsManagementService>().DeriveDepartmentChecklists(ChecklistRole.Associate, _app.Resolve<IChecklistService>(), new Department { ListAreaName = "Bakery" });
+        }
+
+        /// <summary>
+        /// The manager home's lists, derived as the manager home derives them.
+        /// </summary>
+        private ChecklistSummaryModel ManagerHome()
+        {
+            return _app.Resolve<IDepartmentChecklistsManagementService>().DeriveDepartmentChecklists(ChecklistRole.Auditor, _app.Resolve<IChecklistService>());
+        }
+
+        private ChecklistViewModel Open(ChecklistHeaderModel header)
+        {
+            _app.Resolve<IChecklistsHomeProperties>().DetermineNavigationForChecklist(header).Wait();
+            var viewModel = Assert.IsType<ChecklistViewModel>(_app.CurrentPage.BindingContext);
+            Assert.True(AppFixture.WaitFor(() => viewModel.SelectedChecklist?.Questions?.Count > 0), "checklist not loaded");
+            return viewModel;
+        }
+
+        private ChecklistViewModel AnswerYes(ChecklistHeaderModel header)
+        {
+            var viewModel = Open(header);
+            var question = viewModel.SelectedChecklist.Questions.Single();
+            viewModel.YesButtonCommand.Execute(question);
+            Assert.True(AppFixture.WaitFor(() => viewModel.IsSubmitEnabled), "not complete");
+            return viewModel;
+        }
+
+        private void Submit(ChecklistViewModel viewModel)
+        {
+            var page = _app.CurrentPage;
+            viewModel.SubmitCommand.Execute();
+            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage != page), "did not go back");
+        }
+
+        /// <summary>
+        /// The device's network switch, as the host's "network off/on" sets it.
+        /// </summary>
+        private static void SetNetwork(bool on)
+        {
+            System.Environment.SetEnvironmentVariable("RALMEMEX_OFFLINE", on ? null : "1");
+            Assert.True(AppFixture.WaitFor(() => (AppConfig.AppConnectivityState == NetworkStates.Online) == on), "connectivity not seen");
+        }
+
+        /// <summary>
+        /// Signs in on the store's device as a new device: no checklists kept from earlier tests, and
+        /// its store assignment still to be sent.
+        /// </summary>
+        private void SignIn(string user, string password)
+        {
+            _app.Resolve<ISessionManager>().ClearSession();
+            MGMDatabase.CleanupDatabaseEntries();
+            Settings.IsStoreAssignmentSubmitted = false;
+            Settings.AssignedStoreIdentifier = AppFixture.StoreId;
+            var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods" }, { "LoginURL", "OktaCustomPage" } };
+            _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginPage", parameters).Wait();
+            var login = Assert.IsType<LoginViewModel>(_app.CurrentPage.BindingContext);
+            login.Username = user;
+            login.Password = password;
+            login.LoginCommand.Execute();
+            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AcceptTermsOfUse), "no terms offered");
+            ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
+            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage || _app.CurrentPage is AssociateHomePage, 30000), $"stopped on {_app.CurrentPage}");
+        }
+
+        private void LogOut()
+        {
+            var logout = _app.Resolve<ILoginService>().LogOutAsync();
+            Assert.True(AppFixture.WaitFor(() => logout.IsCompleted));
+        }
+    }
+}
