@@ -728,7 +728,8 @@ namespace RalmeMex.ViewModels
                 Username = Settings.UserName != string.Empty ? Settings.UserName : string.Empty;
                 Password = "";
 
-                if (string.IsNullOrEmpty(Settings.AssignedStoreIdentifier))
+                // A sign-in page that resumes a sign-in after the terms keeps the role it set.
+                if (string.IsNullOrEmpty(Settings.AssignedStoreIdentifier) && !AcceptTermsOfUseViewModel.AcceptedTerms)
                 {
                     Settings.UserRole = string.Empty;
                 }

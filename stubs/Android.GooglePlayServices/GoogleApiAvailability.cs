@@ -1,4 +1,5 @@
-// Stands in for Android.Gms.Common.GoogleApiAvailability: Google Play services are not on this machine.
+// Stands in for Android.Gms.Common.GoogleApiAvailability: Google Play services are not on this machine,
+// unless RALMEMEX_PUSH_TOKEN gives the token their Firebase handed this device.
 using Android.Content;
 
 namespace Android.Gms.Common
@@ -7,7 +8,8 @@ namespace Android.Gms.Common
     {
         public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
 
-        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+        public int IsGooglePlayServicesAvailable(Context context) =>
+            string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable("RALMEMEX_PUSH_TOKEN")) ? ConnectionResult.ServiceMissing : ConnectionResult.Success;
 
         public bool IsUserResolvableError(int errorCode) => false;
 

@@ -37,6 +37,7 @@ namespace RalmeMex.Api
             });
 
             SignInApi.Map(app, data);
+            WebSignInApi.Map(app, data);
             LanguageApi.Map(app, data);
             StoreApi.Map(app, data);
             ChecklistApi.Map(app, data);

@@ -359,7 +359,7 @@ namespace RalmeMex.Host
                     WalkRows(list, screen);
                     return;
                 case WebView web:
-                    screen.AppendLine($"  [web {(web.Source as UrlWebViewSource)?.Url}]");
+                    screen.AppendLine(WebViewRenderer.Show(web));
                     return;
                 case ActivityIndicator busy when busy.IsRunning:
                     screen.AppendLine("  (busy...)");

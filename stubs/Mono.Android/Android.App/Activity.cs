@@ -17,6 +17,9 @@ namespace Android.App
 
         public int ThemeResourceId { get; private set; }
 
+        /// <summary>The native view with the focus: none here, where the screen is text.</summary>
+        public Android.Views.View CurrentFocus => null;
+
         public virtual void SetTheme(int resId)
         {
             ThemeResourceId = resId;

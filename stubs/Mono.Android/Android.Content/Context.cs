@@ -15,6 +15,7 @@ namespace Android.Content
         public const string ActivityService = "activity";
         public const string BluetoothService = "bluetooth";
         public const string NotificationService = "notification";
+        public const string InputMethodService = "input_method";
 
         private static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> _receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
         private static readonly Dictionary<string, object> _services = new Dictionary<string, object>();
@@ -46,6 +47,7 @@ namespace Android.Content
                         ActivityService => new ActivityManager(),
                         BluetoothService => new Android.Bluetooth.BluetoothManager(),
                         NotificationService => new NotificationManager(),
+                        InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
                         _ => null,
                     };
                     _services[name] = service;

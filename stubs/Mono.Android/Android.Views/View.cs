@@ -11,5 +11,7 @@ namespace Android.Views
         }
 
         public Context Context { get; }
+
+        public Android.OS.IBinder WindowToken => null;
     }
 }
