@@ -21,7 +21,12 @@ namespace RalmeMex.Host
         private readonly List<Target> _fields = new List<Target>();
         private readonly List<Target> _switches = new List<Target>();
         private readonly List<Target> _rows = new List<Target>();
+        private readonly HashSet<NavigationPage> _followedNavigation = new HashSet<NavigationPage>();
         private string _printed;
+        private Application _followed;
+        private bool _changed;
+        private bool _refreshing;
+        private bool _refreshAgain;
 
         public TextScreen()
         {
@@ -43,9 +48,69 @@ namespace RalmeMex.Host
 
         /// <summary>
         /// Follows the app's main page to the page on show; when that changed, the pages gone get
-        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed.
+        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed
+        /// since the last call.
         /// </summary>
         public bool Update()
+        {
+            Follow();
+            var changed = Refresh() | _changed;
+            _changed = false;
+            return changed;
+        }
+
+        /// <summary>
+        /// As Android's renderers do, a page appears while the navigation that shows it runs (before
+        /// the navigation's own OnNavigatedTo): when the main page is set, a modal page comes or goes,
+        /// or a navigation page pushes or pops.
+        /// </summary>
+        private void Follow()
+        {
+            var application = Application.Current;
+            if (application == null || application == _followed)
+            {
+                return;
+            }
+
+            _followed = application;
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    _changed |= Refresh();
+                }
+            };
+            application.ModalPushed += (sender, e) => _changed |= Refresh();
+            application.ModalPopped += (sender, e) => _changed |= Refresh();
+        }
+
+        private bool Refresh()
+        {
+            if (_refreshing)
+            {
+                _refreshAgain = true;
+                return false;
+            }
+
+            _refreshing = true;
+            try
+            {
+                var changed = false;
+                do
+                {
+                    _refreshAgain = false;
+                    changed |= RefreshOnce();
+                }
+                while (_refreshAgain);
+                return changed;
+            }
+            finally
+            {
+                _refreshing = false;
+            }
+        }
+
+        private bool RefreshOnce()
         {
             var shown = new List<Page>();
             var page = Application.Current?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? Application.Current?.MainPage;
@@ -69,6 +134,13 @@ namespace RalmeMex.Host
 
             _shown.Clear();
             _shown.AddRange(shown);
+            foreach (var navigation in shown.OfType<NavigationPage>().Where(_followedNavigation.Add))
+            {
+                navigation.Pushed += (sender, e) => _changed |= Refresh();
+                navigation.Popped += (sender, e) => _changed |= Refresh();
+                navigation.PoppedToRoot += (sender, e) => _changed |= Refresh();
+            }
+
             foreach (var come in shown)
             {
                 come.IsPlatformEnabled = true;
