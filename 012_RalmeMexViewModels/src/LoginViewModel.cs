@@ -1836,7 +1836,7 @@ namespace RalmeMex.ViewModels
 
             if (parameters.ContainsKey("LoginURL") && parameters["LoginURL"] != null)
             {
-                _companyLoginURL = parameters["LoginURL"].ToString();
+                CompanyLoginURL = parameters["LoginURL"].ToString();
             }
 
             if (parameters.ContainsKey("PolicyName") && parameters["PolicyName"] != null)

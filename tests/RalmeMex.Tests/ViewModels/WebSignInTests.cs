@@ -32,15 +32,16 @@ namespace RalmeMex.Tests.ViewModels
             {
                 var company = api.Data["Companies"].AsArray().Single(c => (string)c["CorporateAccountName"] == "Example Foods Web");
                 NewDevice();
+                Settings.AssignedStoreIdentifier = string.Empty;
                 AppConfig.PushNotificationRegisterationId = "push-handle-1";
                 try
                 {
                     var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods Web" }, { "LoginURL", (string)company["LoginUrl"] }, { "PolicyName", (string)company["PolicyName"] } };
                     _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginWebViewPage", parameters).Wait();
                     var page = Assert.IsType<LoginWebViewPage>(_app.CurrentPage);
-                    page.SendAppearing();
                     var web = AppFixture.Find<CustomWebView>(page, "LoginCustomWebView");
                     Assert.Equal((string)company["LoginUrl"], web.Uri);
+                    page.SendAppearing();
 
                     // The web view loads the sign-in address and goes where it redirects, as Android's does.
                     using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
@@ -68,6 +69,7 @@ namespace RalmeMex.Tests.ViewModels
                 {
                     AppConfig.PushNotificationRegisterationId = null;
                     NewDevice();
+                    Settings.AssignedStoreIdentifier = AppFixture.StoreId;
                 }
             }
         }
@@ -85,15 +87,15 @@ namespace RalmeMex.Tests.ViewModels
         }
 
         /// <summary>
-        /// A device no one has signed in on: no session, no store and no sign-in address kept.
+        /// A device no one has signed in on through the web: no session and no sign-in address kept.
         /// </summary>
         private void NewDevice()
         {
             _app.Resolve<ISessionManager>().ClearSession();
-            Settings.AssignedStoreIdentifier = string.Empty;
             Settings.StoreBasedDevice = false;
             Settings.BYODDevice = false;
             Settings.NotificationTokenSynced = false;
+            Settings.IsStoreAssignmentSubmitted = false;
             SecureStorage.Remove("LoginURL");
             SecureStorage.Remove("PolicyName");
             AppConfig.IsJITB2C = false;
