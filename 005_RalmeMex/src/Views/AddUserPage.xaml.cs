@@ -205,7 +205,12 @@ namespace RalmeMex.Views
         }
         private void switchActive_Toggled(object sender, ToggledEventArgs e)
         {
-            var viewModel = BindingContext as IAddUserViewModel;
+            // Returns quietly once the page is let go (its view model cleared, which resets the switch).
+            if (!(BindingContext is IAddUserViewModel viewModel))
+            {
+                return;
+            }
+
             // Only users whose stored status is Inactive show the inactive banner, and only while
             // the switch is off.
             if (e.Value)

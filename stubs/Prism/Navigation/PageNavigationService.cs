@@ -113,8 +113,14 @@ namespace Prism.Navigation
                     await navigationPage.PopAsync(animated);
                 }
                 _poppingItself = false;
+                var previous = PageUtilities.GetCurrentPage(mainPage);
+                // As Prism 7 does on going back, the page shown again hears OnNavigatingTo with the parameters.
+                foreach (var target in Targets(previous).OfType<INavigatingAware>())
+                {
+                    target.OnNavigatingTo(parameters);
+                }
                 NavigatedFrom(page, parameters);
-                await NavigatedTo(PageUtilities.GetCurrentPage(mainPage), parameters);
+                await NavigatedTo(previous, parameters);
                 removed.ForEach(Destroy);
                 return new NavigationResult(null);
             }

@@ -375,24 +375,25 @@ namespace Bratero.CustomerAuditApplication.RestServices
         /// </summary>
         private void ShowForbiddenAlert()
         {
-            try
+            var title = AppConfig.Translate.GetValue("UNAUTHORISED");
+            var message = AppConfig.Translate.GetValue("LOGIN_ALERT_UNAUTHORIZED_ERROR") + Environment.NewLine + _trackingIndicator + "-403";
+            var ok = AppConfig.Translate.GetValue("LOGIN_ALERT_BTN_OK");
+            Device.BeginInvokeOnMainThread(async () =>
             {
-                var title = AppConfig.Translate.GetValue("UNAUTHORISED");
-                var message = AppConfig.Translate.GetValue("LOGIN_ALERT_UNAUTHORIZED_ERROR") + Environment.NewLine + _trackingIndicator + "-403";
-                var ok = AppConfig.Translate.GetValue("LOGIN_ALERT_BTN_OK");
-                Device.BeginInvokeOnMainThread(async () =>
+                // Caught here, on the main thread, where the alert fails (e.g. without a button text).
+                try
                 {
                     var page = Application.Current?.MainPage;
                     if (page != null)
                     {
                         await page.DisplayAlert(title, message, ok);
                     }
-                });
-            }
-            catch (Exception ex)
-            {
-                Trace(_trackingIndicator, "403 alert not shown: " + ex.Message);
-            }
+                }
+                catch (Exception ex)
+                {
+                    Trace(_trackingIndicator, "403 alert not shown: " + ex.Message);
+                }
+            });
         }
     }
 }
