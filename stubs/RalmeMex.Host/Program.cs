@@ -1,8 +1,8 @@
 // Stands in for Android's launcher and activity manager: starts the activity marked MainLauncher in the
 // app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
 // OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, gives the app its own
-// folder, and hands the device's screen to the text screen: it is printed after each step, and a line
-// of standard input is one touch.
+// folder, delivers the push messages typed to the app's receivers, and hands the device's screen to the
+// text screen: it is printed after each step, and a line of standard input is one touch.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -67,6 +67,10 @@ namespace RalmeMex.Host
                         Finish(_activities[_activities.Count - 1]);
                         _activities.LastOrDefault()?.PerformStart();
                         _activities.LastOrDefault()?.PerformResume();
+                    }
+                    else if (line.StartsWith("push ", StringComparison.Ordinal))
+                    {
+                        Push(line.Substring(5).Trim());
                     }
                     else if (line != "back")
                     {
@@ -157,6 +161,30 @@ namespace RalmeMex.Host
             }
 
             return started;
+        }
+
+        /// <summary>
+        /// Delivers a push message as Android broadcasts one to a receiver of the app's manifest:
+        /// "push &lt;receiver&gt; &lt;customData&gt;" names the receiver (by class or manifest name, e.g.
+        /// GcmReceiver or MQTTReceiver) and the text of the intent's "customData" extra, and the receiver
+        /// runs on the main thread.
+        /// </summary>
+        private static void Push(string rest)
+        {
+            var space = rest.IndexOf(' ');
+            var name = space < 0 ? rest : rest.Substring(0, space);
+            var receiver = LoadableTypes(Assembly.Load("RalmeMex.Droid")).FirstOrDefault(t => typeof(BroadcastReceiver).IsAssignableFrom(t)
+                && t.GetCustomAttribute<BroadcastReceiverAttribute>() is BroadcastReceiverAttribute manifest
+                && (string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(manifest.Name, name, StringComparison.OrdinalIgnoreCase)));
+            if (receiver == null)
+            {
+                Console.WriteLine($"[android] no receiver named \"{name}\" in the app");
+                return;
+            }
+
+            Console.WriteLine($"[android] broadcast to {receiver.Name}");
+            var intent = new Intent().PutExtra("customData", space < 0 ? null : rest.Substring(space + 1).Trim());
+            ((BroadcastReceiver)Activator.CreateInstance(receiver)).OnReceive(Application.Context, intent);
         }
 
         private static void Finish(Activity activity)
