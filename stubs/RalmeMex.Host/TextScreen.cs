@@ -14,6 +14,7 @@ namespace RalmeMex.Host
 {
     internal sealed class TextScreen
     {
+        private static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(object), typeof(TextScreen), null);
         private readonly List<Page> _shown = new List<Page>();
         private readonly List<Dialog> _dialogs = new List<Dialog>();
         private readonly Dictionary<Element, string> _names = new Dictionary<Element, string>();
@@ -390,6 +391,12 @@ namespace RalmeMex.Host
         /// <summary>The list's rows through its own templates, numbered on the screen; pick taps one as a finger does.</summary>
         private void WalkRows(ListView list, StringBuilder screen)
         {
+            // As Android draws a list, its renderer is set on it once (the Renderer property changes).
+            if (list.GetValue(RendererProperty) == null)
+            {
+                list.SetValue(RendererProperty, this);
+            }
+
             var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
             var groups = list.IsGroupingEnabled ? Enumerable.Range(0, items.Count).Select(i => items.GetGroup(i)).ToList() : new List<ITemplatedItemsList<Cell>> { items };
             for (var group = 0; group < groups.Count; group++)
