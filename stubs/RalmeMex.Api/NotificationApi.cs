@@ -34,10 +34,11 @@ namespace RalmeMex.Api
                 });
             });
 
+            // A removal names the push handle, or the device's token that the registration was made for.
             app.MapDelete("/checklistapi/api/SaveDevicePNSDetailsUrl/api/Register/{handle}", (string handle) => data.Change(root =>
             {
                 var registrations = root.List("Registrations");
-                var found = registrations.OfType<JsonObject>().Where(r => r.Text("PNSHandle") == handle).ToList();
+                var found = registrations.OfType<JsonObject>().Where(r => r.Text("PNSHandle") == handle || r.Text("DeviceRegistrationId") == handle).ToList();
                 found.ForEach(r => registrations.Remove(r));
                 return found.Count == 0 ? Results.NotFound() : Json.Reply("removed");
             }));

@@ -10,16 +10,23 @@ namespace RalmeMex.Tests.Support
 {
     /// <summary>
     /// The web API stand-in (stubs/RalmeMex.Api) in this process, on 127.0.0.1:5080 where the embedded
-    /// service configuration points, over a new data folder that its example data seeds. Data reads
-    /// the data file as the stand-in last wrote it.
+    /// service configuration points, over a new data folder that its example data seeds (changed
+    /// first by the test's seed, if any). Data reads the data file as the stand-in last wrote it.
     /// </summary>
     public sealed class ApiStandIn : IDisposable
     {
         private readonly WebApplication _server;
 
-        public ApiStandIn()
+        public ApiStandIn(Action<JsonObject> seed = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "ralmemex-api-" + Guid.NewGuid().ToString("N"));
+            if (seed != null)
+            {
+                var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "example-data.json"))).AsObject();
+                seed(data);
+                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Folder).FullName, "api-data.json"), data.ToJsonString());
+            }
+
             for (var attempt = 0; ; attempt++)
             {
                 _server = ApiServer.Build(Folder, "http://127.0.0.1:5080");

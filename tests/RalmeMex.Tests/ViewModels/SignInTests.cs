@@ -37,6 +37,13 @@ namespace RalmeMex.Tests.ViewModels
                 var data = api.Data;
                 Assert.NotNull(data["Users"][0]["AcceptedTerms"]);
                 Assert.Equal(AppFixture.StoreId, (string)data["Devices"][0]["LocationIdentifier"]);
+
+                // The device is registered for the store's push messages, until the registration is removed.
+                Assert.True(AppFixture.WaitFor(() => api.Data["Registrations"].AsArray().Count == 1), "not registered");
+                var registration = api.Data["Registrations"][0];
+                Assert.Equal(new[] { "store-" + AppFixture.StoreId, "company-501" }, registration["TagList"].AsArray().Select(tag => (string)tag));
+                _app.Resolve<INotificationService>().DeleteDevicePNSDetailsFromServer((string)registration["PNSHandle"]).Wait();
+                Assert.Empty(api.Data["Registrations"].AsArray());
                 LogOut();
                 Assert.Empty(api.Data["Sessions"].AsArray());
             }

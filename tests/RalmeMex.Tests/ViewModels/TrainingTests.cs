@@ -1,12 +1,19 @@
 using System.Collections.Generic;
 using System.Linq;
+using Prism.Navigation;
 using RalmeMex.Common;
-using RalmeMex.Entities;
+using CheckListTextId = RalmeMex.Entities.CheckListTextId;
+using TextIdProperty = RalmeMex.Entities.TextIdProperty;
 using RalmeMex.Interfaces.DataLayer;
+using RalmeMex.Interfaces.RestLayer;
 using RalmeMex.Interfaces.ViewModels;
+using RalmeMex.Models;
 using RalmeMex.Tests.Support;
+using RalmeMex.ViewModels;
 using RalmeMex.Views;
+using Xamarin.Forms;
 using Xunit;
+using Settings = RalmeMex.Common.Core.Settings;
 
 namespace RalmeMex.Tests.ViewModels
 {
@@ -18,29 +25,51 @@ namespace RalmeMex.Tests.ViewModels
         public TrainingTests(AppFixture app)
         {
             _app = app;
+            Settings.AssignedCorporateIdentifier = "5f0c1d2e-0000-4000-8000-000000000501";
+            Settings.SelectedCulture = "en-US";
         }
 
         [Fact]
-        public void TrainingListsHelpThenStoreAndServerDepartmentsAndOpensOne()
+        public void TrainingListsHelpAndTheDepartmentsWithTrainingsAndOpensADepartmentsTraining()
         {
-            _app.Resolve<ITextValueTranslationRepository>().Insert(new TextValueTranslation { TextId = 501, TextValue = "Bakery", LanguageCode = "en-US" });
-            _app.Resolve<IDepartmentsRepository>().UpsertAll(new List<Models.Department> { new Models.Department { Id = 1, ListAreaName = "BAKERY", ListAreaTextId = 501 } });
-            var answers = new Dictionary<string, string>
-            {
-                ["/checklistapi/api/AllDepartmentsWithTrainingsUrl"] = "[{\"AreaName\":\"Deli\",\"AreaValueName\":\"DELI\"},{\"AreaName\":\"Bakery\",\"AreaValueName\":\"BAKERY\"}]",
-            };
-
-            using (new ApiListener(answers))
+            using (new ApiStandIn())
             {
                 _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/TrainingPage").Wait();
                 var viewModel = Assert.IsAssignableFrom<ITrainingViewModel>(_app.CurrentPage.BindingContext);
                 viewModel.OnLoadInitialization().Wait();
+                Assert.Equal("App_Help", viewModel.Trainings[0].ListAreaName);
+                Assert.Equal(new[] { "Bakery", "Kitchen" }, viewModel.Trainings.Skip(1).Select(t => t.ListAreaName));
 
-                Assert.Equal(new[] { "App_Help", "BAKERY", "DELI" }, viewModel.Trainings.Select(t => t.ListAreaName));
-                Assert.Equal("Bakery", viewModel.Trainings[1].Name);
+                viewModel.SelectedTraining = viewModel.Trainings.Single(t => t.ListAreaName == "Kitchen");
+                Assert.True(AppFixture.WaitFor(() => (_app.CurrentPage.BindingContext as DepartmentTrainingViewModel)?.TrainingMaterialsList != null), $"stopped on {_app.CurrentPage}");
+                var department = (DepartmentTrainingViewModel)_app.CurrentPage.BindingContext;
+                Assert.Equal(new[] { "Cooler temperature checks", "Hand washing" }, department.TrainingMaterialsList.Select(t => t.TrainingName));
 
-                viewModel.SelectedTraining = viewModel.Trainings[1];
-                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is DepartmentTrainingPage));
+                AppFixture.Find<ListView>(_app.CurrentPage, "lvTrainingMaterials").SelectedItem = department.TrainingMaterialsList[1];
+                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is OnlineTrainingPage), $"stopped on {_app.CurrentPage}");
+                Assert.Equal("http://127.0.0.1:5080/trainings/9502", ((OnlineTrainingViewModel)_app.CurrentPage.BindingContext).TrainingItem.TrainingUrl);
+            }
+        }
+
+        [Fact]
+        public void QuestionHelpOpensTheQuestionsTrainingVideo()
+        {
+            using (new ApiStandIn())
+            {
+                var asked = new CheckListTextId { Questions = new List<TextIdProperty> { new TextIdProperty { TextId = 9201 }, new TextIdProperty { TextId = 9203 } } };
+                Assert.True(_app.Resolve<ITranslationRestService>().NewRefreshTranslations(AppFixture.StoreId, "en-US", asked).Result);
+                var question = new ChecklistQuestion { QuestionTextId = 9201, HelpTextId = 9203, TrainingId = 9501 };
+                _app.Resolve<ITranslationDataService>().ApplyQuestionTranslations(question);
+
+                _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/QuestionHelpModalDialog", new NavigationParameters { { "question", question } }).Wait();
+                var help = Assert.IsType<QuestionHelpDialogViewModel>(_app.CurrentPage.BindingContext);
+                Assert.StartsWith("Read each cooler's thermometer", help.ChecklistQuestion.HelpText);
+                help.TrainingVideoCommand.Execute();
+
+                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is OnlineTrainingPage), $"stopped on {_app.CurrentPage}");
+                var training = ((OnlineTrainingViewModel)_app.CurrentPage.BindingContext).TrainingItem;
+                Assert.Equal("http://127.0.0.1:5080/trainings/9501", training.TrainingUrl);
+                Assert.Equal("Cooler temperature checks", training.TrainingName);
             }
         }
     }
