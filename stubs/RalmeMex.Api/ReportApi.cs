@@ -2,7 +2,6 @@
 // report, and the checklist report download: the departments and checklists submitted in a store
 // between two dates, and the report of those checklists as a file.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;

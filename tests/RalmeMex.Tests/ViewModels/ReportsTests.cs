@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Newtonsoft.Json;
 using RalmeMex.Common;
+using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.Tests.Support;
@@ -35,6 +36,8 @@ namespace RalmeMex.Tests.ViewModels
         {
             using (new ApiStandIn())
             {
+                // As on a device that has not listed the reports yet.
+                _app.Resolve<IReportItemsRepository>().DeleteAll();
                 _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/ReportsHomePage").Wait();
                 var viewModel = Assert.IsType<ReportsHomeViewModel>(_app.CurrentPage.BindingContext);
                 Assert.True(AppFixture.WaitFor(() => viewModel.Reports?.Count == 2), "no reports listed");
