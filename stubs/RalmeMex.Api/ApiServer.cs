@@ -43,6 +43,7 @@ namespace RalmeMex.Api
             ChecklistApi.Map(app, data);
             NotificationApi.Map(app, data);
             ReportApi.Map(app, data);
+            TrainingApi.Map(app, data);
             UsersApi.Map(app, data);
             return app;
         }
