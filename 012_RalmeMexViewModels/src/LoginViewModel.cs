@@ -728,7 +728,8 @@ namespace RalmeMex.ViewModels
                 Username = Settings.UserName != string.Empty ? Settings.UserName : string.Empty;
                 Password = "";
 
-                if (string.IsNullOrEmpty(Settings.AssignedStoreIdentifier))
+                // A sign-in page that resumes a sign-in after the terms keeps the role it set.
+                if (string.IsNullOrEmpty(Settings.AssignedStoreIdentifier) && !AcceptTermsOfUseViewModel.AcceptedTerms)
                 {
                     Settings.UserRole = string.Empty;
                 }
@@ -1835,7 +1836,7 @@ namespace RalmeMex.ViewModels
 
             if (parameters.ContainsKey("LoginURL") && parameters["LoginURL"] != null)
             {
-                _companyLoginURL = parameters["LoginURL"].ToString();
+                CompanyLoginURL = parameters["LoginURL"].ToString();
             }
 
             if (parameters.ContainsKey("PolicyName") && parameters["PolicyName"] != null)

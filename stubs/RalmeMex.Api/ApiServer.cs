@@ -38,11 +38,14 @@ namespace RalmeMex.Api
             });
 
             SignInApi.Map(app, data);
+            WebSignInApi.Map(app, data);
             LanguageApi.Map(app, data);
             StoreApi.Map(app, data);
             ChecklistApi.Map(app, data);
             NotificationApi.Map(app, data);
             ReportApi.Map(app, data);
+            TrainingApi.Map(app, data);
+            UsersApi.Map(app, data);
             EventHubApi.Map(app, data);
             CorrectiveActionApi.Map(app, data);
             return app;

@@ -15,6 +15,7 @@ namespace RalmeMex.Host
 {
     internal sealed class TextScreen
     {
+        private static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(object), typeof(TextScreen), null);
         private readonly List<Page> _shown = new List<Page>();
         private readonly List<Dialog> _dialogs = new List<Dialog>();
         private readonly Dictionary<Element, string> _names = new Dictionary<Element, string>();
@@ -22,7 +23,12 @@ namespace RalmeMex.Host
         private readonly List<Target> _fields = new List<Target>();
         private readonly List<Target> _switches = new List<Target>();
         private readonly List<Target> _rows = new List<Target>();
+        private readonly HashSet<NavigationPage> _followedNavigation = new HashSet<NavigationPage>();
         private string _printed;
+        private Application _followed;
+        private bool _changed;
+        private bool _refreshing;
+        private bool _refreshAgain;
 
         public TextScreen()
         {
@@ -44,9 +50,69 @@ namespace RalmeMex.Host
 
         /// <summary>
         /// Follows the app's main page to the page on show; when that changed, the pages gone get
-        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed.
+        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed
+        /// since the last call.
         /// </summary>
         public bool Update()
+        {
+            Follow();
+            var changed = Refresh() | _changed;
+            _changed = false;
+            return changed;
+        }
+
+        /// <summary>
+        /// As Android's renderers do, a page appears while the navigation that shows it runs (before
+        /// the navigation's own OnNavigatedTo): when the main page is set, a modal page comes or goes,
+        /// or a navigation page pushes or pops.
+        /// </summary>
+        private void Follow()
+        {
+            var application = Application.Current;
+            if (application == null || application == _followed)
+            {
+                return;
+            }
+
+            _followed = application;
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    _changed |= Refresh();
+                }
+            };
+            application.ModalPushed += (sender, e) => _changed |= Refresh();
+            application.ModalPopped += (sender, e) => _changed |= Refresh();
+        }
+
+        private bool Refresh()
+        {
+            if (_refreshing)
+            {
+                _refreshAgain = true;
+                return false;
+            }
+
+            _refreshing = true;
+            try
+            {
+                var changed = false;
+                do
+                {
+                    _refreshAgain = false;
+                    changed |= RefreshOnce();
+                }
+                while (_refreshAgain);
+                return changed;
+            }
+            finally
+            {
+                _refreshing = false;
+            }
+        }
+
+        private bool RefreshOnce()
         {
             var shown = new List<Page>();
             var page = Application.Current?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? Application.Current?.MainPage;
@@ -70,6 +136,13 @@ namespace RalmeMex.Host
 
             _shown.Clear();
             _shown.AddRange(shown);
+            foreach (var navigation in shown.OfType<NavigationPage>().Where(_followedNavigation.Add))
+            {
+                navigation.Pushed += (sender, e) => _changed |= Refresh();
+                navigation.Popped += (sender, e) => _changed |= Refresh();
+                navigation.PoppedToRoot += (sender, e) => _changed |= Refresh();
+            }
+
             foreach (var come in shown)
             {
                 come.IsPlatformEnabled = true;
@@ -360,7 +433,7 @@ namespace RalmeMex.Host
                     WalkRows(list, screen);
                     return;
                 case WebView web:
-                    screen.AppendLine($"  [web {(web.Source as UrlWebViewSource)?.Url}]");
+                    screen.AppendLine(WebViewRenderer.Show(web));
                     return;
                 case ActivityIndicator busy when busy.IsRunning:
                     screen.AppendLine("  (busy...)");
@@ -399,6 +472,12 @@ namespace RalmeMex.Host
         /// <summary>The list's rows through its own templates, numbered on the screen; pick taps one as a finger does.</summary>
         private void WalkRows(ListView list, StringBuilder screen)
         {
+            // As Android draws a list, its renderer is set on it once (the Renderer property changes).
+            if (list.GetValue(RendererProperty) == null)
+            {
+                list.SetValue(RendererProperty, this);
+            }
+
             var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
             var groups = list.IsGroupingEnabled ? Enumerable.Range(0, items.Count).Select(i => items.GetGroup(i)).ToList() : new List<ITemplatedItemsList<Cell>> { items };
             for (var group = 0; group < groups.Count; group++)

@@ -121,7 +121,7 @@ namespace RalmeMex.DataServices.RestLayer
                             {
                             // The alert is shown only on the last attempt, with a code of the form
                             // tracking indicator, dash, HTTP status, for example "R1095-500".
-                            await _networkStateManager.DisplayTranslationsNotFoundAlert(string.Format("{0}-{1}", res.TrackingIndicator, (int)res.ResponseMessage.StatusCode));
+                            await _networkStateManager.DisplayTranslationsNotFoundAlert(string.Format("{0}-{1}", res.TrackingIndicator, (int)res.StatusCode));
                             }
                            })
                         .ExecuteAsync(true, Convert.ToInt32(ServiceConfig.APIRequestTimeOut));

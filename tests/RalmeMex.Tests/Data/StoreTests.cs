@@ -40,12 +40,14 @@ namespace RalmeMex.Tests.Data
                 EffectiveDateTime = DateTime.Today,
                 ExpirationDateTime = DateTime.Today.AddDays(1)
             };
-            using var server = new LocalServer((200, JsonConvert.SerializeObject(new ChecklistDetailsBase { ChecklistDetails = { template } })));
+            using var server = new LocalServer((200, JsonConvert.SerializeObject(new ChecklistDetailsBase { ChecklistDetails = { template } })), (200, "{}"));
             var address = AppConfig.ServiceConfig.ChecklistAPIBaseAddress;
+            var translations = AppConfig.ServiceConfig.GetAllTranslationsV2;
             var lastUpdate = Settings.LastListUpdateCheckListServiceMetaDataCheck;
             try
             {
                 AppConfig.ServiceConfig.ChecklistAPIBaseAddress = server.BaseAddress;
+                AppConfig.ServiceConfig.GetAllTranslationsV2 = server.BaseAddress + "/api/GetAllTranslationsV2";
                 Settings.LastListUpdateCheckListServiceMetaDataCheck = null;
 
                 Assert.True(await _app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false));
@@ -54,6 +56,7 @@ namespace RalmeMex.Tests.Data
             finally
             {
                 AppConfig.ServiceConfig.ChecklistAPIBaseAddress = address;
+                AppConfig.ServiceConfig.GetAllTranslationsV2 = translations;
                 Settings.LastListUpdateCheckListServiceMetaDataCheck = lastUpdate;
             }
 

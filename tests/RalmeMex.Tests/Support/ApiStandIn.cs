@@ -12,17 +12,24 @@ namespace RalmeMex.Tests.Support
     /// <summary>
     /// The web API stand-in (stubs/RalmeMex.Api) in this process, on 127.0.0.1:5080 and 5443 (https)
     /// where the embedded service configuration points, over a new data folder that its example data
-    /// seeds; its certificate is trusted as the user's while it runs. Data reads the data file as the
-    /// stand-in last wrote it.
+    /// seeds (changed first by the test's seed, if any); its certificate is trusted as the user's while
+    /// it runs. Data reads the data file as the stand-in last wrote it.
     /// </summary>
     public sealed class ApiStandIn : IDisposable
     {
         private readonly WebApplication _server;
         private readonly X509Certificate2 _certificate;
 
-        public ApiStandIn()
+        public ApiStandIn(Action<JsonObject> seed = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "ralmemex-api-" + Guid.NewGuid().ToString("N"));
+            if (seed != null)
+            {
+                var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "example-data.json"))).AsObject();
+                seed(data);
+                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Folder).FullName, "api-data.json"), data.ToJsonString());
+            }
+
             for (var attempt = 0; ; attempt++)
             {
                 _server = ApiServer.Build(Folder, "http://127.0.0.1:5080", "https://127.0.0.1:5443");

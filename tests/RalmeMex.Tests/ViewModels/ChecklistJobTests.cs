@@ -159,10 +159,10 @@ namespace RalmeMex.Tests.ViewModels
                 var child = Assert.Single(_app.Resolve<ITemplateService>().GetChildQuestionTemplates(102));
                 Assert.Equal("Were the delivery temperatures logged?", child.QuestionText);
 
-                var dynamic = _app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9504, 1, 5m, "Checklist Food Item CA Safety").Result;
+                var dynamic = _app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9514, 1, 5m, "Checklist Food Item CA Safety").Result;
                 Assert.True(dynamic.IsDynamicCorrectiveAction);
                 Assert.Equal("Put the patty back on the grill for two minutes", dynamic.CorrectiveActionText);
-                Assert.Null(_app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9504, 1, -5m, "Checklist Food Item CA Safety").Result);
+                Assert.Null(_app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9514, 1, -5m, "Checklist Food Item CA Safety").Result);
                 LogOut();
             }
         }

@@ -129,8 +129,12 @@ namespace RalmeMex.Tests.ViewModels
             download.Responses.Add(new ResponseTemplate { ResponseKey = questionKey * 10 + 1, ListQuestionKey = questionKey, ResponseSort = 1, ResponseCompliant = true });
             download.Responses.Add(new ResponseTemplate { ResponseKey = questionKey * 10 + 2, ListQuestionKey = questionKey, ResponseSort = 2, ResponseCompliant = false });
             download.CorrectiveActions.Add(new CorrectiveActionTemplate { CorrectiveActionUniqueId = Guid.NewGuid(), CorrectiveActionKey = questionKey * 10 + 3, ResponseKey = questionKey * 10 + 2, CorrectiveActionSort = 1, CorrectiveActionTextId = questionKey * 10 + 3 });
-            _app.Resolve<ITextValueTranslationRepository>().Insert(new TextValueTranslation { TextId = questionKey * 10 + 3, TextValue = "Discard and re-check", LanguageCode = "en-US" });
-            var answers = new Dictionary<string, string> { ["/checklistapi/api/Checklist/Templates"] = JsonConvert.SerializeObject(download) };
+            var translations = new AllTranslations { TextValueTranslations = new List<TextValueTranslation> { new TextValueTranslation { TextId = questionKey * 10 + 3, TextValue = "Discard and re-check", LanguageCode = "en-US" } } };
+            var answers = new Dictionary<string, string>
+            {
+                ["/checklistapi/api/Checklist/Templates"] = JsonConvert.SerializeObject(download),
+                ["/checklistapi/api/GetAllTranslationsV2"] = JsonConvert.SerializeObject(translations),
+            };
             using (new ApiListener(answers))
             {
                 Assert.True(_app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false).Result);

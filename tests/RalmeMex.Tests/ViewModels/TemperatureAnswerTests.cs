@@ -48,10 +48,18 @@ namespace RalmeMex.Tests.ViewModels
             download.Responses.Add(new ResponseTemplate { ResponseKey = preferred, ListQuestionKey = question, ResponseSort = 1, ResponseCompliant = true, ResponseType = (int)ComplianceEnum.InComplianceInPreferedRange });
             download.Responses.Add(new ResponseTemplate { ResponseKey = nonCompliant, ListQuestionKey = question, ResponseSort = 2, ResponseCompliant = false, ResponseType = (int)ComplianceEnum.NonCompliant });
             download.CorrectiveActions.Add(new CorrectiveActionTemplate { CorrectiveActionUniqueId = Guid.NewGuid(), CorrectiveActionKey = action, ResponseKey = nonCompliant, CorrectiveActionSort = 1, CorrectiveActionTextId = action, ComplianceAllValuesFlag = true });
-            _app.Resolve<ITextValueTranslationRepository>().Insert(new TextValueTranslation { TextId = action, TextValue = "Discard and re-check", LanguageCode = "en-US" });
-            _app.Resolve<IFoodItemTranslationRepository>().Insert(new FoodItemTranslation { FoodItemId = question + 2, FoodItemName = "Potato salad", LanguageCode = "en-US" });
-            _app.Resolve<ICodeValueTranslationRepository>().Insert(new CodeValueTranslation { CodeValueId = question + 3, CodeValue = "ColdHolding", LanguageCode = "en-US" });
-            using (new ApiListener(new Dictionary<string, string> { ["/checklistapi/api/Checklist/Templates"] = JsonConvert.SerializeObject(download) }))
+            var translations = new AllTranslations
+            {
+                TextValueTranslations = new List<TextValueTranslation> { new TextValueTranslation { TextId = action, TextValue = "Discard and re-check", LanguageCode = "en-US" } },
+                FoodItemTranslations = new List<FoodItemTranslation> { new FoodItemTranslation { FoodItemId = question + 2, FoodItemName = "Potato salad", LanguageCode = "en-US" } },
+                CodeValueTranslations = new List<CodeValueTranslation> { new CodeValueTranslation { CodeValueId = question + 3, CodeValue = "ColdHolding", LanguageCode = "en-US" } },
+            };
+            var answers = new Dictionary<string, string>
+            {
+                ["/checklistapi/api/Checklist/Templates"] = JsonConvert.SerializeObject(download),
+                ["/checklistapi/api/GetAllTranslationsV2"] = JsonConvert.SerializeObject(translations),
+            };
+            using (new ApiListener(answers))
             {
                 Assert.True(_app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false).Result);
             }
