@@ -2,7 +2,8 @@
 // app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
 // OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, gives the app its own
 // folder, and hands the device's screen to the text screen: it is printed after each step, and a line
-// of standard input is one touch.
+// of standard input is one touch. It also plays the home key, the device's settings screens (the app goes
+// to the background until the user returns) and the device's time zone.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +21,7 @@ namespace RalmeMex.Host
         private static readonly MainLooper _looper = new MainLooper();
         private static readonly List<Activity> _activities = new List<Activity>();
         private static readonly TextScreen _screen = new TextScreen();
+        private static string _away;
 
         private static int Main()
         {
@@ -61,7 +63,10 @@ namespace RalmeMex.Host
 
                 try
                 {
-                    if (line == "back" && !_screen.Back())
+                    if (RunDeviceCommand(line))
+                    {
+                    }
+                    else if (line == "back" && !_screen.Back())
                     {
                         // Nothing on the screen took Back: the activity finishes, as Android's Back does.
                         Finish(_activities[_activities.Count - 1]);
@@ -131,7 +136,15 @@ namespace RalmeMex.Host
             {
                 if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
                 {
-                    Console.WriteLine($"[android] no activity here for {intent.Action ?? intent.ComponentType?.Name}");
+                    if (_away == null && intent.Action?.StartsWith("android.settings.") == true)
+                    {
+                        GoAway($"the device's settings ({intent.Action})");
+                    }
+                    else
+                    {
+                        Console.WriteLine($"[android] no activity here for {intent.Action ?? intent.ComponentType?.Name}");
+                    }
+
                     continue;
                 }
 
@@ -157,6 +170,54 @@ namespace RalmeMex.Host
             }
 
             return started;
+        }
+
+        /// <summary>
+        /// The device's own keys and settings: home sends the app to the background, open (or back
+        /// from a settings screen) brings it to the front again, timezone sets the device's time
+        /// zone as its date settings do. False when the line is none of these.
+        /// </summary>
+        private static bool RunDeviceCommand(string line)
+        {
+            if (line.StartsWith("timezone "))
+            {
+                System.Environment.SetEnvironmentVariable("TZ", line.Substring(9).Trim());
+                TimeZoneInfo.ClearCachedData();
+                Console.WriteLine($"[android] the device's time zone is {TimeZoneInfo.Local.Id}");
+            }
+            else if (line == "home" && _away == null)
+            {
+                GoAway("the home screen");
+            }
+            else if ((line == "open" || line == "back") && _away != null)
+            {
+                Console.WriteLine($"[android] back from {_away}");
+                _away = null;
+                _activities.LastOrDefault()?.PerformStart();
+                _activities.LastOrDefault()?.PerformResume();
+            }
+            else if (_away != null)
+            {
+                Console.WriteLine($"[android] {_away} is on top: open (or back) returns to the app, timezone <id> sets the zone");
+            }
+            else
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Another screen covers the app: its activity pauses and stops, and its pages disappear.
+        /// </summary>
+        private static void GoAway(string what)
+        {
+            Console.WriteLine($"[android] {what} is on top; the app is in the background");
+            _away = what;
+            _activities.LastOrDefault()?.PerformPause();
+            _activities.LastOrDefault()?.PerformStop();
+            _screen.Hide();
         }
 
         private static void Finish(Activity activity)

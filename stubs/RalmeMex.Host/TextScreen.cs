@@ -1,7 +1,8 @@
 // Stands in for the device's screen and touch, the part Android's Xamarin.Forms renderers play: it shows
 // the current page (its title, labels, entries, buttons, switches, list rows, toolbar, alerts and choices) as text,
-// sends Appearing and Disappearing as pages come and go, and acts on the page's own controls for the
-// commands typed: tap, type, pick, toggle, back.
+// sends Appearing and Disappearing as pages come and go (and as the activity pauses and resumes), and
+// acts on the page's own controls for the commands typed: tap (taps for a quick run), type, pick, toggle,
+// back, and scan for what the camera reads into a scanner view.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +10,8 @@ using System.Reflection;
 using System.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using ZXing;
+using ZXing.Net.Mobile.Forms;
 
 namespace RalmeMex.Host
 {
@@ -21,6 +24,7 @@ namespace RalmeMex.Host
         private readonly List<Target> _fields = new List<Target>();
         private readonly List<Target> _switches = new List<Target>();
         private readonly List<Target> _rows = new List<Target>();
+        private readonly List<ZXingScannerView> _scanners = new List<ZXingScannerView>();
         private string _printed;
 
         public TextScreen()
@@ -76,6 +80,20 @@ namespace RalmeMex.Host
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// The activity went to the background: the pages on show get Disappearing, as their
+        /// fragments pause, and Appearing again when the next Update finds them.
+        /// </summary>
+        public void Hide()
+        {
+            foreach (var gone in Enumerable.Reverse(_shown))
+            {
+                gone.SendDisappearing();
+            }
+
+            _shown.Clear();
         }
 
         /// <summary>Prints the screen when it looks different from the last print.</summary>
@@ -149,10 +167,22 @@ namespace RalmeMex.Host
                 case "toggle" when dialog == null:
                     Act(Find(_switches, rest), rest, null);
                     break;
+                case "scan" when dialog == null:
+                    Scan(rest);
+                    break;
+                case "taps" when dialog == null:
+                    // A quick run of taps on one control, as a finger taps twice or three times.
+                    var count = rest.Split(' ')[0];
+                    for (var tap = int.TryParse(count, out var times) ? times : 0; tap > 0; tap--)
+                    {
+                        Act(Find(_taps, rest.Substring(count.Length).Trim()), rest, null);
+                    }
+
+                    break;
                 default:
                     Console.WriteLine(dialog != null
                         ? "[screen] answer the dialog first: tap <button> or back"
-                        : "[screen] commands: tap <text>, type <field> <text or date>, pick <row>, toggle <switch>, back, show, quit");
+                        : "[screen] commands: tap <text>, taps <count> <text>, type <field> <text or date>, pick <row>, toggle <switch>, scan <code>, back, show, quit");
                     break;
             }
         }
@@ -183,6 +213,19 @@ namespace RalmeMex.Host
             }
 
             return main != null && main.SendBackButtonPressed();
+        }
+
+        /// <summary>The camera reads a code: the scanner view on show reports it from the camera's thread.</summary>
+        private void Scan(string code)
+        {
+            var scanner = _scanners.FirstOrDefault();
+            if (scanner == null)
+            {
+                Console.WriteLine("[screen] no camera is scanning on this page");
+                return;
+            }
+
+            System.Threading.Tasks.Task.Run(() => scanner.RaiseScanResult(new Result(code, null, null, BarcodeFormat.QR_CODE)));
         }
 
         private void AddDialog(Dialog dialog)
@@ -270,6 +313,7 @@ namespace RalmeMex.Host
             _fields.Clear();
             _switches.Clear();
             _rows.Clear();
+            _scanners.Clear();
             _names.Clear();
             var page = _shown.LastOrDefault();
             if (page == null)
@@ -360,6 +404,14 @@ namespace RalmeMex.Host
                     return;
                 case WebView web:
                     screen.AppendLine($"  [web {(web.Source as UrlWebViewSource)?.Url}]");
+                    return;
+                case ZXingScannerView scanner:
+                    screen.AppendLine($"  [camera {(scanner.IsScanning ? "scanning: scan <code>" : "off")}]");
+                    if (scanner.IsScanning)
+                    {
+                        _scanners.Add(scanner);
+                    }
+
                     return;
                 case ActivityIndicator busy when busy.IsRunning:
                     screen.AppendLine("  (busy...)");

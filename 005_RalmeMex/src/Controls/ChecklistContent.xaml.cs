@@ -32,7 +32,23 @@ namespace RalmeMex.Controls
             InitializeComponent();
             _checklistsHomeProperties = Settings.Container.Resolve<IChecklistsHomeProperties>();
             _cameraFeatures = new CameraFeatures();
-            listView.ItemTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            // Each kind of question gets its row; those without one of their own here get the plain row.
+            var undefinedTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            listView.ItemTemplate = new QuestionTypeTemplateSelector
+            {
+                YesNoTemplate = undefinedTemplate,
+                TemperatureTemplate = undefinedTemplate,
+                ChoiceTemplate = undefinedTemplate,
+                UndefinedTemplate = undefinedTemplate,
+                ChoiceYesNoTemplate = undefinedTemplate,
+                QRCodeScanTemplate = (DataTemplate)Resources["QRCodeScanTemplate"],
+                BatchTrackingTemplate = undefinedTemplate,
+                TextEntryTemplate = undefinedTemplate,
+                NumericalRangeTemplate = undefinedTemplate,
+                InventoryTemplate = undefinedTemplate,
+                OilMonitoringTemplate = undefinedTemplate,
+                DateAndTimeTemplate = undefinedTemplate,
+            };
         }
 
         public event EventHandler HelpIconTapped;

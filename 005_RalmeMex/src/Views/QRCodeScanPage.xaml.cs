@@ -1,13 +1,13 @@
-using System;
 using RalmeMex.Interfaces.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using ZXing;
 
 namespace RalmeMex.Views
 {
     /// <summary>
-    /// Takes a scanned code and hands it to the view model, which stores it on the question and
-    /// goes back.
+    /// Scans with the camera and hands the code read to the view model, which stores it on the
+    /// question and goes back.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class QRCodeScanPage : ContentPage
@@ -17,13 +17,19 @@ namespace RalmeMex.Views
             InitializeComponent();
         }
 
-        private async void OnScanResult(object sender, EventArgs e)
+        private void OnScanResult(Result result)
         {
-            if (string.IsNullOrEmpty(qrCodeEntry.Text) || !(BindingContext is IQRScanViewModel viewModel))
+            // The camera reports on its own thread; an empty read is ignored and scanning goes on.
+            Device.BeginInvokeOnMainThread(async () =>
             {
-                return;
-            }
-            await viewModel.ExecuteQRCodeScanResult(qrCodeEntry.Text);
+                if (string.IsNullOrEmpty(result?.Text) || !(BindingContext is IQRScanViewModel viewModel))
+                {
+                    return;
+                }
+
+                scannerView.IsScanning = false;
+                await viewModel.ExecuteQRCodeScanResult(result.Text);
+            });
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for Android.Provider.Settings: the device id (ANDROID_ID) is made once, at random, and kept
-// in the app's data folder.
+// in the app's data folder; the actions name the settings screens the app opens.
 using System;
 using System.IO;
 using Android.App;
@@ -9,6 +9,8 @@ namespace Android.Provider
 {
     public sealed class Settings : Java.Lang.Object
     {
+        public const string ActionDateSettings = "android.settings.DATE_SETTINGS";
+
         public sealed class Secure : Java.Lang.Object
         {
             public const string AndroidId = "android_id";

@@ -37,6 +37,8 @@ namespace RalmeMex.Droid
             Container.Register<IFirebaseDeleteService, FirebaseDeleteIdService>(Reuse.Singleton);
             Container.Register<ITmdKitKatBluetoothLeService, TmdKitKatBluetoothLeService>(Reuse.Singleton);
             Container.Register<IAutoLogOutAlert, AutoLogOutAlertAndroid>(Reuse.Singleton);
+            Container.Register<IFileAccessHelper, FileAccessHelperDroid>(Reuse.Singleton);
+            Container.Register<ISettings, SettingsDroid>(Reuse.Singleton);
         }
     }
 }

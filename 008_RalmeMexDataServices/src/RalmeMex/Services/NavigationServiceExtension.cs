@@ -53,7 +53,8 @@ namespace RalmeMex.Services
         }
 
         /// <summary>
-        /// Lets the page's view model (and the page) release what they hold.
+        /// Lets the page's view model (and the page) release what they hold. The page lets go of
+        /// its view model first, so a view model whose Destroy destroys its own page ends there.
         /// </summary>
         public void DestroyPage(Page page)
         {
@@ -61,9 +62,10 @@ namespace RalmeMex.Services
             {
                 return;
             }
-            (page.BindingContext as IDestructible)?.Destroy();
-            (page as IDestructible)?.Destroy();
+            var viewModel = page.BindingContext;
             page.BindingContext = null;
+            (viewModel as IDestructible)?.Destroy();
+            (page as IDestructible)?.Destroy();
         }
 
         public Task NavigateToMenuDetailPageAsync(string page, bool shouldAnimate = false)

@@ -1,0 +1,45 @@
+// Part of the web API stand-in: the blob store's side for backups. The app's SQLite database, sent from
+// About (and before a time-zone change) as a multipart file, is kept under backups/ in the data folder
+// and listed under "Backups" in the data file.
+using System;
+using System.IO;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+
+namespace RalmeMex.Api
+{
+    internal static class BackupApi
+    {
+        public static void Map(WebApplication app, ApiData data)
+        {
+            app.MapPost("/checklistapi/api/UploadMobileSqlLiteDbBlobUrl", async (HttpRequest request) =>
+            {
+                var file = request.HasFormContentType ? (await request.ReadFormAsync()).Files["CommentDBFile"] : null;
+                if (file == null || file.Length == 0)
+                {
+                    return Results.BadRequest();
+                }
+
+                var name = Path.GetFileName(file.FileName);
+                var folder = Directory.CreateDirectory(Path.Combine(data.Folder, "backups")).FullName;
+                using (var stream = File.Create(Path.Combine(folder, name)))
+                {
+                    await file.CopyToAsync(stream);
+                }
+
+                return data.Change(root =>
+                {
+                    root.List("Backups").Add(new JsonObject
+                    {
+                        ["FileName"] = name,
+                        ["Length"] = file.Length,
+                        ["Login"] = Sessions.UserOf(root, request)?["Profile"].Text("Login"),
+                        ["ReceivedAt"] = DateTimeOffset.UtcNow.ToString("o"),
+                    });
+                    return Results.StatusCode(StatusCodes.Status201Created);
+                });
+            });
+        }
+    }
+}
