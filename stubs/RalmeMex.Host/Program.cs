@@ -114,7 +114,7 @@ namespace RalmeMex.Host
                     {
                         quiet.Restart();
                     }
-                    else if (_screen.Update())
+                    else if (_away == null && _screen.Update())
                     {
                         quiet.Restart();
                         _screen.Print();
@@ -126,7 +126,10 @@ namespace RalmeMex.Host
                 }
             }
 
-            _screen.Print();
+            if (_away == null)
+            {
+                _screen.Print();
+            }
         }
 
         private static bool StartPendingActivities()

@@ -25,6 +25,7 @@ namespace RalmeMex.Host
         private readonly List<Target> _switches = new List<Target>();
         private readonly List<Target> _rows = new List<Target>();
         private readonly List<ZXingScannerView> _scanners = new List<ZXingScannerView>();
+        private readonly HashSet<NavigationPage> _pushWatched = new HashSet<NavigationPage>();
         private string _printed;
 
         public TextScreen()
@@ -64,6 +65,13 @@ namespace RalmeMex.Host
             if (shown.SequenceEqual(_shown))
             {
                 return false;
+            }
+
+            // A page pushed onto a navigation page shows (and gets Appearing) while the push runs,
+            // before the navigation that pushed it goes on, as the renderer's fragment does.
+            foreach (var navigation in shown.OfType<NavigationPage>().Where(_pushWatched.Add))
+            {
+                ((INavigationPageController)navigation).PushRequested += (sender, e) => Update();
             }
 
             foreach (var gone in _shown.Except(shown).Reverse())

@@ -1,6 +1,6 @@
 // Stands in for Xamarin.Forms.Forms (Android): Init sets Device.PlatformServices, Device.Info and the
-// system resources Application asks DependencyService for, to the plain services of this assembly, so
-// pages, bindings and the XAML run without a device.
+// system resources and property store Application asks DependencyService for, to the plain services of
+// this assembly, so pages, bindings and the XAML run without a device.
 using Android.Content;
 using Android.OS;
 using Xamarin.Forms.Internals;
@@ -26,6 +26,7 @@ namespace Xamarin.Forms
             Device.Info = new AndroidDeviceInfo(activity);
             Device.SetIdiom(TargetIdiom.Tablet);
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
+            DependencyService.Register<IDeserializer, Deserializer>();
             IsInitialized = true;
         }
     }
