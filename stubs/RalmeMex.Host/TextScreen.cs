@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using ZXing;
@@ -67,11 +68,13 @@ namespace RalmeMex.Host
                 return false;
             }
 
-            // A page pushed onto a navigation page shows (and gets Appearing) while the push runs,
-            // before the navigation that pushed it goes on, as the renderer's fragment does.
+            // As the renderer does: a page pushed onto a navigation page shows (and gets Appearing)
+            // while the push runs, before the navigation that pushed it goes on; a pop ends on a
+            // later turn of the main thread, after the code that asked for it went on.
             foreach (var navigation in shown.OfType<NavigationPage>().Where(_pushWatched.Add))
             {
                 ((INavigationPageController)navigation).PushRequested += (sender, e) => Update();
+                ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = NextTurn();
             }
 
             foreach (var gone in _shown.Except(shown).Reverse())
@@ -102,6 +105,13 @@ namespace RalmeMex.Host
             }
 
             _shown.Clear();
+        }
+
+        private static Task<bool> NextTurn()
+        {
+            var done = new TaskCompletionSource<bool>();
+            Device.BeginInvokeOnMainThread(() => done.SetResult(true));
+            return done.Task;
         }
 
         /// <summary>Prints the screen when it looks different from the last print.</summary>

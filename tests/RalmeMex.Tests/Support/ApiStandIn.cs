@@ -11,15 +11,24 @@ namespace RalmeMex.Tests.Support
     /// <summary>
     /// The web API stand-in (stubs/RalmeMex.Api) in this process, on 127.0.0.1:5080 where the embedded
     /// service configuration points, over a new data folder that its example data seeds. Data reads
-    /// the data file as the stand-in last wrote it.
+    /// the data file as the stand-in last wrote it; a test's change to the example data is made
+    /// before the stand-in opens it.
     /// </summary>
     public sealed class ApiStandIn : IDisposable
     {
         private readonly WebApplication _server;
 
-        public ApiStandIn()
+        public ApiStandIn(Action<JsonObject> change = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "ralmemex-api-" + Guid.NewGuid().ToString("N"));
+            if (change != null)
+            {
+                var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "example-data.json"))).AsObject();
+                change(data);
+                Directory.CreateDirectory(Folder);
+                File.WriteAllText(Path.Combine(Folder, "api-data.json"), data.ToJsonString());
+            }
+
             for (var attempt = 0; ; attempt++)
             {
                 _server = ApiServer.Build(Folder, "http://127.0.0.1:5080");
