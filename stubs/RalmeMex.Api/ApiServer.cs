@@ -42,7 +42,7 @@ namespace RalmeMex.Api
             ChecklistApi.Map(app, data);
             NotificationApi.Map(app, data);
             ReportApi.Map(app, data);
-            BackupApi.Map(app, data);
+            MenuApi.Map(app, data);
             return app;
         }
     }
