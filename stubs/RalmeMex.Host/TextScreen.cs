@@ -18,6 +18,7 @@ namespace RalmeMex.Host
 {
     internal sealed class TextScreen
     {
+        private static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(object), typeof(TextScreen), null);
         private readonly List<Page> _shown = new List<Page>();
         private readonly List<Dialog> _dialogs = new List<Dialog>();
         private readonly Dictionary<Element, string> _names = new Dictionary<Element, string>();
@@ -25,9 +26,13 @@ namespace RalmeMex.Host
         private readonly List<Target> _fields = new List<Target>();
         private readonly List<Target> _switches = new List<Target>();
         private readonly List<Target> _rows = new List<Target>();
+        private readonly HashSet<NavigationPage> _followedNavigation = new HashSet<NavigationPage>();
         private readonly List<ZXingScannerView> _scanners = new List<ZXingScannerView>();
-        private readonly HashSet<NavigationPage> _pushWatched = new HashSet<NavigationPage>();
         private string _printed;
+        private Application _followed;
+        private bool _changed;
+        private bool _refreshing;
+        private bool _refreshAgain;
 
         public TextScreen()
         {
@@ -49,9 +54,69 @@ namespace RalmeMex.Host
 
         /// <summary>
         /// Follows the app's main page to the page on show; when that changed, the pages gone get
-        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed.
+        /// Disappearing and the new ones Appearing, as the renderers send them. True when it changed
+        /// since the last call.
         /// </summary>
         public bool Update()
+        {
+            Follow();
+            var changed = Refresh() | _changed;
+            _changed = false;
+            return changed;
+        }
+
+        /// <summary>
+        /// As Android's renderers do, a page appears while the navigation that shows it runs (before
+        /// the navigation's own OnNavigatedTo): when the main page is set, a modal page comes or goes,
+        /// or a navigation page pushes or pops.
+        /// </summary>
+        private void Follow()
+        {
+            var application = Application.Current;
+            if (application == null || application == _followed)
+            {
+                return;
+            }
+
+            _followed = application;
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    _changed |= Refresh();
+                }
+            };
+            application.ModalPushed += (sender, e) => _changed |= Refresh();
+            application.ModalPopped += (sender, e) => _changed |= Refresh();
+        }
+
+        private bool Refresh()
+        {
+            if (_refreshing)
+            {
+                _refreshAgain = true;
+                return false;
+            }
+
+            _refreshing = true;
+            try
+            {
+                var changed = false;
+                do
+                {
+                    _refreshAgain = false;
+                    changed |= RefreshOnce();
+                }
+                while (_refreshAgain);
+                return changed;
+            }
+            finally
+            {
+                _refreshing = false;
+            }
+        }
+
+        private bool RefreshOnce()
         {
             var shown = new List<Page>();
             var page = Application.Current?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? Application.Current?.MainPage;
@@ -68,15 +133,6 @@ namespace RalmeMex.Host
                 return false;
             }
 
-            // As the renderer does: a page pushed onto a navigation page shows (and gets Appearing)
-            // while the push runs, before the navigation that pushed it goes on; a pop ends on a
-            // later turn of the main thread, after the code that asked for it went on.
-            foreach (var navigation in shown.OfType<NavigationPage>().Where(_pushWatched.Add))
-            {
-                ((INavigationPageController)navigation).PushRequested += (sender, e) => Update();
-                ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = NextTurn();
-            }
-
             foreach (var gone in _shown.Except(shown).Reverse())
             {
                 gone.SendDisappearing();
@@ -84,6 +140,16 @@ namespace RalmeMex.Host
 
             _shown.Clear();
             _shown.AddRange(shown);
+            foreach (var navigation in shown.OfType<NavigationPage>().Where(_followedNavigation.Add))
+            {
+                navigation.Pushed += (sender, e) => _changed |= Refresh();
+                navigation.Popped += (sender, e) => _changed |= Refresh();
+                navigation.PoppedToRoot += (sender, e) => _changed |= Refresh();
+
+                // The renderer ends a pop on a later turn of the main thread, after the code that asked for it went on.
+                ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = NextTurn();
+            }
+
             foreach (var come in shown)
             {
                 come.IsPlatformEnabled = true;
@@ -91,6 +157,13 @@ namespace RalmeMex.Host
             }
 
             return true;
+        }
+
+        private static Task<bool> NextTurn()
+        {
+            var done = new TaskCompletionSource<bool>();
+            Device.BeginInvokeOnMainThread(() => done.SetResult(true));
+            return done.Task;
         }
 
         /// <summary>
@@ -105,13 +178,6 @@ namespace RalmeMex.Host
             }
 
             _shown.Clear();
-        }
-
-        private static Task<bool> NextTurn()
-        {
-            var done = new TaskCompletionSource<bool>();
-            Device.BeginInvokeOnMainThread(() => done.SetResult(true));
-            return done.Task;
         }
 
         /// <summary>Prints the screen when it looks different from the last print.</summary>
@@ -243,7 +309,7 @@ namespace RalmeMex.Host
                 return;
             }
 
-            System.Threading.Tasks.Task.Run(() => scanner.RaiseScanResult(new Result(code, null, null, BarcodeFormat.QR_CODE)));
+            Task.Run(() => scanner.RaiseScanResult(new Result(code, null, null, BarcodeFormat.QR_CODE)));
         }
 
         private void AddDialog(Dialog dialog)
@@ -421,7 +487,7 @@ namespace RalmeMex.Host
                     WalkRows(list, screen);
                     return;
                 case WebView web:
-                    screen.AppendLine($"  [web {(web.Source as UrlWebViewSource)?.Url}]");
+                    screen.AppendLine(WebViewRenderer.Show(web));
                     return;
                 case ZXingScannerView scanner:
                     screen.AppendLine($"  [camera {(scanner.IsScanning ? "scanning: scan <code>" : "off")}]");
@@ -460,6 +526,12 @@ namespace RalmeMex.Host
         /// <summary>The list's rows through its own templates, numbered on the screen; pick taps one as a finger does.</summary>
         private void WalkRows(ListView list, StringBuilder screen)
         {
+            // As Android draws a list, its renderer is set on it once (the Renderer property changes).
+            if (list.GetValue(RendererProperty) == null)
+            {
+                list.SetValue(RendererProperty, this);
+            }
+
             var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
             var groups = list.IsGroupingEnabled ? Enumerable.Range(0, items.Count).Select(i => items.GetGroup(i)).ToList() : new List<ITemplatedItemsList<Cell>> { items };
             for (var group = 0; group < groups.Count; group++)

@@ -1,5 +1,5 @@
-// Part of the Xamarin.Forms.Platform.Android stand-in: the store of Application.Properties, kept as the
-// Android platform keeps it, in PropertyStore.forms in the app's files folder, across runs.
+// Part of the Xamarin.Forms.Platform.Android stand-in: the store of Application.Properties, kept as
+// Android's is, a DataContract file (PropertyStore.forms) in the app's own store.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
@@ -11,38 +11,31 @@ namespace Xamarin.Forms.Platform.Android
 {
     internal class Deserializer : IDeserializer
     {
-        private static string StoreFile => Path.Combine(((Java.IO.File)global::Android.App.Application.Context.FilesDir).AbsolutePath, "PropertyStore.forms");
+        private const string PropertyStoreFile = "PropertyStore.forms";
 
-        public Task<IDictionary<string, object>> DeserializePropertiesAsync()
+        public async Task<IDictionary<string, object>> DeserializePropertiesAsync()
         {
-            return Task.Run(() =>
+            var store = new AndroidIsolatedStorageFile();
+            if (!await store.GetFileExistsAsync(PropertyStoreFile))
             {
-                if (!File.Exists(StoreFile))
-                {
-                    return null;
-                }
+                return null;
+            }
 
-                using (var stream = File.OpenRead(StoreFile))
-                using (var reader = XmlDictionaryReader.CreateBinaryReader(stream, XmlDictionaryReaderQuotas.Max))
-                {
-                    return (IDictionary<string, object>)new DataContractSerializer(typeof(Dictionary<string, object>)).ReadObject(reader);
-                }
-            });
+            using (var stream = await store.OpenFileAsync(PropertyStoreFile, FileMode.Open, FileAccess.Read))
+            using (var reader = XmlDictionaryReader.CreateBinaryReader(stream, XmlDictionaryReaderQuotas.Max))
+            {
+                return stream.Length == 0 ? null : (IDictionary<string, object>)new DataContractSerializer(typeof(Dictionary<string, object>)).ReadObject(reader);
+            }
         }
 
-        public Task SerializePropertiesAsync(IDictionary<string, object> properties)
+        public async Task SerializePropertiesAsync(IDictionary<string, object> properties)
         {
-            properties = new Dictionary<string, object>(properties);
-            return Task.Run(() =>
+            var store = new AndroidIsolatedStorageFile();
+            using (var stream = await store.OpenFileAsync(PropertyStoreFile, FileMode.Create, FileAccess.Write))
+            using (var writer = XmlDictionaryWriter.CreateBinaryWriter(stream))
             {
-                using (var stream = File.Create(StoreFile + ".tmp"))
-                using (var writer = XmlDictionaryWriter.CreateBinaryWriter(stream))
-                {
-                    new DataContractSerializer(typeof(Dictionary<string, object>)).WriteObject(writer, properties);
-                }
-
-                File.Move(StoreFile + ".tmp", StoreFile, true);
-            });
+                new DataContractSerializer(typeof(Dictionary<string, object>)).WriteObject(writer, properties);
+            }
         }
     }
 }

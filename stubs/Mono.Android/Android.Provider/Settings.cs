@@ -1,5 +1,5 @@
 // Stands in for Android.Provider.Settings: the device id (ANDROID_ID) is made once, at random, and kept
-// in the app's data folder; the actions name the settings screens the app opens.
+// in the app's data folder; the date settings page's intent action.
 using System;
 using System.IO;
 using Android.App;

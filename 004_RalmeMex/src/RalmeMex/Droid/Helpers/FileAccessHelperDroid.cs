@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Interfaces;
@@ -6,13 +5,13 @@ using RalmeMex.Interfaces;
 namespace RalmeMex.Droid.Helpers
 {
     /// <summary>
-    /// Files by name in the app's own files folder, where the SQLite database lives.
+    /// Files by name in the app's personal folder, where the SQLite database lives.
     /// </summary>
     public class FileAccessHelperDroid : IFileAccessHelper
     {
         public string GetLocalFilePath(string fileName)
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), fileName);
+            return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), fileName);
         }
 
         /// <summary>
