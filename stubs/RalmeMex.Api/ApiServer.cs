@@ -46,6 +46,7 @@ namespace RalmeMex.Api
             ReportApi.Map(app, data);
             TrainingApi.Map(app, data);
             UsersApi.Map(app, data);
+            MenuApi.Map(app, data);
             EventHubApi.Map(app, data);
             CorrectiveActionApi.Map(app, data);
             return app;

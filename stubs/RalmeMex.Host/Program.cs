@@ -2,8 +2,9 @@
 // app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
 // OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, gives the app its own
 // folder, delivers the push messages typed to the app's receivers, and hands the device's screen to the
-// text screen: it is printed after each step, and a line of standard input is one touch ("network off"/
-// "network on" is the device's airplane mode).
+// text screen: it is printed after each step, and a line of standard input is one touch. It also plays
+// the home key, the device's settings screens (the app goes to the background until the user returns),
+// the device's time zone, its airplane mode ("network off"/"network on") and its user certificates.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +23,7 @@ namespace RalmeMex.Host
         private static readonly MainLooper _looper = new MainLooper();
         private static readonly List<Activity> _activities = new List<Activity>();
         private static readonly TextScreen _screen = new TextScreen();
+        private static string _away;
 
         private static int Main()
         {
@@ -64,7 +66,10 @@ namespace RalmeMex.Host
 
                 try
                 {
-                    if (line == "back" && !_screen.Back())
+                    if (RunDeviceCommand(line))
+                    {
+                    }
+                    else if (line == "back" && !_screen.Back())
                     {
                         // Nothing on the screen took Back: the activity finishes, as Android's Back does.
                         Finish(_activities[_activities.Count - 1]);
@@ -116,7 +121,7 @@ namespace RalmeMex.Host
                     {
                         quiet.Restart();
                     }
-                    else if (_screen.Update())
+                    else if (_away == null && _screen.Update())
                     {
                         quiet.Restart();
                         _screen.Print();
@@ -128,7 +133,10 @@ namespace RalmeMex.Host
                 }
             }
 
-            _screen.Print();
+            if (_away == null)
+            {
+                _screen.Print();
+            }
         }
 
         private static bool StartPendingActivities()
@@ -138,7 +146,15 @@ namespace RalmeMex.Host
             {
                 if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
                 {
-                    Console.WriteLine($"[android] no activity here for {intent.Action ?? intent.ComponentType?.Name}");
+                    if (_away == null && intent.Action?.StartsWith("android.settings.") == true)
+                    {
+                        GoAway($"the device's settings ({intent.Action})");
+                    }
+                    else
+                    {
+                        Console.WriteLine($"[android] no activity here for {intent.Action ?? intent.ComponentType?.Name}");
+                    }
+
                     continue;
                 }
 
@@ -164,6 +180,78 @@ namespace RalmeMex.Host
             }
 
             return started;
+        }
+
+        /// <summary>
+        /// The device's own keys and settings: home sends the app to the background, open (or back
+        /// from a settings screen) brings it to the front again, timezone sets the device's time
+        /// zone as its date settings do. False when the line is none of these.
+        /// </summary>
+        private static bool RunDeviceCommand(string line)
+        {
+            if (line.StartsWith("timezone "))
+            {
+                System.Environment.SetEnvironmentVariable("TZ", line.Substring(9).Trim());
+                TimeZoneInfo.ClearCachedData();
+                Console.WriteLine($"[android] the device's time zone is {TimeZoneInfo.Local.Id}");
+            }
+            else if (line == "home" && _away == null)
+            {
+                GoAway("the home screen");
+            }
+            else if ((line == "open" || line == "back") && _away != null)
+            {
+                Console.WriteLine($"[android] back from {_away}");
+                _away = null;
+                _activities.LastOrDefault()?.PerformStart();
+                _activities.LastOrDefault()?.PerformResume();
+            }
+            else if (_away != null)
+            {
+                Console.WriteLine($"[android] {_away} is on top: open (or back) returns to the app, timezone <id> sets the zone");
+            }
+            else
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Another screen covers the app: its activity pauses and stops, and its pages disappear.
+        /// </summary>
+        private static void GoAway(string what)
+        {
+            Console.WriteLine($"[android] {what} is on top; the app is in the background");
+            _away = what;
+            _activities.LastOrDefault()?.PerformPause();
+            _activities.LastOrDefault()?.PerformStop();
+            _screen.Hide();
+        }
+
+        /// <summary>
+        /// Delivers a push message as Android broadcasts one to a receiver of the app's manifest:
+        /// "push &lt;receiver&gt; &lt;customData&gt;" names the receiver (by class or manifest name, e.g.
+        /// GcmReceiver or MQTTReceiver) and the text of the intent's "customData" extra, and the receiver
+        /// runs on the main thread.
+        /// </summary>
+        private static void Push(string rest)
+        {
+            var space = rest.IndexOf(' ');
+            var name = space < 0 ? rest : rest.Substring(0, space);
+            var receiver = LoadableTypes(Assembly.Load("RalmeMex.Droid")).FirstOrDefault(t => typeof(BroadcastReceiver).IsAssignableFrom(t)
+                && t.GetCustomAttribute<BroadcastReceiverAttribute>() is BroadcastReceiverAttribute manifest
+                && (string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(manifest.Name, name, StringComparison.OrdinalIgnoreCase)));
+            if (receiver == null)
+            {
+                Console.WriteLine($"[android] no receiver named \"{name}\" in the app");
+                return;
+            }
+
+            Console.WriteLine($"[android] broadcast to {receiver.Name}");
+            var intent = new Intent().PutExtra("customData", space < 0 ? null : rest.Substring(space + 1).Trim());
+            ((BroadcastReceiver)Activator.CreateInstance(receiver)).OnReceive(Application.Context, intent);
         }
 
         /// <summary>
@@ -199,30 +287,6 @@ namespace RalmeMex.Host
                 store.Open(OpenFlags.ReadWrite);
                 store.Add(X509CertificateLoader.LoadCertificateFromFile(file));
             }
-        }
-
-        /// <summary>
-        /// Delivers a push message as Android broadcasts one to a receiver of the app's manifest:
-        /// "push &lt;receiver&gt; &lt;customData&gt;" names the receiver (by class or manifest name, e.g.
-        /// GcmReceiver or MQTTReceiver) and the text of the intent's "customData" extra, and the receiver
-        /// runs on the main thread.
-        /// </summary>
-        private static void Push(string rest)
-        {
-            var space = rest.IndexOf(' ');
-            var name = space < 0 ? rest : rest.Substring(0, space);
-            var receiver = LoadableTypes(Assembly.Load("RalmeMex.Droid")).FirstOrDefault(t => typeof(BroadcastReceiver).IsAssignableFrom(t)
-                && t.GetCustomAttribute<BroadcastReceiverAttribute>() is BroadcastReceiverAttribute manifest
-                && (string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(manifest.Name, name, StringComparison.OrdinalIgnoreCase)));
-            if (receiver == null)
-            {
-                Console.WriteLine($"[android] no receiver named \"{name}\" in the app");
-                return;
-            }
-
-            Console.WriteLine($"[android] broadcast to {receiver.Name}");
-            var intent = new Intent().PutExtra("customData", space < 0 ? null : rest.Substring(space + 1).Trim());
-            ((BroadcastReceiver)Activator.CreateInstance(receiver)).OnReceive(Application.Context, intent);
         }
 
         private static void Finish(Activity activity)

@@ -32,7 +32,23 @@ namespace RalmeMex.Controls
             InitializeComponent();
             _checklistsHomeProperties = Settings.Container.Resolve<IChecklistsHomeProperties>();
             _cameraFeatures = new CameraFeatures();
-            ((QuestionTypeTemplateSelector)listView.ItemTemplate).UndefinedTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            // Each kind of question gets its row; those without one of their own here get the plain row.
+            var undefinedTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            listView.ItemTemplate = new QuestionTypeTemplateSelector
+            {
+                YesNoTemplate = (DataTemplate)Resources["YesNoTemplate"],
+                TemperatureTemplate = (DataTemplate)Resources["TemperatureTemplate"],
+                ChoiceTemplate = (DataTemplate)Resources["ChoiceTemplate"],
+                UndefinedTemplate = undefinedTemplate,
+                ChoiceYesNoTemplate = (DataTemplate)Resources["ChoiceYesNoTemplate"],
+                QRCodeScanTemplate = (DataTemplate)Resources["QRCodeScanTemplate"],
+                BatchTrackingTemplate = undefinedTemplate,
+                TextEntryTemplate = (DataTemplate)Resources["TextEntryTemplate"],
+                NumericalRangeTemplate = (DataTemplate)Resources["NumericalRangeTemplate"],
+                InventoryTemplate = undefinedTemplate,
+                OilMonitoringTemplate = undefinedTemplate,
+                DateAndTimeTemplate = undefinedTemplate,
+            };
         }
 
         public event EventHandler HelpIconTapped;
