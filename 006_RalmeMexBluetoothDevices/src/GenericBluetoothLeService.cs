@@ -36,14 +36,20 @@ namespace RalmeMex.BluetoothDevices
         public event DataUpdatedEventHandler TemperatureDataUpdated;
 
         /// <summary>
-        /// Loads the stored configuration of the given device family. An unknown family leaves no
-        /// device name, so no device pairs.
+        /// Loads the stored configuration of the given device family. An unknown family, or none
+        /// (no family chosen yet, before the first sign-in), leaves no device name, so no device
+        /// pairs.
         /// </summary>
         public void SetSelectedDeviceConfig(string familyName)
         {
             _deviceName = null;
             _serviceId = Guid.Empty;
             _characteristicId = Guid.Empty;
+            if (string.IsNullOrEmpty(familyName))
+            {
+                return;
+            }
+
             try
             {
                 var device = _bluetoothDeviceRepository.FetchDeviceConfigurations(familyName);

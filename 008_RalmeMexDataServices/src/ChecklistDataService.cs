@@ -10,8 +10,10 @@ using RalmeMex.Common.Core;
 using RalmeMex.DataServices.Mappers;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
+using RalmeMex.Interfaces.RestLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
+using Prism.Ioc;
 using ScoredChecklistDetails = RalmeMex.Entities.ScoredChecklistDetails;
 
 namespace RalmeMex.DataServices
@@ -47,8 +49,9 @@ namespace RalmeMex.DataServices
         }
 
         /// <summary>
-        /// Downloads the templates changed since the last check and removes the ones deleted on the
-        /// server. Returns false when the templates could not be fetched.
+        /// Downloads the templates changed since the last check, the translations of their texts,
+        /// and removes the ones deleted on the server. Returns false when the templates could not
+        /// be fetched.
         /// </summary>
         public async Task<bool> DownloadChecklistTemplates(bool shouldDownloadDeptIcons = true)
         {
@@ -66,6 +69,7 @@ namespace RalmeMex.DataServices
                     return false;
                 }
                 DbHelper.SaveChecklistDetails(templates.ResultObject);
+                await Settings.Container.Resolve<ITranslationRestService>().NewRefreshTranslations(Settings.AssignedStoreIdentifier, AppConfig.SelectedLanguageCode, Settings.Container.Resolve<ITemplateDataService>().GetCheckListTextId());
 
                 if (since.HasValue)
                 {

@@ -906,10 +906,10 @@ namespace RalmeMex.ViewModels
             // Reset on every call. It becomes true only for TMD on Android, so switching to
             // another brand or platform clears it.
             Settings.IsTMDKitKat = false;
-            // The setting is compared with the upper-cased translated brand name, so it must hold
-            // the upper-cased form. A setting that matches none of the brands falls through to the
-            // generic service.
-            if (Settings.BluetoothDevice == AppConfig.Translate.GetValue("TMD").ToUpper())
+            // The setting holds the family name of the server's device list (FamilyName), which
+            // is compared with the brand keys, not with the brands' display texts. A setting that
+            // matches none of the brands falls through to the generic service.
+            if (Settings.BluetoothDevice == Models.BluetoothDeviceType.TMDKey)
             {
 
                 // TMD uses a different service on each platform. On any platform other than iOS
@@ -927,17 +927,17 @@ namespace RalmeMex.ViewModels
                     Settings.IsTMDKitKat = true;
                 }
             }
-            else if (Settings.BluetoothDevice == AppConfig.Translate.GetValue("TESTO").ToUpper())
+            else if (Settings.BluetoothDevice == Models.BluetoothDeviceType.TestoKey)
             {
                 var testoBluetoothService = _container.Resolve<Testo104IrBluetoothLeService>();
                 _container.UseInstance(typeof(IBluetoothLeService), testoBluetoothService);
             }
-            else if(Settings.BluetoothDevice == AppConfig.Translate.GetValue("THERMOWORKS_BLUE").ToUpper())
+            else if(Settings.BluetoothDevice == Models.BluetoothDeviceType.THERMOWORKS_BLUE_KEY)
             {
                 var Device = _container.Resolve<ThermoworksBlueBluetoothLeService>();
                 _container.UseInstance(typeof(IBluetoothLeService), Device);
             }
-            else if (Settings.BluetoothDevice == AppConfig.Translate.GetValue("EMERSON").ToUpper())
+            else if (Settings.BluetoothDevice == Models.BluetoothDeviceType.EmersonKey)
             {
                 var Device = _container.Resolve<EmersonBluetoothLeService>();
                 _container.UseInstance(typeof(IBluetoothLeService), Device);

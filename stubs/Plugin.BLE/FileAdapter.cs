@@ -1,7 +1,8 @@
 // Part of the Plugin.BLE stand-in: a scan reads ble-devices.json in the app data folder (no file, no
-// devices) and reports each device in it, then runs until ScanTimeout or until it is stopped.
-// The file is a list of devices:
-// [ { "name": "...", "id": "<guid>", "services": [ { "id": "<guid>", "characteristics": [
+// devices; with the radio off, none either) and reports each device in it that is switched on, in the
+// file's order, then runs until ScanTimeout or until it is stopped.
+// The file is a list of devices ("on" is true unless given):
+// [ { "name": "...", "id": "<guid>", "on": true, "services": [ { "id": "<guid>", "characteristics": [
 //     { "id": "<guid>", "value": "<hex bytes read>", "notify": [ "<hex bytes>", ... ], "intervalMs": 1000 } ] } ] } ]
 using System;
 using System.Collections.Generic;
@@ -105,14 +106,14 @@ namespace Plugin.BLE
         private static List<FileDevice> LoadDevices()
         {
             var path = Path.Combine(FileSystem.AppDataDirectory, "ble-devices.json");
-            if (!File.Exists(path))
+            if (!File.Exists(path) || !CrossBluetoothLE.Current.IsOn)
             {
                 return new List<FileDevice>();
             }
 
             using (var document = JsonDocument.Parse(File.ReadAllText(path)))
             {
-                return document.RootElement.EnumerateArray().Select(device => new FileDevice(
+                return document.RootElement.EnumerateArray().Where(device => !device.TryGetProperty("on", out var on) || on.GetBoolean()).Select(device => new FileDevice(
                     Guid.Parse(device.GetProperty("id").GetString()),
                     device.GetProperty("name").GetString(),
                     Items(device, "services").Select(service => new FileService(

@@ -32,7 +32,18 @@ namespace RalmeMex.Controls
             InitializeComponent();
             _checklistsHomeProperties = Settings.Container.Resolve<IChecklistsHomeProperties>();
             _cameraFeatures = new CameraFeatures();
-            listView.ItemTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            ((QuestionTypeTemplateSelector)listView.ItemTemplate).UndefinedTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            // The question kinds that have no row of their own here take the undefined row.
+            var questionTemplates = (QuestionTypeTemplateSelector)listView.ItemTemplate;
+            questionTemplates.YesNoTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.ChoiceTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.ChoiceYesNoTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.QRCodeScanTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.BatchTrackingTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.TextEntryTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.NumericalRangeTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.InventoryTemplate ??= questionTemplates.UndefinedTemplate;
+            questionTemplates.DateAndTimeTemplate ??= questionTemplates.UndefinedTemplate;
         }
 
         public event EventHandler HelpIconTapped;

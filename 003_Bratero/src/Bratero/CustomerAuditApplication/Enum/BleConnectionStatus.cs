@@ -1,7 +1,9 @@
 namespace Bratero.CustomerAuditApplication.Enum
 {
     /// <summary>
-    /// State of the link to a Bluetooth probe.
+    /// State of the link to a Bluetooth probe. ServiceFound (the Emerson probes) and
+    /// BluetoothConnected (the Thermoworks probe) are those services' names for a link that is ready
+    /// to read, so they are Connected, the state the screens and IsConnected look for.
     /// </summary>
     public enum BleConnectionStatus
     {
@@ -13,7 +15,7 @@ namespace Bratero.CustomerAuditApplication.Enum
         Disconnected,
         Pairing,
         Paired,
-        ServiceFound,
-        BluetoothConnected
+        ServiceFound = Connected,
+        BluetoothConnected = Connected
     }
 }
