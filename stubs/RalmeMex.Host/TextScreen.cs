@@ -21,7 +21,6 @@ namespace RalmeMex.Host
         private readonly List<Target> _fields = new List<Target>();
         private readonly List<Target> _switches = new List<Target>();
         private readonly List<Target> _rows = new List<Target>();
-        private readonly HashSet<NavigationPage> _navigationPages = new HashSet<NavigationPage>();
         private string _printed;
 
         public TextScreen()
@@ -56,13 +55,6 @@ namespace RalmeMex.Host
                 page = page is NavigationPage navigation ? navigation.CurrentPage
                     : page is MultiPage<Page> multi ? multi.CurrentPage
                     : page is FlyoutPage flyout ? flyout.Detail : null;
-            }
-
-            // As Android's renderer does, a page pushed is shown (Appearing) while the push runs, so
-            // before the navigation that pushed it goes on to OnNavigatedTo.
-            foreach (var navigation in shown.OfType<NavigationPage>().Where(_navigationPages.Add))
-            {
-                ((INavigationPageController)navigation).PushRequested += (sender, e) => Update();
             }
 
             if (shown.SequenceEqual(_shown))
