@@ -37,11 +37,13 @@ namespace RalmeMex.Api
             });
 
             SignInApi.Map(app, data);
+            WebSignInApi.Map(app, data);
             LanguageApi.Map(app, data);
             StoreApi.Map(app, data);
             ChecklistApi.Map(app, data);
             NotificationApi.Map(app, data);
             ReportApi.Map(app, data);
+            UsersApi.Map(app, data);
             return app;
         }
     }
