@@ -41,6 +41,8 @@ namespace RalmeMex.Tests.Data
                 ExpirationDateTime = DateTime.Today.AddDays(1)
             };
             using var server = new LocalServer((200, JsonConvert.SerializeObject(new ChecklistDetailsBase { ChecklistDetails = { template } })));
+            // The download also asks the web API for the translations of the templates' texts.
+            using var api = new ApiStandIn();
             var address = AppConfig.ServiceConfig.ChecklistAPIBaseAddress;
             var lastUpdate = Settings.LastListUpdateCheckListServiceMetaDataCheck;
             try
