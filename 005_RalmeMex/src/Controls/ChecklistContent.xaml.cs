@@ -46,7 +46,7 @@ namespace RalmeMex.Controls
                 TextEntryTemplate = (DataTemplate)Resources["TextEntryTemplate"],
                 NumericalRangeTemplate = (DataTemplate)Resources["NumericalRangeTemplate"],
                 InventoryTemplate = undefinedTemplate,
-                OilMonitoringTemplate = undefinedTemplate,
+                OilMonitoringTemplate = (DataTemplate)Resources["OilMonitoringTemplate"],
                 DateAndTimeTemplate = undefinedTemplate,
             };
         }
