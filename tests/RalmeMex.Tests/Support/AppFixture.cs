@@ -5,15 +5,20 @@ using System.Linq;
 using System.Threading;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Enum.Extensions;
+using Bratero.CustomerAuditApplication.Interfaces;
 using Newtonsoft.Json;
+using Prism.Navigation;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
+using LoginErrorEventHandler = RalmeMex.Common.Helpers.LoginErrorEventHandler;
 using RalmeMex.DataServices;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Models;
 using RalmeMex.Droid;
+using RalmeMex.ViewModels;
 using RalmeMex.Views;
+using Xunit;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -108,6 +113,44 @@ namespace RalmeMex.Tests.Support
         }
 
         public T Resolve<T>() => DryIoc.Registrator.Resolve<T>(Container);
+
+        /// <summary>
+        /// Opens the example company's sign-in page on the store's device, as company selection does,
+        /// and signs in there (the session of an earlier test cleared first, as after a logout).
+        /// </summary>
+        public LoginViewModel SignIn(string user, string password, LoginErrorEventHandler onError = null)
+        {
+            Resolve<ISessionManager>().ClearSession();
+            Settings.AssignedStoreIdentifier = StoreId;
+            var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods" }, { "LoginURL", "OktaCustomPage" } };
+            Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginPage", parameters).Wait();
+            var login = Assert.IsType<LoginViewModel>(CurrentPage.BindingContext);
+            login.Username = user;
+            login.Password = password;
+            login.LoginError += onError;
+            login.LoginCommand.Execute();
+            return login;
+        }
+
+        /// <summary>
+        /// Signs in, accepts the terms and waits for the user's home page.
+        /// </summary>
+        public void SignInToHome(string user, string password)
+        {
+            SignIn(user, password);
+            Assert.True(WaitFor(() => CurrentPage is AcceptTermsOfUse), "no terms offered");
+            ((AcceptTermsOfUseViewModel)CurrentPage.BindingContext).AcceptCommand.Execute();
+            Assert.True(WaitFor(() => CurrentPage is ManagerHomePage || CurrentPage is AssociateHomePage, 30000), $"stopped on {CurrentPage}");
+        }
+
+        /// <summary>
+        /// Logs out as the program does, which also stops the timers that the sign-in started.
+        /// </summary>
+        public void LogOut()
+        {
+            var logout = Resolve<ILoginService>().LogOutAsync();
+            Assert.True(WaitFor(() => logout.IsCompleted));
+        }
 
         /// <summary>
         /// Waits (up to ten seconds) for work the app runs in async void methods, running the main

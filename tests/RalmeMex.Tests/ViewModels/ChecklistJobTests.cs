@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using Bratero.CustomerAuditApplication.Enum;
-using Bratero.CustomerAuditApplication.Interfaces;
 using Bratero.CustomerAuditApplication.Model;
-using Prism.Navigation;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices;
@@ -15,7 +13,6 @@ using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
-using RalmeMex.Views;
 using Xunit;
 
 namespace RalmeMex.Tests.ViewModels
@@ -56,7 +53,7 @@ namespace RalmeMex.Tests.ViewModels
                 DeviceConfigurationsManager.Configuration = _app.Resolve<IDeviceConfigurationsService>().GetDeviceConfigFromLocalDB();
                 DeviceConfigurationsManager.Initialize(Settings.DeviceId, true, true, false).Wait();
                 Assert.Single(Bakery().HistoryChecklist);
-                LogOut();
+                _app.LogOut();
             }
         }
 
@@ -81,7 +78,7 @@ namespace RalmeMex.Tests.ViewModels
                 }
 
                 Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1, 20000), "not sent on reconnect");
-                LogOut();
+                _app.LogOut();
             }
         }
 
@@ -103,7 +100,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal(1011, (int)mark["ListQuestionKey"]);
                 Assert.True((bool)mark["LocationActiveFlag"]);
                 Assert.True(question.IsQuestionNotAvailable);
-                LogOut();
+                _app.LogOut();
             }
         }
 
@@ -146,7 +143,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal(2, api.Data["Checklists"].AsArray().Count);
                 var review = api.Data["Checklists"].AsArray().Single(c => (string)c["InstanceIdentifier"] == walkId)["ListReviews"].AsArray().Single();
                 Assert.Equal("Walk checked with the team", (string)review["Comment"]);
-                LogOut();
+                _app.LogOut();
             }
         }
 
@@ -163,7 +160,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(dynamic.IsDynamicCorrectiveAction);
                 Assert.Equal("Put the patty back on the grill for two minutes", dynamic.CorrectiveActionText);
                 Assert.Null(_app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9514, 1, -5m, "Checklist Food Item CA Safety").Result);
-                LogOut();
+                _app.LogOut();
             }
         }
 
@@ -219,25 +216,10 @@ namespace RalmeMex.Tests.ViewModels
         /// </summary>
         private void SignIn(string user, string password)
         {
-            _app.Resolve<ISessionManager>().ClearSession();
             MGMDatabase.CleanupDatabaseEntries();
             Settings.IsStoreAssignmentSubmitted = false;
-            Settings.AssignedStoreIdentifier = AppFixture.StoreId;
-            var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods" }, { "LoginURL", "OktaCustomPage" } };
-            _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginPage", parameters).Wait();
-            var login = Assert.IsType<LoginViewModel>(_app.CurrentPage.BindingContext);
-            login.Username = user;
-            login.Password = password;
-            login.LoginCommand.Execute();
-            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AcceptTermsOfUse), "no terms offered");
-            ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
-            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage || _app.CurrentPage is AssociateHomePage, 30000), $"stopped on {_app.CurrentPage}");
+            _app.SignInToHome(user, password);
         }
 
-        private void LogOut()
-        {
-            var logout = _app.Resolve<ILoginService>().LogOutAsync();
-            Assert.True(AppFixture.WaitFor(() => logout.IsCompleted));
-        }
     }
 }

@@ -50,7 +50,7 @@ namespace RalmeMex.Tests.ViewModels
                 }
                 finally
                 {
-                    LogOut();
+                    _app.LogOut();
                 }
             }
         }
@@ -114,16 +114,11 @@ namespace RalmeMex.Tests.ViewModels
                 }
                 finally
                 {
-                    LogOut();
+                    _app.LogOut();
                     Settings.AssignedStoreIdentifier = AppFixture.StoreId;
                 }
             }
         }
 
-        private void LogOut()
-        {
-            var logout = _app.Resolve<ILoginService>().LogOutAsync();
-            Assert.True(AppFixture.WaitFor(() => logout.IsCompleted));
-        }
     }
 }

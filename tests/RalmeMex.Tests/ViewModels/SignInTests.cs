@@ -1,9 +1,6 @@
 using System.Linq;
-using Prism.Navigation;
-using RalmeMex.Api;
 using RalmeMex.Common;
 using RalmeMex.Common.Helpers;
-using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
@@ -28,11 +25,8 @@ namespace RalmeMex.Tests.ViewModels
         {
             using (var api = new ApiStandIn())
             {
-                SignIn("maria.lopez@examplefoods.example", "Manager#2026");
-                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AcceptTermsOfUse), "no terms offered");
-                ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
-
-                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage, 30000), $"stopped on {_app.CurrentPage}");
+                _app.SignInToHome("maria.lopez@examplefoods.example", "Manager#2026");
+                Assert.IsType<ManagerHomePage>(_app.CurrentPage);
                 Assert.Equal("Manager", Settings.UserRole);
                 var data = api.Data;
                 Assert.NotNull(data["Users"][0]["AcceptedTerms"]);
@@ -44,7 +38,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal(new[] { "store-" + AppFixture.StoreId, "company-501" }, registration["TagList"].AsArray().Select(tag => (string)tag));
                 _app.Resolve<INotificationService>().DeleteDevicePNSDetailsFromServer((string)registration["PNSHandle"]).Wait();
                 Assert.Empty(api.Data["Registrations"].AsArray());
-                LogOut();
+                _app.LogOut();
                 Assert.Empty(api.Data["Sessions"].AsArray());
             }
         }
@@ -55,7 +49,7 @@ namespace RalmeMex.Tests.ViewModels
             using (var api = new ApiStandIn())
             {
                 LoginErrorEventArgs error = null;
-                var login = SignIn("jon.reyes@examplefoods.example", "not-the-password", (sender, e) => error = e);
+                var login = _app.SignIn("jon.reyes@examplefoods.example", "not-the-password", (sender, e) => error = e);
                 Assert.True(AppFixture.WaitFor(() => error != null), "no sign-in error");
                 Assert.Equal(AuthenticationStatus.Unauthorized, error.ErrorCode);
                 Assert.Empty(api.Data["Sessions"].AsArray());
@@ -66,32 +60,8 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AcceptTermsOfUse), "no terms offered");
                 ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AssociateHomePage, 30000), $"stopped on {_app.CurrentPage}");
-                LogOut();
+                _app.LogOut();
             }
-        }
-
-        /// <summary>
-        /// Logs out as the program does, which also stops the timers that the sign-in started.
-        /// </summary>
-        private void LogOut()
-        {
-            var logout = _app.Resolve<ILoginService>().LogOutAsync();
-            Assert.True(AppFixture.WaitFor(() => logout.IsCompleted));
-        }
-
-        private LoginViewModel SignIn(string user, string password, LoginErrorEventHandler onError = null)
-        {
-            // A new sign-in, as after a logout: no session of an earlier test is still valid.
-            _app.Resolve<ISessionManager>().ClearSession();
-            Settings.AssignedStoreIdentifier = AppFixture.StoreId;
-            var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods" }, { "LoginURL", "OktaCustomPage" } };
-            _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginPage", parameters).Wait();
-            var login = Assert.IsType<LoginViewModel>(_app.CurrentPage.BindingContext);
-            login.Username = user;
-            login.Password = password;
-            login.LoginError += onError;
-            login.LoginCommand.Execute();
-            return login;
         }
     }
 }

@@ -62,7 +62,7 @@ namespace RalmeMex.Tests.ViewModels
                     Assert.Equal("maria.lopez@examplefoods.example", (string)Assert.Single(data["Sessions"].AsArray())["Login"]);
                     var registration = Assert.Single(data["Registrations"].AsArray(), r => (string)r["PNSHandle"] == "push-handle-1");
                     Assert.Equal("maria.lopez@examplefoods.example", (string)registration["UserId"]);
-                    LogOut();
+                    _app.LogOut();
                     Assert.Empty(api.Data["Sessions"].AsArray());
                 }
                 finally
@@ -101,10 +101,5 @@ namespace RalmeMex.Tests.ViewModels
             AppConfig.IsJITB2C = false;
         }
 
-        private void LogOut()
-        {
-            var logout = _app.Resolve<ILoginService>().LogOutAsync();
-            Assert.True(AppFixture.WaitFor(() => logout.IsCompleted));
-        }
     }
 }
