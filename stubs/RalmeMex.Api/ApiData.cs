@@ -43,9 +43,9 @@ namespace RalmeMex.Api
         }
 
         /// <summary>
-        /// Makes an answer from the data while no change runs.
+        /// Makes an answer (or reads a value) from the data while no change runs.
         /// </summary>
-        public IResult Answer(Func<JsonObject, IResult> answer)
+        public T Answer<T>(Func<JsonObject, T> answer)
         {
             lock (Root)
             {

@@ -25,7 +25,7 @@ namespace RalmeMex.Api
             app.Use(async (context, next) =>
             {
                 var bearer = Sessions.Bearer(context.Request);
-                if (bearer != null && data.Answer(root => Sessions.OfBearer(root, bearer) == null ? Results.Unauthorized() : null) != null)
+                if (bearer != null && data.Answer(root => Sessions.OfBearer(root, bearer)) == null)
                 {
                     context.Response.StatusCode = StatusCodes.Status401Unauthorized;
                 }
