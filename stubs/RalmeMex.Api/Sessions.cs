@@ -2,6 +2,7 @@
 // tokens (kept in the data file under "Sessions", so they outlive a restart); a bearer names the session
 // by its id or access token until it lapses, and a refresh token trades for new tokens.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
@@ -17,6 +18,14 @@ namespace RalmeMex.Api
         public static JsonObject User(JsonObject data, string login)
         {
             return data.Items("Users").FirstOrDefault(user => Json.Same(user["Profile"].Text("Login"), login));
+        }
+
+        /// <summary>
+        /// The stores of the user's profile.
+        /// </summary>
+        public static IEnumerable<JsonObject> Stores(JsonObject user)
+        {
+            return user["Profile"] is JsonObject profile ? profile.Items("Stores") : Enumerable.Empty<JsonObject>();
         }
 
         /// <summary>

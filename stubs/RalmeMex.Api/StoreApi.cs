@@ -92,8 +92,7 @@ namespace RalmeMex.Api
                 return data.Answer(root =>
                 {
                     var user = Sessions.User(root, check.Text("UserName"));
-                    var stores = user?["Profile"] is JsonObject profile ? profile.Items("Stores") : Enumerable.Empty<JsonObject>();
-                    return stores.Any(s => Json.Same(s.Text("LocationIdentifier"), check.Text("StoreIdentifier"))) ? Json.Reply("true") : Results.StatusCode(403);
+                    return user != null && Sessions.Stores(user).Any(s => Json.Same(s.Text("LocationIdentifier"), check.Text("StoreIdentifier"))) ? Json.Reply("true") : Results.StatusCode(403);
                 });
             });
 

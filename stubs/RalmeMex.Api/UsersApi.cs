@@ -17,7 +17,7 @@ namespace RalmeMex.Api
         {
             // The users of a store, as EBXUser rows.
             app.MapGet("/securityapi/api/GetEBXUsersFetchUrl", (string customerLocation) => data.Answer(root =>
-                Json.Reply(new JsonArray(root.Items("Users").Where(user => Stores(user).Any(s => Json.Same(s.Text("LocationIdentifier"), customerLocation)))
+                Json.Reply(new JsonArray(root.Items("Users").Where(user => Sessions.Stores(user).Any(s => Json.Same(s.Text("LocationIdentifier"), customerLocation)))
                     .Select(user => (JsonNode)new JsonObject
                     {
                         ["UserID"] = user.Text("Id"),
@@ -62,7 +62,7 @@ namespace RalmeMex.Api
                     ["FirstName"] = user["Profile"].Text("FirstName"),
                     ["LastName"] = user["Profile"].Text("LastName"),
                     ["Role"] = user["Profile"].Text("Role"),
-                    ["LocationIdentifier"] = new JsonArray(Stores(user).Select(s => (JsonNode)s.Text("LocationIdentifier")).ToArray()),
+                    ["LocationIdentifier"] = new JsonArray(Sessions.Stores(user).Select(s => (JsonNode)s.Text("LocationIdentifier")).ToArray()),
                 }));
             }));
 
@@ -81,7 +81,7 @@ namespace RalmeMex.Api
                     }
 
                     var store = StoreApi.Store(root, profile.Text("ECAA_ServiceLocation"));
-                    var held = Stores(user).FirstOrDefault(s => Json.Same(s.Text("LocationIdentifier"), store?.Text("LocationIdentifier")));
+                    var held = Sessions.Stores(user).FirstOrDefault(s => Json.Same(s.Text("LocationIdentifier"), store?.Text("LocationIdentifier")));
                     var answers = new JsonArray();
                     void Answer(int code, bool done)
                     {
@@ -227,11 +227,6 @@ namespace RalmeMex.Api
         private static JsonObject Profile(JsonObject user)
         {
             return (JsonObject)user["Profile"];
-        }
-
-        private static IEnumerable<JsonObject> Stores(JsonObject user)
-        {
-            return Profile(user).Items("Stores");
         }
 
         /// <summary>
