@@ -58,7 +58,9 @@ namespace RalmeMex.Tests.ViewModels
 
                 camera.RaiseScanResult(new Result("WIC-DOOR-0012", null, null, BarcodeFormat.QR_CODE));
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ChecklistPage), $"stopped on {_app.CurrentPage}");
-                var stored = _app.Resolve<IChecklistRepository>().FindAndTranslate(id, true).Questions.Single().QuestionResponses.Single();
+                var repository = _app.Resolve<IChecklistRepository>();
+                Assert.True(AppFixture.WaitFor(() => repository.FindAndTranslate(id, true).Questions.Single().QuestionResponses?.Any() == true), "answer not saved");
+                var stored = repository.FindAndTranslate(id, true).Questions.Single().QuestionResponses.Single();
                 Assert.Equal("WIC-DOOR-0012", stored.ResponseValue);
             }
         }
