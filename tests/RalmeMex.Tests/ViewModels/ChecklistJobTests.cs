@@ -134,6 +134,7 @@ namespace RalmeMex.Tests.ViewModels
                 {
                     signOff.SubmitReviewCommand.Execute();
                     Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Any(c => (string)c["InstanceIdentifier"] == walkId && c["ListReviews"] != null)), "review not kept");
+                    Assert.True(AppFixture.WaitFor(() => !signOff.IsApprovalActionEnable), "sign-off not finished");
                 }
                 finally
                 {
@@ -141,6 +142,7 @@ namespace RalmeMex.Tests.ViewModels
                 }
 
                 Assert.Equal(2, api.Data["Checklists"].AsArray().Count);
+                Assert.True(_app.Resolve<IListReviewRepository>().Find(walkId)?.IsSynced == true, "the device's review not marked sent");
                 var review = api.Data["Checklists"].AsArray().Single(c => (string)c["InstanceIdentifier"] == walkId)["ListReviews"].AsArray().Single();
                 Assert.Equal("Walk checked with the team", (string)review["Comment"]);
                 _app.LogOut();

@@ -74,7 +74,7 @@ namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
                     ListReview listReviewEntity = ListReviewMapper.Map(item);
                     if (!string.IsNullOrEmpty(item.InstanceIdentifier))
                     {
-                        if (FindAll(item.InstanceIdentifier).Any(i => i.ReviewerName == item.ReviewerName &&
+                        if (FindAll(item.InstanceIdentifier, StorageKeyType.PrimaryKey).Any(i => i.ReviewerName == item.ReviewerName &&
                                                                       i.ReviewedDate == item.ReviewedDate))
                         {
                             Update(listReviewEntity);
