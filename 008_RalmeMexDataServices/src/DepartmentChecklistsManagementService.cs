@@ -774,7 +774,9 @@ namespace RalmeMex.DataServices
 
         private List<Entities.Checklist> GetLocalChecklistsForDepartment(ChecklistRole role, string listAreaName = null)
         {
-            return _checklistInstanceStorageService.FindAllForDepartment(listAreaName, role.GetDescription());
+            // The checklists of the role whose templates are fetched: any role other than Associate
+            // (the manager home's Auditor) reads the manager's.
+            return _checklistInstanceStorageService.FindAllForDepartment(listAreaName, (role == ChecklistRole.Associate ? role : ChecklistRole.Manager).GetDescription());
         }
 
         private List<Entities.Checklist> GetLocalChecklistsForDepartmentWithoutRole(string listAreaName = null)

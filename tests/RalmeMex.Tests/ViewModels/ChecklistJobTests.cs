@@ -13,6 +13,7 @@ using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
+using Xamarin.Forms;
 using Xunit;
 
 namespace RalmeMex.Tests.ViewModels
@@ -20,7 +21,8 @@ namespace RalmeMex.Tests.ViewModels
     /// <summary>
     /// The checklist jobs against the web API stand-in and its example data: an associate fills the
     /// Bakery case check (one Yes/No question) and submits it, online and offline; the manager marks a
-    /// question of the opening walk not available, and signs off the walk.
+    /// question of the opening walk not available, submits the walk from her home (where it moves to
+    /// completed), and signs it off.
     /// </summary>
     [Collection("App")]
     public class ChecklistJobTests
@@ -105,11 +107,12 @@ namespace RalmeMex.Tests.ViewModels
         }
 
         [Fact]
-        public void ManagerSignOffListsTheSubmittedWalkAndKeepsTheReview()
+        public void WalkSubmittedFromTheManagerHomeIsCompletedThereAndTheSignOffListsItAndKeepsTheReview()
         {
             using (var api = new ApiStandIn())
             {
                 SignIn("maria.lopez@examplefoods.example", "Manager#2026");
+                var home = Assert.IsType<ManagerHomeViewModel>(_app.CurrentPage.BindingContext);
                 var walk = Open(ManagerHome().AvailableChecklists.Single(h => h.Name == "Manager opening walk"));
                 foreach (var question in walk.SelectedChecklist.Questions.ToList())
                 {
@@ -120,6 +123,9 @@ namespace RalmeMex.Tests.ViewModels
                 var walkId = walk.SelectedChecklist.InstanceIdentifier.ToString();
                 Submit(walk);
                 Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "walk not received");
+                var completed = AppFixture.Find<Button>(_app.CurrentPage, "ManagerHomePageCompletedTabButton");
+                completed.Command.Execute(completed.CommandParameter);
+                Assert.True(AppFixture.WaitFor(() => home.CurrentTabChecklists.Any(h => h.LocalInstanceId == walkId)), "walk not under completed");
 
                 _app.Resolve<IChecklistsHomeProperties>().DetermineNavigationForChecklist(ManagerHome().AvailableChecklists.Single(h => h.ListTypeCodeValueId == 107)).Wait();
                 var signOff = Assert.IsType<ManagerSignoffViewModel>(_app.CurrentPage.BindingContext);

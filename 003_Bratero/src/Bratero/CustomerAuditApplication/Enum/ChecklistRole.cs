@@ -5,7 +5,7 @@ namespace Bratero.CustomerAuditApplication.Enum
     /// <summary>
     /// Role a checklist or a user belongs to. GetDescription gives the text stored in settings and
     /// in checklist rows; the upper-case members give the same text as their mixed-case twins,
-    /// Auditor gives the associate's text, as the sign-in's navigation and the manager home read it,
+    /// Auditor gives the associate's text, as the sign-in's navigation reads it,
     /// and Admin the manager's, the role that the sign-in sets for the store's administrator.
     /// </summary>
     public enum ChecklistRole
