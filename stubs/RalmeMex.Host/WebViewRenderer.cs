@@ -1,17 +1,23 @@
 // Stands in for Android's WebView under Xamarin.Forms' WebViewRenderer: when a web view's address is set
 // it raises Navigating (a handler's Cancel stops the load), loads the address with an HTTP GET, follows
 // each redirect itself with a Navigating for the new address, and raises Navigated for the page it ends
-// on. A file: address or a local path is read from disk. The text screen shows the address, an HTTP
-// error status, and the page's text with its tags stripped.
+// on. A file: address or a local path is read from disk, an asset (file:///android_asset/) from the
+// Assets folder beside the program. A view whose renderer the app exports gets it, as Forms' platform
+// gives it, and the address loaded is the one that renderer gives its Android web view. The text screen
+// shows the address, an HTTP error status, the page's text with its tags stripped, and the scripts the
+// app runs on the page (none of them runs).
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using AppWebViewRenderer = Xamarin.Forms.Platform.Android.WebViewRenderer;
 
 namespace RalmeMex.Host
 {
@@ -20,6 +26,7 @@ namespace RalmeMex.Host
         private static readonly HttpClient _http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() });
         private static readonly ConditionalWeakTable<WebView, WebViewRenderer> _renderers = new ConditionalWeakTable<WebView, WebViewRenderer>();
         private readonly WebView _view;
+        private readonly AppWebViewRenderer _appRenderer;
         private int _loads;
         private string _address;
         private string _status;
@@ -28,6 +35,14 @@ namespace RalmeMex.Host
         private WebViewRenderer(WebView view)
         {
             _view = view;
+            var export = Assembly.Load("RalmeMex.Droid").GetCustomAttributesData().FirstOrDefault(a => a.AttributeType == typeof(ExportRendererAttribute) && (Type)a.ConstructorArguments[0].Value == view.GetType());
+            if (export != null)
+            {
+                // Made before this renderer hears the view, so it has loaded an address when this one loads.
+                _appRenderer = (AppWebViewRenderer)Activator.CreateInstance((Type)export.ConstructorArguments[1].Value, Android.App.Application.Context);
+                _appRenderer.SetElement(view);
+            }
+
             view.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == WebView.SourceProperty.PropertyName)
@@ -54,12 +69,20 @@ namespace RalmeMex.Host
             var renderer = _renderers.GetValue(view, v => new WebViewRenderer(v));
             var status = renderer._status == null ? string.Empty : $" ({renderer._status})";
             var text = string.IsNullOrEmpty(renderer._text) ? string.Empty : System.Environment.NewLine + "    " + renderer._text.Replace("\n", System.Environment.NewLine + "    ");
-            return $"  [web {renderer._address ?? (view.Source as UrlWebViewSource)?.Url}]{status}{text}";
+            // The scripts run once the page has loaded.
+            var scripts = renderer._status == "loading" || renderer._appRenderer == null ? string.Empty
+                : string.Concat(renderer._appRenderer.Control.Scripts.Select(script => System.Environment.NewLine + "    [web script] " + script));
+            return $"  [web {renderer._address ?? (view.Source as UrlWebViewSource)?.Url}]{status}{text}{scripts}";
         }
 
         private async void Load()
         {
             var url = (_view.Source as UrlWebViewSource)?.Url;
+            if (!string.IsNullOrEmpty(url) && _appRenderer != null)
+            {
+                url = _appRenderer.Control.Url;
+            }
+
             if (string.IsNullOrEmpty(url) || Cancelled(url))
             {
                 return;
@@ -73,7 +96,8 @@ namespace RalmeMex.Host
             {
                 for (var redirects = 0; ; redirects++)
                 {
-                    var local = url.StartsWith("/") ? url : url.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : null;
+                    var local = url.StartsWith(AppWebViewRenderer.AssetBaseUrl) ? Path.Combine(AppContext.BaseDirectory, "Assets", url.Substring(AppWebViewRenderer.AssetBaseUrl.Length))
+                        : url.StartsWith("/") ? url : url.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : null;
                     if (local != null)
                     {
                         var bytes = await File.ReadAllBytesAsync(local);

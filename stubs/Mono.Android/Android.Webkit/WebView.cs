@@ -1,5 +1,6 @@
 // Stands in for Android.Webkit.WebView: a web page. Nothing renders it off a device: loading a URL makes
-// it the page's address and tells the clients the load is done.
+// it the page's address and tells the clients the load is done. No script runs: the scripts the app
+// evaluates on the page are kept for the host to show.
 using System.Collections.Generic;
 using Android.Content;
 
@@ -20,6 +21,9 @@ namespace Android.Webkit
 
         public string Url { get; private set; }
 
+        /// <summary>The scripts evaluated on the page now loaded, oldest first.</summary>
+        public List<string> Scripts { get; } = new List<string>();
+
         public void SetWebViewClient(WebViewClient client)
         {
             _webViewClient = client ?? new WebViewClient();
@@ -33,6 +37,7 @@ namespace Android.Webkit
         public void LoadUrl(string url)
         {
             Url = url;
+            Scripts.Clear();
             _webChromeClient.OnProgressChanged(this, 100);
             _webViewClient.OnPageFinished(this, url);
         }
@@ -47,6 +52,7 @@ namespace Android.Webkit
 
         public void EvaluateJavascript(string script, IValueCallback resultCallback)
         {
+            Scripts.Add(script);
             resultCallback?.OnReceiveValue(null);
         }
 

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Newtonsoft.Json;
 using RalmeMex.Common;
+using RalmeMex.Controls;
+using RalmeMex.Droid;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
@@ -46,9 +48,22 @@ namespace RalmeMex.Tests.ViewModels
 
                 viewModel.SelectedReport = viewModel.Reports[2];
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is WebViewPage), $"stopped on {_app.CurrentPage}");
-                var embedding = JsonConvert.DeserializeObject<PowerBIReportModel>(((WebViewModel)_app.CurrentPage.BindingContext).PowerBiData);
+                var powerBiData = ((WebViewModel)_app.CurrentPage.BindingContext).PowerBiData;
+                var embedding = JsonConvert.DeserializeObject<PowerBIReportModel>(powerBiData);
                 Assert.Equal("http://127.0.0.1:5080/reports/5e0a0000-0000-4000-8000-000000000901", embedding.EmbededUrl);
                 Assert.Equal(AppFixture.StoreId, embedding.EmbedServiceLocationId);
+
+                // As the device draws the page: the head's renderer takes its web view, then the page appears.
+                var renderer = new CustomWebViewRenderer(Android.App.Application.Context);
+                renderer.SetElement(AppFixture.Find<CustomWebView>(_app.CurrentPage, "WebViewPagePowerBIReport"));
+                _app.CurrentPage.SendAppearing();
+                Assert.True(AppFixture.WaitFor(() => renderer.Control.Scripts.Count > 0), "the page was handed no report");
+                Assert.Equal("file:///android_asset/New_Report.html", renderer.Control.Url);
+                Assert.Equal($"loadReport({powerBiData});", Assert.Single(renderer.Control.Scripts));
+                using (var page = new StreamReader(Android.App.Application.Context.Assets.Open("New_Report.html")))
+                {
+                    Assert.Contains("function loadReport(", page.ReadToEnd());
+                }
             }
         }
 
