@@ -12,7 +12,12 @@ namespace Prism.Common
         /// </summary>
         public static Page GetCurrentPage(Page mainPage)
         {
-            var page = mainPage?.Navigation.ModalStack.LastOrDefault() ?? mainPage;
+            return GetOnNavigatedToTargetFromChild(mainPage?.Navigation.ModalStack.LastOrDefault() ?? mainPage);
+        }
+
+        /// <summary>The page, followed down through NavigationPages to the page they show.</summary>
+        public static Page GetOnNavigatedToTargetFromChild(Page page)
+        {
             while (page is NavigationPage navigationPage && navigationPage.CurrentPage != null)
             {
                 page = navigationPage.CurrentPage;

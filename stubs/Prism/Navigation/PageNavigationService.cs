@@ -96,6 +96,7 @@ namespace Prism.Navigation
                 var page = PageUtilities.GetCurrentPage(mainPage);
                 var navigationPage = page?.Parent as NavigationPage;
                 List<Page> removed;
+                Page previous;
                 if (useModalNavigation ?? !(navigationPage != null && navigationPage.Navigation.NavigationStack.Count > 1))
                 {
                     if (mainPage.Navigation.ModalStack.Count == 0)
@@ -103,18 +104,20 @@ namespace Prism.Navigation
                         throw new InvalidOperationException("There is no page to go back to.");
                     }
                     removed = StackOf(mainPage.Navigation.ModalStack.Last());
+                    previous = PageUtilities.GetOnNavigatedToTargetFromChild(mainPage.Navigation.ModalStack.Reverse().Skip(1).FirstOrDefault() ?? mainPage);
                     _poppingItself = true;
                     await mainPage.Navigation.PopModalAsync(animated);
                 }
                 else
                 {
                     removed = new List<Page> { page };
+                    previous = navigationPage.Navigation.NavigationStack.Reverse().Skip(1).First();
                     _poppingItself = true;
                     await navigationPage.PopAsync(animated);
                 }
                 _poppingItself = false;
-                var previous = PageUtilities.GetCurrentPage(mainPage);
-                // As Prism 7 does on going back, the page shown again hears OnNavigatingTo with the parameters.
+                // As Prism 7 does on going back, the page beneath, found before the pop (not a page pushed
+                // while the pop ran), is the one shown again and hears OnNavigatingTo with the parameters.
                 foreach (var target in Targets(previous).OfType<INavigatingAware>())
                 {
                     target.OnNavigatingTo(parameters);

@@ -115,13 +115,14 @@ namespace RalmeMex.Tests.Support
         public T Resolve<T>() => DryIoc.Registrator.Resolve<T>(Container);
 
         /// <summary>
-        /// Opens the example company's sign-in page on the store's device, as company selection does,
-        /// and signs in there (the session of an earlier test cleared first, as after a logout).
+        /// Opens the example company's sign-in page on the store's device (or on a device of the store
+        /// given, empty for none), as company selection does, and signs in there (the session of an
+        /// earlier test cleared first, as after a logout).
         /// </summary>
-        public LoginViewModel SignIn(string user, string password, LoginErrorEventHandler onError = null)
+        public LoginViewModel SignIn(string user, string password, LoginErrorEventHandler onError = null, string store = StoreId)
         {
             Resolve<ISessionManager>().ClearSession();
-            Settings.AssignedStoreIdentifier = StoreId;
+            Settings.AssignedStoreIdentifier = store;
             var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods" }, { "LoginURL", "OktaCustomPage" } };
             Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginPage", parameters).Wait();
             var login = Assert.IsType<LoginViewModel>(CurrentPage.BindingContext);
