@@ -126,8 +126,8 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(AppFixture.WaitFor(() => signOff.Checklists?.Any(c => c.InstanceIdentifier.ToString() == walkId) == true), "walk not listed");
                 signOff.Comments = "Walk checked with the team";
 
-                // The sign-off runs on the device's main thread, where its success alert (whose button
-                // text is a withheld UI text) is left queued once the review is kept.
+                // The sign-off runs on the device's main thread, where its success alert is left queued
+                // once the review is kept.
                 var previous = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(new MainLooper());
                 try

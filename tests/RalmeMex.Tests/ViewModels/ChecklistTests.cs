@@ -43,8 +43,7 @@ namespace RalmeMex.Tests.ViewModels
             Assert.True(question.IsCompliant);
             Assert.True(AppFixture.WaitFor(() => StoredAnswer(id) == question.ResponseOptions[0].ResponseKey), "answer not stored");
 
-            // The store hides the "submitted" alert: the embedded strings are not shipped, and an alert
-            // with an empty button text throws.
+            // The store hides the "submitted" alert.
             var hide = DeviceConfigurationsManager.Configuration.HideChecklistSubmitted;
             DeviceConfigurationsManager.Configuration.HideChecklistSubmitted = true;
             try

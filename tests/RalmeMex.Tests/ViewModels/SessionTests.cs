@@ -73,7 +73,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(authorization.UserSessionStillValid());
                 Assert.True(AppFixture.WaitFor(() => !authorization.UserSessionStillValid()), "session did not end");
 
-                // What the session alert's OK does (the alert itself needs the app's texts, which are not shipped).
+                // What the session alert's OK does.
                 timer.AutoLogoutAfterSessionExpired().Wait();
                 Assert.IsType<LoginPage>(_app.CurrentPage);
                 Assert.Empty(api.Data["Sessions"].AsArray());

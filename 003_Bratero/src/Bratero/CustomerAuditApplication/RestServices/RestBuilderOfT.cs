@@ -380,7 +380,7 @@ namespace Bratero.CustomerAuditApplication.RestServices
             var ok = AppConfig.Translate.GetValue("LOGIN_ALERT_BTN_OK");
             Device.BeginInvokeOnMainThread(async () =>
             {
-                // Caught here, on the main thread, where the alert fails (e.g. without a button text).
+                // Caught here, on the main thread, where the alert runs.
                 try
                 {
                     var page = Application.Current?.MainPage;
