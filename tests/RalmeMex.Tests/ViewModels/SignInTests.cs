@@ -5,6 +5,8 @@ using RalmeMex.Interfaces.Services;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
 using RalmeMex.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xunit;
 using Settings = RalmeMex.Common.Core.Settings;
 
@@ -54,6 +56,18 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal(AuthenticationStatus.Unauthorized, error.ErrorCode);
                 Assert.Empty(api.Data["Sessions"].AsArray());
                 Assert.IsType<LoginPage>(_app.CurrentPage);
+
+                // With the page on the screen, as the renderer puts it there, the app's alert says so
+                // (each key stands as its own text).
+                AlertArguments alert = null;
+                MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, shown) => alert = shown);
+                _app.CurrentPage.IsPlatformEnabled = true;
+                _app.CurrentPage.SendAppearing();
+                login.Password = "not-the-password";
+                login.LoginCommand.Execute();
+                Assert.True(AppFixture.WaitFor(() => alert != null), "no alert");
+                MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+                Assert.Equal("LOGIN_ALERT_TITLE: LOGIN_ALERT_UNAUTHORIZED_ERROR [LOGIN_ALERT_BTN_OK]", $"{alert.Title}: {alert.Message} [{alert.Cancel}]");
 
                 login.Password = "Associate#2026";
                 login.LoginCommand.Execute();
