@@ -101,7 +101,7 @@ namespace RalmeMex.Tests.ViewModels
                 var mark = api.Data["Stores"][0]["Templates"]["QuestionNotAvailableList"][0];
                 Assert.Equal(1011, (int)mark["ListQuestionKey"]);
                 Assert.True((bool)mark["LocationActiveFlag"]);
-                Assert.True(question.IsQuestionNotAvailable);
+                Assert.True(AppFixture.WaitFor(() => question.IsQuestionNotAvailable), "question not marked");
                 _app.LogOut();
             }
         }
