@@ -1,6 +1,6 @@
 // Part of the Xamarin.Forms.Platform.Android stand-in: Xamarin.Forms' platform services on a machine
-// without a device. The screen thread is the thread that ran Forms.Init: work for it is queued on its
-// synchronization context when it has one. Timers run on the thread pool, the app's
+// without a device. The screen thread is the one whose synchronization context (its looper) is the one
+// Forms.Init ran on: work for it is queued there. Timers run on the thread pool, the app's
 // store is a folder under the app's data folder, sizes are Android's named sizes.
 using System;
 using System.IO;
@@ -19,9 +19,8 @@ namespace Xamarin.Forms.Platform.Android
         private static readonly HttpClient _httpClient = new HttpClient();
 
         private readonly SynchronizationContext _mainContext = SynchronizationContext.Current;
-        private readonly int _mainThreadId = Environment.CurrentManagedThreadId;
 
-        public bool IsInvokeRequired => _mainContext != null && Environment.CurrentManagedThreadId != _mainThreadId;
+        public bool IsInvokeRequired => _mainContext != null && SynchronizationContext.Current != _mainContext;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 

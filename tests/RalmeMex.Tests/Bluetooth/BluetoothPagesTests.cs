@@ -66,15 +66,12 @@ namespace RalmeMex.Tests.Bluetooth
             var checklist = OpenExampleChecklist("a1000000-0000-4000-8000-000000000302", true);
             try
             {
+                // The screen shows the oil page as it is pushed (Appearing before the page is navigated
+                // to), as the renderer does.
+                ((NavigationPage)_app.App.MainPage).Pushed += (sender, e) => e.Page.SendAppearing();
                 checklist.TakeTPMCommand.Execute(Assert.Single(checklist.SelectedChecklist.Questions));
                 Assert.True(AppFixture.WaitFor(() => (_app.CurrentPage.BindingContext as OilMonitoringViewModel)?.ComplianceHighValue == 24), "question limits not loaded");
-
-                // The page sets its gauge from the question's limits when the question loads. On a
-                // device that work is queued to the main thread and runs after the view model has read
-                // the limits; off a device it runs at once, before, so it is run again here.
-                var page = (OilMonitoringPage)_app.CurrentPage;
-                page.SetTPMRange_Setup(page, EventArgs.Empty);
-                Assert.True(AppFixture.WaitFor(() => ((OilMonitoringViewModel)page.BindingContext).TPMStringValue == "14"), "no live reading on the oil page");
+                Assert.True(AppFixture.WaitFor(() => ((OilMonitoringViewModel)_app.CurrentPage.BindingContext).TPMStringValue == "14"), "no live reading on the oil page");
 
                 // The held stable reading is saved when the tester's record button is pressed: 14.5 is
                 // within the compliant 0 to 24.

@@ -41,22 +41,39 @@ namespace RalmeMex.Tests.Support
 
             // The user answers each alert with its cancel (only) button, as on the host's text screen.
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => alert.SetResult(false));
-            var activity = new HostActivity();
-            Forms.Init(activity, null);
-            AppConfig.CurrentAppAssembly = typeof(App).Assembly;
-            using (var reader = new StreamReader(AppConfig.CurrentAppAssembly.GetManifestResourceStream(Constants.SVC_CONFIG_FILE)))
+            // OnCreate runs on the main thread: Forms takes its looper, to which its
+            // BeginInvokeOnMainThread posts, and the app's start goes on there.
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(MainThread);
+            try
             {
-                AppConfig.ServiceConfig = JsonConvert.DeserializeObject<SvcConfig>(reader.ReadToEnd());
+                var activity = new HostActivity();
+                Forms.Init(activity, null);
+                AppConfig.CurrentAppAssembly = typeof(App).Assembly;
+                using (var reader = new StreamReader(AppConfig.CurrentAppAssembly.GetManifestResourceStream(Constants.SVC_CONFIG_FILE)))
+                {
+                    AppConfig.ServiceConfig = JsonConvert.DeserializeObject<SvcConfig>(reader.ReadToEnd());
+                }
+
+                Initializer = new PrismPlatformInitializerAndroid();
+                App = new App(Initializer);
+                activity.Load(App);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
             }
 
-            Initializer = new PrismPlatformInitializerAndroid();
-            App = new App(Initializer);
-            activity.Load(App);
             WaitFor(() => CurrentPage is LoadingPage);
             LandingPage = CurrentPage;
             LandingViewModel = LandingPage.BindingContext;
             SaveStoreConfiguration("f");
         }
+
+        /// <summary>
+        /// The device's main thread: its work runs while a test waits in WaitFor.
+        /// </summary>
+        public static MainLooper MainThread { get; } = new MainLooper();
 
         public const string StoreId = "7f3c2a10-0000-4000-8000-000000000012";
 
@@ -154,7 +171,7 @@ namespace RalmeMex.Tests.Support
 
         /// <summary>
         /// Waits (up to ten seconds) for work the app runs in async void methods, running the main
-        /// thread's work meanwhile when the caller is on a MainLooper.
+        /// thread's work meanwhile.
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
@@ -166,10 +183,7 @@ namespace RalmeMex.Tests.Support
                     return false;
                 }
 
-                if (!(SynchronizationContext.Current is MainLooper looper && looper.RunOne(20)))
-                {
-                    Thread.Sleep(20);
-                }
+                MainThread.RunOne(20);
             }
 
             return true;

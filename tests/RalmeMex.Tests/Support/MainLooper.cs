@@ -21,7 +21,8 @@ namespace RalmeMex.Tests.Support
         public override SynchronizationContext CreateCopy() => this;
 
         /// <summary>
-        /// Runs one piece of posted work, waiting up to the timeout for it; false when none came.
+        /// Runs one piece of posted work, waiting up to the timeout for it, on this context as the
+        /// main thread runs it (what it throws is written out, as the host does); false when none came.
         /// </summary>
         public bool RunOne(int timeoutMilliseconds)
         {
@@ -30,7 +31,21 @@ namespace RalmeMex.Tests.Support
                 return false;
             }
 
-            work.Callback(work.State);
+            var previous = Current;
+            SetSynchronizationContext(this);
+            try
+            {
+                work.Callback(work.State);
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine($"[android] uncaught on the main thread: {ex}");
+            }
+            finally
+            {
+                SetSynchronizationContext(previous);
+            }
+
             return true;
         }
     }

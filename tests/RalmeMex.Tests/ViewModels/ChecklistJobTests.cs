@@ -99,7 +99,7 @@ namespace RalmeMex.Tests.ViewModels
                 var mark = api.Data["Stores"][0]["Templates"]["QuestionNotAvailableList"][0];
                 Assert.Equal(1011, (int)mark["ListQuestionKey"]);
                 Assert.True((bool)mark["LocationActiveFlag"]);
-                Assert.True(question.IsQuestionNotAvailable);
+                Assert.True(AppFixture.WaitFor(() => question.IsQuestionNotAvailable), "not marked");
                 _app.LogOut();
             }
         }
@@ -127,9 +127,9 @@ namespace RalmeMex.Tests.ViewModels
                 signOff.Comments = "Walk checked with the team";
 
                 // The sign-off runs on the device's main thread, where its success alert (whose button
-                // text is a withheld UI text) is left queued once the review is kept.
+                // text is a withheld UI text) fails once the review is kept.
                 var previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(new MainLooper());
+                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
                 try
                 {
                     signOff.SubmitReviewCommand.Execute();

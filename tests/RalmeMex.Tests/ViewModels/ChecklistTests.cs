@@ -69,7 +69,7 @@ namespace RalmeMex.Tests.ViewModels
 
             // From here the test plays the device's main thread (the camera service takes its context).
             var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new MainLooper());
+            SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
             try
             {
                 viewModel.NoButtonCommand.Execute(question);
@@ -91,8 +91,8 @@ namespace RalmeMex.Tests.ViewModels
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
 
+            Assert.True(AppFixture.WaitFor(() => StoredAnswer(id) == question.ResponseOptions[1].ResponseKey), "answer not stored");
             var stored = _app.Resolve<IChecklistRepository>().FindAndTranslate(id, true).Questions.Single().QuestionResponses.Single();
-            Assert.Equal(question.ResponseOptions[1].ResponseKey, stored.ResponseKey);
             Assert.Equal(new[] { "Discard and re-check" }, stored.CorrectiveActionResponse.CorrectiveActionResponseValues);
         }
 

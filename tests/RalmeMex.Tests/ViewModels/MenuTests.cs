@@ -50,6 +50,7 @@ namespace RalmeMex.Tests.ViewModels
                 foreach (var entry in entries)
                 {
                     var button = AppFixture.Find<Button>(OpenMorePage(), entry.Button);
+                    Assert.True(AppFixture.WaitFor(() => button.Command != null), $"{entry.Button} not bound");
                     Assert.True(Shown(button), entry.Button);
                     button.Command.Execute(button.CommandParameter);
                     Assert.True(AppFixture.WaitFor(() => _app.CurrentPage.GetType() == entry.Page), $"{entry.Button} stopped on {_app.CurrentPage}");
@@ -67,12 +68,13 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is WebViewPage), $"stopped on {_app.CurrentPage}");
 
                 var more = OpenMorePage();
-                Assert.False(Shown(AppFixture.Find<Button>(more, "MorePageLobsterInkButton")));
-                Assert.False(Shown(AppFixture.Find<Button>(more, "MorePagePrepAndPrintButton")));
+                Assert.True(AppFixture.WaitFor(() => !Shown(AppFixture.Find<Button>(more, "MorePageLobsterInkButton"))));
+                Assert.True(AppFixture.WaitFor(() => !Shown(AppFixture.Find<Button>(more, "MorePagePrepAndPrintButton"))));
 
                 Settings.RoleGroup = string.Empty;
                 Settings.FoodServiceIntelRole = string.Empty;
-                Assert.False(Shown(AppFixture.Find<Button>(OpenMorePage(), "MorePageCorrectiveActionButton")));
+                var corrective = AppFixture.Find<Button>(OpenMorePage(), "MorePageCorrectiveActionButton");
+                Assert.True(AppFixture.WaitFor(() => !Shown(corrective)));
             }
             finally
             {

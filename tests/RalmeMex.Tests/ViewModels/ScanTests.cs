@@ -47,7 +47,9 @@ namespace RalmeMex.Tests.ViewModels
 
                 // The question's row, as the list shows it, and its scan button.
                 var list = _app.CurrentPage.Descendants().OfType<ListView>().First();
-                var row = (ViewCell)((ITemplatedItemsView<Cell>)list).TemplatedItems[0];
+                var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+                Assert.True(AppFixture.WaitFor(() => rows.Count == 1), "no row");
+                var row = (ViewCell)rows[0];
                 var scan = AppFixture.Find<Button>(row.View, "ChecklistPageQRCodeScanButton");
                 scan.Command.Execute(scan.CommandParameter);
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is QRCodeScanPage), $"stopped on {_app.CurrentPage}");

@@ -26,6 +26,7 @@ namespace RalmeMex.Tests.ViewModels
             _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/MorePage").Wait();
             var more = Assert.IsType<MorePage>(_app.CurrentPage);
             var settingsButton = AppFixture.Find<Button>(more, "MorePageSettingsButton");
+            Assert.True(AppFixture.WaitFor(() => settingsButton.Command != null), "more page not bound");
             settingsButton.Command.Execute(settingsButton.CommandParameter);
             Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is SettingsPage));
 

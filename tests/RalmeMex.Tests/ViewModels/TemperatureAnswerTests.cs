@@ -71,17 +71,6 @@ namespace RalmeMex.Tests.ViewModels
             Assert.True(AppFixture.WaitFor(() => checklist.SelectedChecklist?.Questions?.Count > 0), "checklist not loaded");
             var temperatureQuestion = Assert.Single(checklist.SelectedChecklist.Questions);
 
-            // The response and options the checklist hands to the corrective actions page, read as the
-            // checklist raises its changes: off a device Device.BeginInvokeOnMainThread runs at once on
-            // the main thread (Android queues it), so the checklist's reload on the way back clears them
-            // before that page reads them.
-            Models.QuestionResponse handedOver = null;
-            IEnumerable<Models.QuestionResponseOption> handedOverOptions = null;
-            checklist.PropertyChanged += (sender, e) =>
-            {
-                handedOver = checklist.CurrentOutOfCompliantResponse ?? handedOver;
-                handedOverOptions = checklist.CurrentOutOfCompliantResponseOptions ?? handedOverOptions;
-            };
             checklist.TakeTempCommand.Execute(temperatureQuestion);
             Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is TemperaturePage), "no temperature page");
             var page = _app.CurrentPage;
@@ -92,21 +81,25 @@ namespace RalmeMex.Tests.ViewModels
             ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
             entry.Text = (fahrenheit ? celsius * 9 / 5 + 32 : celsius).ToString(CultureInfo.CurrentCulture);
             ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
-            ((IButtonController)AppFixture.Find<Button>(page, "TemperaturePageSaveButton")).SendClicked();
+            var save = AppFixture.Find<Button>(page, "TemperaturePageSaveButton");
+            Assert.True(AppFixture.WaitFor(() => save.IsEnabled), "save not enabled");
+            ((IButtonController)save).SendClicked();
             Assert.True(AppFixture.WaitFor(() => outOfCompliance ? _app.CurrentPage is CorrectiveActionsPage : _app.CurrentPage is ChecklistPage), outOfCompliance ? "no corrective actions page" : "did not go back to the checklist");
 
             Assert.Equal(!outOfCompliance, temperatureQuestion.IsCompliant);
             if (outOfCompliance)
             {
-                Assert.Equal(ComplianceEnum.RedTooHigh, handedOver.ResponseType);
-                Assert.Equal(nonCompliant, handedOver.ResponseKey);
-                var option = Assert.Single(handedOverOptions);
-                Assert.Equal("Discard and re-check", Assert.Single(option.CorrectiveActions).CorrectiveActionText);
+                // The corrective actions page shows the actions of the response the checklist hands it.
+                _app.CurrentPage.SendAppearing();
+                var actions = Assert.IsType<CorrectiveActionsViewModel>(_app.CurrentPage.BindingContext).CorrectiveActions;
+                Assert.Equal(ComplianceEnum.RedTooHigh, checklist.CurrentOutOfCompliantResponse.ResponseType);
+                Assert.Equal(nonCompliant, checklist.CurrentOutOfCompliantResponse.ResponseKey);
+                Assert.Equal("Discard and re-check", Assert.Single(actions).CorrectiveActionText);
             }
             else
             {
                 Assert.Equal(preferred, Assert.Single(temperatureQuestion.QuestionResponses).ResponseKey);
-                Assert.Null(handedOver);
+                Assert.Null(checklist.CurrentOutOfCompliantResponse);
             }
         }
     }

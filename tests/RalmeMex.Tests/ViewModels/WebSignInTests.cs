@@ -40,6 +40,7 @@ namespace RalmeMex.Tests.ViewModels
                     _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/LoginWebViewPage", parameters).Wait();
                     var page = Assert.IsType<LoginWebViewPage>(_app.CurrentPage);
                     var web = AppFixture.Find<CustomWebView>(page, "LoginCustomWebView");
+                    Assert.True(AppFixture.WaitFor(() => web.Uri != null), "no address");
                     Assert.Equal((string)company["LoginUrl"], web.Uri);
                     page.SendAppearing();
 
