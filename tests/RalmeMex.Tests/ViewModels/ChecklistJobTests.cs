@@ -135,7 +135,7 @@ namespace RalmeMex.Tests.ViewModels
                 // The sign-off runs on the device's main thread, where its success alert is left queued
                 // once the review is kept.
                 var previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(new MainLooper());
+                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
                 try
                 {
                     signOff.SubmitReviewCommand.Execute();
