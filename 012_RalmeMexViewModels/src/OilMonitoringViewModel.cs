@@ -125,7 +125,6 @@ namespace RalmeMex.ViewModels
             {
                 _selectedChecklistQuestion = value;
                 RaisePropertyChanged("SelectedChecklistQuestion");
-                SetupTPMRangeHandler?.Invoke(SelectedChecklistQuestion, null);
             }
         }
 
@@ -682,8 +681,7 @@ namespace RalmeMex.ViewModels
 
             try
             {
-                // The setter raises SetupTPMRangeHandler, so listeners see the new question before
-                // the ranges below are filled in.
+                // SetBarValues raises SetupTPMRangeHandler once the question's ranges are filled in.
                 SelectedChecklistQuestion = tpmQuestion;
                 await SetBarValues();
                 // SetBarValues already calls GetBluetoothTPMValue, so this second call starts
@@ -734,6 +732,7 @@ namespace RalmeMex.ViewModels
             {
                 ex.Log(GetType().FullName, nameof(SetBarValues));
             }
+            SetupTPMRangeHandler?.Invoke(SelectedChecklistQuestion, null);
             await GetBluetoothTPMValue();
         }
 

@@ -58,7 +58,7 @@ namespace RalmeMex.Tests.ViewModels
                 // From here the test plays the device as the host does: its main thread, a pop that ends on a
                 // later turn, and then the page shown again appearing (the sign-in page, which goes on to the stores).
                 var previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(new MainLooper());
+                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
                 try
                 {
                     var navigation = (NavigationPage)_app.App.MainPage;
@@ -67,6 +67,7 @@ namespace RalmeMex.Tests.ViewModels
                     ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
                     Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage, 30000), $"stopped on {_app.CurrentPage}");
                     var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
+                    Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count >= 3), "stores not listed");
                     Assert.False(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection.Count > 3, 3000), "a store is listed twice");
                     Assert.Equal(new[] { "12", "14", "15" }, stores.StoreLocationDetailCollection.Select(s => s.LocationNumber));
 

@@ -55,7 +55,7 @@ namespace RalmeMex.Tests.ViewModels
                     ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
                     Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage, 20000), $"no store to pick, on {_app.CurrentPage}");
                     var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
-                    Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection.Count == 3), "not the user's stores");
+                    Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count == 3), "not the user's stores");
                     stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection.Single(s => s.LocationNumber == "12");
                     Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage, 30000), $"stopped on {_app.CurrentPage}");
 
