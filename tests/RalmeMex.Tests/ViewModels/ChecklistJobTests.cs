@@ -113,6 +113,7 @@ namespace RalmeMex.Tests.ViewModels
             {
                 SignIn("maria.lopez@examplefoods.example", "Manager#2026");
                 var home = Assert.IsType<ManagerHomeViewModel>(_app.CurrentPage.BindingContext);
+                Assert.True(AppFixture.WaitFor(() => home.ActiveChecklistsCount > 0), "home not loaded");
                 var walk = Open(ManagerHome().AvailableChecklists.Single(h => h.Name == "Manager opening walk"));
                 foreach (var question in walk.SelectedChecklist.Questions.ToList())
                 {

@@ -35,7 +35,7 @@ namespace RalmeMex.Tests.ViewModels
             Assert.True(AppFixture.WaitFor(() => viewModel.Notifications.Any(n => n.MessageIdentifier == identifier)), "not listed");
             var listed = viewModel.Notifications.First(n => n.MessageIdentifier == identifier);
             Assert.False(listed.IsRead);
-            Assert.True(viewModel.IsNotificationsVisible);
+            Assert.True(AppFixture.WaitFor(() => viewModel.IsNotificationsVisible), "list not shown");
 
             viewModel.LoadSelectedNotificationItem(listed).Wait();
             var details = Assert.IsType<NotificationDetailsViewModel>(Assert.IsType<NotificationDetailsPage>(_app.CurrentPage).BindingContext);
