@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Net.Http;
+using System.Threading;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Prism.Navigation;
 using RalmeMex.Common;
@@ -34,6 +35,7 @@ namespace RalmeMex.Tests.ViewModels
                 NewDevice();
                 Settings.AssignedStoreIdentifier = string.Empty;
                 AppConfig.PushNotificationRegisterationId = "push-handle-1";
+                var previous = SynchronizationContext.Current;
                 try
                 {
                     var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods Web" }, { "LoginURL", (string)company["LoginUrl"] }, { "PolicyName", (string)company["PolicyName"] } };
@@ -52,8 +54,12 @@ namespace RalmeMex.Tests.ViewModels
                     }
 
                     Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AcceptTermsOfUse, 20000), $"no terms offered, on {_app.CurrentPage}");
+
+                    // The terms are accepted on the device's main thread. The app lists the stores, then
+                    // opens the web sign-in page afresh, which lists them again: the second list is picked from.
+                    SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
                     ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
-                    Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage, 20000), $"no store to pick, on {_app.CurrentPage}");
+                    Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage && ((NavigationPage)_app.App.MainPage).RootPage != page, 20000), $"no store to pick, on {_app.CurrentPage}");
                     var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
                     Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count == 3), "not the user's stores");
                     stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection.Single(s => s.LocationNumber == "12");
@@ -68,6 +74,7 @@ namespace RalmeMex.Tests.ViewModels
                 }
                 finally
                 {
+                    SynchronizationContext.SetSynchronizationContext(previous);
                     AppConfig.PushNotificationRegisterationId = null;
                     NewDevice();
                     Settings.AssignedStoreIdentifier = AppFixture.StoreId;
