@@ -118,14 +118,24 @@ namespace RalmeMex.Tests.Support
 
         /// <summary>
         /// The page on top: the last modal page if any, else the main page, each inside its
-        /// navigation page.
+        /// navigation page. The app may set a new main page off the main thread while a test reads
+        /// it; a read that meets the page half set is made again.
         /// </summary>
         public Page CurrentPage
         {
             get
             {
-                var page = App.MainPage?.Navigation.ModalStack.LastOrDefault() ?? App.MainPage;
-                return (page as NavigationPage)?.CurrentPage ?? page;
+                while (true)
+                {
+                    try
+                    {
+                        var page = App.MainPage?.Navigation.ModalStack.LastOrDefault() ?? App.MainPage;
+                        return (page as NavigationPage)?.CurrentPage ?? page;
+                    }
+                    catch (NullReferenceException)
+                    {
+                    }
+                }
             }
         }
 

@@ -118,15 +118,26 @@ namespace RalmeMex.Tests.ViewModels
                 foreach (var question in walk.SelectedChecklist.Questions.ToList())
                 {
                     walk.YesButtonCommand.Execute(question);
-                    Assert.True(AppFixture.WaitFor(() => question.IsAnswered), "not answered");
+                    Assert.True(AppFixture.WaitFor(() => question.IsAnswered && walk.SelectedChecklistQuestion == null), "not answered");
                 }
 
                 var walkId = walk.SelectedChecklist.InstanceIdentifier.ToString();
-                Submit(walk);
-                Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "walk not received");
-                var completed = AppFixture.Find<Button>(_app.CurrentPage, "ManagerHomePageCompletedTabButton");
-                completed.Command.Execute(completed.CommandParameter);
-                Assert.True(AppFixture.WaitFor(() => home.CurrentTabChecklists.Any(h => h.LocalInstanceId == walkId)), "walk not under completed");
+
+                // The walk is submitted, and the home shown again, on the device's main thread.
+                var previous = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
+                try
+                {
+                    Submit(walk);
+                    Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "walk not received");
+                    var completed = AppFixture.Find<Button>(_app.CurrentPage, "ManagerHomePageCompletedTabButton");
+                    completed.Command.Execute(completed.CommandParameter);
+                    Assert.True(AppFixture.WaitFor(() => home.CurrentTabChecklists.Any(h => h.LocalInstanceId == walkId)), "walk not under completed");
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
 
                 _app.Resolve<IChecklistsHomeProperties>().DetermineNavigationForChecklist(ManagerHome().AvailableChecklists.Single(h => h.ListTypeCodeValueId == 107)).Wait();
                 var signOff = Assert.IsType<ManagerSignoffViewModel>(_app.CurrentPage.BindingContext);
@@ -135,7 +146,6 @@ namespace RalmeMex.Tests.ViewModels
 
                 // The sign-off runs on the device's main thread, where its success alert is left queued
                 // once the review is kept.
-                var previous = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
                 try
                 {
@@ -199,7 +209,7 @@ namespace RalmeMex.Tests.ViewModels
             var viewModel = Open(header);
             var question = viewModel.SelectedChecklist.Questions.Single();
             viewModel.YesButtonCommand.Execute(question);
-            Assert.True(AppFixture.WaitFor(() => viewModel.IsSubmitEnabled), "not complete");
+            Assert.True(AppFixture.WaitFor(() => viewModel.IsSubmitEnabled && viewModel.SelectedChecklistQuestion == null), "not complete");
             return viewModel;
         }
 

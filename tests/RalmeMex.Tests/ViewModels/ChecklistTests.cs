@@ -41,7 +41,7 @@ namespace RalmeMex.Tests.ViewModels
             viewModel.YesButtonCommand.Execute(question);
             Assert.True(AppFixture.WaitFor(() => question.IsAnswered), "not answered");
             Assert.True(question.IsCompliant);
-            Assert.True(AppFixture.WaitFor(() => StoredAnswer(id) == question.ResponseOptions[0].ResponseKey), "answer not stored");
+            Assert.True(AppFixture.WaitFor(() => viewModel.SelectedChecklistQuestion == null && StoredResponse(id)?.ResponseKey == question.ResponseOptions[0].ResponseKey), "answer not stored");
 
             // The store hides the "submitted" alert.
             var hide = DeviceConfigurationsManager.Configuration.HideChecklistSubmitted;
@@ -81,7 +81,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal("Discard and re-check", action.CorrectiveActionText);
 
                 action.IsSelected = true;
-                Assert.True(AppFixture.WaitFor(() => correctiveActions.IsSaveEnabled), "save not enabled");
+                Assert.True(AppFixture.WaitFor(() => correctiveActions.IsSaveEnabled && StoredResponse(id)?.CorrectiveActionResponse != null), "corrective action not stored");
                 correctiveActions.SaveCommand.Execute();
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ChecklistPage), "did not go back to the checklist");
             }
@@ -90,15 +90,15 @@ namespace RalmeMex.Tests.ViewModels
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
 
-            Assert.True(AppFixture.WaitFor(() => StoredAnswer(id) == question.ResponseOptions[1].ResponseKey), "answer not stored");
             var stored = _app.Resolve<IChecklistRepository>().FindAndTranslate(id, true).Questions.Single().QuestionResponses.Single();
+            Assert.Equal(question.ResponseOptions[1].ResponseKey, stored.ResponseKey);
             Assert.Equal(new[] { "Discard and re-check" }, stored.CorrectiveActionResponse.CorrectiveActionResponseValues);
         }
 
-        private int? StoredAnswer(string instanceId)
+        private Models.QuestionResponse StoredResponse(string instanceId)
         {
             var stored = _app.Resolve<IChecklistRepository>().FindAndTranslate(instanceId, true);
-            return stored?.Questions.FirstOrDefault()?.QuestionResponses?.FirstOrDefault()?.ResponseKey;
+            return stored?.Questions.FirstOrDefault()?.QuestionResponses?.FirstOrDefault();
         }
 
         /// <summary>

@@ -112,7 +112,7 @@ namespace RalmeMex.Tests.ViewModels
         private void Choose(Prism.Commands.DelegateCommand open, Page page)
         {
             open.Execute();
-            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ReportDetailsSelectorPage), "no selector");
+            Assert.True(AppFixture.WaitFor(() => (_app.CurrentPage.BindingContext as ReportDetailsSelectorViewModel)?.LocalMultiSelectLists != null), "no selector");
             ((ReportDetailsSelectorViewModel)_app.CurrentPage.BindingContext).ParameterSet.Execute();
             Assert.True(AppFixture.WaitFor(() => _app.CurrentPage == page), "selector stayed open");
         }
