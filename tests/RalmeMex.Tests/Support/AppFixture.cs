@@ -75,6 +75,24 @@ namespace RalmeMex.Tests.Support
         /// </summary>
         public static MainLooper MainThread { get; } = new MainLooper();
 
+        /// <summary>
+        /// Takes a test's steps on the device's main thread: what the app's awaits started there go on
+        /// with comes back to it, and runs while the steps wait in WaitFor.
+        /// </summary>
+        public static void OnMainThread(Action steps)
+        {
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(MainThread);
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
         public const string StoreId = "7f3c2a10-0000-4000-8000-000000000012";
 
         /// <summary>

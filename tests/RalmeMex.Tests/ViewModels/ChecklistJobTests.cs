@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;
@@ -124,20 +123,14 @@ namespace RalmeMex.Tests.ViewModels
                 var walkId = walk.SelectedChecklist.InstanceIdentifier.ToString();
 
                 // The walk is submitted, and the home shown again, on the device's main thread.
-                var previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
-                try
+                AppFixture.OnMainThread(() =>
                 {
                     Submit(walk);
                     Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "walk not received");
                     var completed = AppFixture.Find<Button>(_app.CurrentPage, "ManagerHomePageCompletedTabButton");
                     completed.Command.Execute(completed.CommandParameter);
                     Assert.True(AppFixture.WaitFor(() => home.CurrentTabChecklists.Any(h => h.LocalInstanceId == walkId)), "walk not under completed");
-                }
-                finally
-                {
-                    SynchronizationContext.SetSynchronizationContext(previous);
-                }
+                });
 
                 _app.Resolve<IChecklistsHomeProperties>().DetermineNavigationForChecklist(ManagerHome().AvailableChecklists.Single(h => h.ListTypeCodeValueId == 107)).Wait();
                 var signOff = Assert.IsType<ManagerSignoffViewModel>(_app.CurrentPage.BindingContext);
@@ -146,17 +139,12 @@ namespace RalmeMex.Tests.ViewModels
 
                 // The sign-off runs on the device's main thread, where its success alert is left queued
                 // once the review is kept.
-                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
-                try
+                AppFixture.OnMainThread(() =>
                 {
                     signOff.SubmitReviewCommand.Execute();
                     Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Any(c => (string)c["InstanceIdentifier"] == walkId && c["ListReviews"] != null)), "review not kept");
                     Assert.True(AppFixture.WaitFor(() => !signOff.IsApprovalActionEnable), "sign-off not finished");
-                }
-                finally
-                {
-                    SynchronizationContext.SetSynchronizationContext(previous);
-                }
+                });
 
                 Assert.Equal(2, api.Data["Checklists"].AsArray().Count);
                 Assert.True(_app.Resolve<IListReviewRepository>().Find(walkId)?.IsSynced == true, "the device's review not marked sent");

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using Newtonsoft.Json;
 using RalmeMex.Common;
 using RalmeMex.DataServices;
@@ -67,9 +66,7 @@ namespace RalmeMex.Tests.ViewModels
             var id = viewModel.SelectedChecklist.InstanceIdentifier.ToString();
 
             // From here the test plays the device's main thread (the camera service takes its context).
-            var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
-            try
+            AppFixture.OnMainThread(() =>
             {
                 viewModel.NoButtonCommand.Execute(question);
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is CorrectiveActionsPage), "no corrective action page");
@@ -84,11 +81,7 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(AppFixture.WaitFor(() => correctiveActions.IsSaveEnabled && StoredResponse(id)?.CorrectiveActionResponse != null), "corrective action not stored");
                 correctiveActions.SaveCommand.Execute();
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ChecklistPage), "did not go back to the checklist");
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
-            }
+            });
 
             var stored = _app.Resolve<IChecklistRepository>().FindAndTranslate(id, true).Questions.Single().QuestionResponses.Single();
             Assert.Equal(question.ResponseOptions[1].ResponseKey, stored.ResponseKey);

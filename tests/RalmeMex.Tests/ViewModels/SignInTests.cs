@@ -57,27 +57,27 @@ namespace RalmeMex.Tests.ViewModels
 
                 // From here the test plays the device as the host does: its main thread, a pop that ends on a
                 // later turn, and then the page shown again appearing (the sign-in page, which goes on to the stores).
-                var previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
                 try
                 {
-                    var navigation = (NavigationPage)_app.App.MainPage;
-                    ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = Task.Factory.StartNew(() => true, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
-                    navigation.Popped += (sender, e) => navigation.CurrentPage.SendAppearing();
-                    ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
-                    Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage, 30000), $"stopped on {_app.CurrentPage}");
-                    var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
-                    Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count >= 3), "stores not listed");
-                    Assert.False(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection.Count > 3, 3000), "a store is listed twice");
-                    Assert.Equal(new[] { "12", "14", "15" }, stores.StoreLocationDetailCollection.Select(s => s.LocationNumber));
+                    AppFixture.OnMainThread(() =>
+                    {
+                        var navigation = (NavigationPage)_app.App.MainPage;
+                        ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = Task.Factory.StartNew(() => true, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
+                        navigation.Popped += (sender, e) => navigation.CurrentPage.SendAppearing();
+                        ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
+                        Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage, 30000), $"stopped on {_app.CurrentPage}");
+                        var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
+                        Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count >= 3), "stores not listed");
+                        Assert.False(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection.Count > 3, 3000), "a store is listed twice");
+                        Assert.Equal(new[] { "12", "14", "15" }, stores.StoreLocationDetailCollection.Select(s => s.LocationNumber));
 
-                    stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection[0];
-                    Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage, 30000), $"stopped on {_app.CurrentPage}");
-                    Assert.Equal(AppFixture.StoreId, (string)api.Data["Devices"][0]["LocationIdentifier"]);
+                        stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection[0];
+                        Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage, 30000), $"stopped on {_app.CurrentPage}");
+                        Assert.Equal(AppFixture.StoreId, (string)api.Data["Devices"][0]["LocationIdentifier"]);
+                    });
                 }
                 finally
                 {
-                    SynchronizationContext.SetSynchronizationContext(previous);
                     _app.LogOut();
                     Settings.AssignedStoreIdentifier = AppFixture.StoreId;
                     Settings.IsStoreAssignmentSubmitted = false;

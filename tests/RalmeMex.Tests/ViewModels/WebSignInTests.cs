@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Net.Http;
-using System.Threading;
 using Bratero.CustomerAuditApplication.Interfaces;
 using Prism.Navigation;
 using RalmeMex.Common;
@@ -35,7 +34,6 @@ namespace RalmeMex.Tests.ViewModels
                 NewDevice();
                 Settings.AssignedStoreIdentifier = string.Empty;
                 AppConfig.PushNotificationRegisterationId = "push-handle-1";
-                var previous = SynchronizationContext.Current;
                 try
                 {
                     var parameters = new NavigationParameters { { "SelectedCompany", "Example Foods Web" }, { "LoginURL", (string)company["LoginUrl"] }, { "PolicyName", (string)company["PolicyName"] } };
@@ -57,13 +55,15 @@ namespace RalmeMex.Tests.ViewModels
 
                     // The terms are accepted on the device's main thread. The app lists the stores, then
                     // opens the web sign-in page afresh, which lists them again: the second list is picked from.
-                    SynchronizationContext.SetSynchronizationContext(AppFixture.MainThread);
-                    ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
-                    Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage && ((NavigationPage)_app.App.MainPage).RootPage != page, 20000), $"no store to pick, on {_app.CurrentPage}");
-                    var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
-                    Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count == 3), "not the user's stores");
-                    stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection.Single(s => s.LocationNumber == "12");
-                    Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage, 30000), $"stopped on {_app.CurrentPage}");
+                    AppFixture.OnMainThread(() =>
+                    {
+                        ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
+                        Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage && ((NavigationPage)_app.App.MainPage).RootPage != page, 20000), $"no store to pick, on {_app.CurrentPage}");
+                        var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
+                        Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count == 3), "not the user's stores");
+                        stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection.Single(s => s.LocationNumber == "12");
+                        Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage, 30000), $"stopped on {_app.CurrentPage}");
+                    });
 
                     var data = api.Data;
                     Assert.Equal("maria.lopez@examplefoods.example", (string)Assert.Single(data["Sessions"].AsArray())["Login"]);
@@ -74,7 +74,6 @@ namespace RalmeMex.Tests.ViewModels
                 }
                 finally
                 {
-                    SynchronizationContext.SetSynchronizationContext(previous);
                     AppConfig.PushNotificationRegisterationId = null;
                     NewDevice();
                     Settings.AssignedStoreIdentifier = AppFixture.StoreId;
