@@ -227,7 +227,10 @@ namespace RalmeMex.Host
                     var field = FindField(rest, out var text);
                     if (field?.Element is DatePicker date && DateTime.TryParse(text, out var day))
                     {
+                        // As Android's date dialog: the picker has the focus while it is open, and its OK sets the date and ends it.
+                        SetFocused(date, true);
                         date.Date = day;
+                        SetFocused(date, false);
                     }
                     else if (field?.Element is TimePicker time && TimeSpan.TryParse(text, out var clock))
                     {

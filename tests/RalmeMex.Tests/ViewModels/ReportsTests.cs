@@ -77,8 +77,15 @@ namespace RalmeMex.Tests.ViewModels
                 _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/DownloadChecklistReportPage").Wait();
                 var page = _app.CurrentPage;
                 var viewModel = Assert.IsType<DownloadChecklistReportViewModel>(page.BindingContext);
-                AppFixture.Find<DatePicker>(page, "DownloadChecklistReportPageFromDatePicker").Date = day.AddDays(-2);
-                AppFixture.Find<DatePicker>(page, "DownloadChecklistReportPageToDatePicker").Date = day.AddDays(2);
+                foreach (var (name, date) in new[] { ("DownloadChecklistReportPageFromDatePicker", day.AddDays(-2)), ("DownloadChecklistReportPageToDatePicker", DateTime.Now.Date) })
+                {
+                    // As the picker's dialog: the picker has the focus while it is open; its OK sets the date (for To, today, the date it shows) and ends it.
+                    var picker = AppFixture.Find<DatePicker>(page, name);
+                    ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                    picker.Date = date;
+                    ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+                }
+
                 Choose(viewModel.SelectAreasTappedCommand, page);
                 Choose(viewModel.SelectChecklistsTappedCommand, page);
                 viewModel.CompletedTappedCommand.Execute();
