@@ -13,15 +13,16 @@ using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace RalmeMex.Tests.ViewModels
 {
     /// <summary>
     /// The checklist jobs against the web API stand-in and its example data: an associate fills the
-    /// Bakery case check (one Yes/No question) and submits it, online and offline; the manager marks a
-    /// question of the opening walk not available, submits the walk from her home (where it moves to
-    /// completed), and signs it off.
+    /// Bakery case check (one Yes/No question) and submits it, online and offline, and clears an answer
+    /// of the Kitchen opening; the manager marks a question of the opening walk not available, submits
+    /// the walk from her home (where it moves to completed), and signs it off.
     /// </summary>
     [Collection("App")]
     public class ChecklistJobTests
@@ -40,20 +41,20 @@ namespace RalmeMex.Tests.ViewModels
             {
                 SignIn("jon.reyes@examplefoods.example", "Associate#2026");
                 Assert.Equal("501", Settings.AssignedCorporateAccountId);
-                var header = Bakery().AvailableChecklists.Single();
+                var header = DepartmentChecklists("Bakery").AvailableChecklists.Single();
                 Assert.Equal("Bakery case check", header.Name);
 
                 Submit(AnswerYes(header));
                 Assert.True(AppFixture.WaitFor(() => api.Data["Checklists"].AsArray().Count == 1), "not received");
                 Assert.Equal(104, (int)api.Data["Checklists"][0]["ListKey"]);
-                Assert.Empty(Bakery().AvailableChecklists);
-                Assert.Single(Bakery().HistoryChecklist);
+                Assert.Empty(DepartmentChecklists("Bakery").AvailableChecklists);
+                Assert.Single(DepartmentChecklists("Bakery").HistoryChecklist);
 
                 // After a restart the store's configuration is read back from the device (which keeps
                 // its id in capitals) and fetched again: the device's checklists stay.
                 DeviceConfigurationsManager.Configuration = _app.Resolve<IDeviceConfigurationsService>().GetDeviceConfigFromLocalDB();
                 DeviceConfigurationsManager.Initialize(Settings.DeviceId, true, true, false).Wait();
-                Assert.Single(Bakery().HistoryChecklist);
+                Assert.Single(DepartmentChecklists("Bakery").HistoryChecklist);
                 _app.LogOut();
             }
         }
@@ -64,7 +65,7 @@ namespace RalmeMex.Tests.ViewModels
             using (var api = new ApiStandIn())
             {
                 SignIn("jon.reyes@examplefoods.example", "Associate#2026");
-                var viewModel = AnswerYes(Bakery().AvailableChecklists.Single());
+                var viewModel = AnswerYes(DepartmentChecklists("Bakery").AvailableChecklists.Single());
                 var id = viewModel.SelectedChecklist.InstanceIdentifier.ToString();
                 SetNetwork(false);
                 try
@@ -155,6 +156,51 @@ namespace RalmeMex.Tests.ViewModels
         }
 
         [Fact]
+        public void ChecklistOpenedTheFirstTimeShowsItsClearIconWhoseConfirmationClearsTheAnswer()
+        {
+            using (new ApiStandIn())
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                _app.Resolve<IChecklistsHomeProperties>().DetermineNavigationForChecklist(DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening")).Wait();
+
+                // The page appears, as on the device, before its checklist is loaded.
+                var page = _app.CurrentPage;
+                page.SendAppearing();
+                var viewModel = Assert.IsType<ChecklistViewModel>(page.BindingContext);
+                Assert.True(AppFixture.WaitFor(() => viewModel.SelectedChecklist?.Questions?.Count > 0), "checklist not loaded");
+                var question = viewModel.SelectedChecklist.Questions.First();
+                viewModel.YesButtonCommand.Execute(question);
+                Assert.True(AppFixture.WaitFor(() => question.IsAnswered && viewModel.SelectedChecklistQuestion == null), "not answered");
+
+                var clear = AppFixture.Find<Image>(page, "ChecklistHeaderClearChecklistIcon");
+                Assert.True(clear.IsVisible, "no clear icon");
+                var tap = ((TapGestureRecognizer)clear.GestureRecognizers.Single()).Command;
+
+                // The user selects all and confirms with Yes, on the screen (the fixture's No put aside).
+                MessagingCenter.Unsubscribe<Page, AlertArguments>(_app, Page.AlertSignalName);
+                MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (shown, alert) => alert.SetResult(true));
+                Application.Current.MainPage.IsPlatformEnabled = true;
+                try
+                {
+                    AppFixture.OnMainThread(() =>
+                    {
+                        tap.Execute(null);
+                        AppFixture.Find<Button>(page, "ChecklistPageClearSelectAllButton").Command.Execute(null);
+                        tap.Execute(null);
+                        Assert.True(AppFixture.WaitFor(() => !question.IsAnswered && viewModel.ChecklistAnsweredCount == 0), "answer not cleared");
+                    });
+                }
+                finally
+                {
+                    MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+                    MessagingCenter.Subscribe<Page, AlertArguments>(_app, Page.AlertSignalName, (shown, alert) => alert.SetResult(false));
+                }
+
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
         public void TemplatesComeWithChildQuestionsAndTheCompanysDynamicCorrectiveActions()
         {
             using (var api = new ApiStandIn())
@@ -171,9 +217,9 @@ namespace RalmeMex.Tests.ViewModels
             }
         }
 
-        private ChecklistSummaryModel Bakery()
+        private ChecklistSummaryModel DepartmentChecklists(string listAreaName)
         {
-            return _app.Resolve<IDepartmentChecklistsManagementService>().DeriveDepartmentChecklists(ChecklistRole.Associate, _app.Resolve<IChecklistService>(), new Department { ListAreaName = "Bakery" });
+            return _app.Resolve<IDepartmentChecklistsManagementService>().DeriveDepartmentChecklists(ChecklistRole.Associate, _app.Resolve<IChecklistService>(), new Department { ListAreaName = listAreaName });
         }
 
         /// <summary>
