@@ -1,5 +1,6 @@
 // Stands in for Android's main looper: the one screen thread. The app's work posted to it (the
-// continuations of its awaits) runs here, in order, between the host's steps.
+// continuations of its awaits) runs here, in order, as it comes: during the host's steps and while it
+// waits for the next one.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;

@@ -2,9 +2,10 @@
 // app's Droid assembly, runs each activity's lifecycle (OnCreate, OnStart, OnResume; OnPause, OnStop,
 // OnDestroy) as StartActivity, Back and NoHistory call for, on one main thread, gives the app its own
 // folder, delivers the push messages typed to the app's receivers, and hands the device's screen to the
-// text screen: it is printed after each step, and a line of standard input is one touch. It also plays
-// the home key, the device's settings screens (the app goes to the background until the user returns),
-// the device's time zone, its airplane mode ("network off"/"network on") and its user certificates.
+// text screen: it is printed after each step and when it changes while the user has not typed yet, and
+// a line of standard input is one touch. It also plays the home key, the device's settings screens (the
+// app goes to the background until the user returns), the device's time zone, its airplane mode
+// ("network off"/"network on") and its user certificates.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,7 @@ namespace RalmeMex.Host
         private static readonly MainLooper _looper = new MainLooper();
         private static readonly List<Activity> _activities = new List<Activity>();
         private static readonly TextScreen _screen = new TextScreen();
+        private static readonly InputLines _input = new InputLines(Console.In);
         private static string _away;
 
         private static int Main()
@@ -39,6 +41,7 @@ namespace RalmeMex.Host
             System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(Path.GetFullPath(data), "files")).FullName);
             InstallUserCertificate();
             SynchronizationContext.SetSynchronizationContext(_looper);
+            Console.SetIn(_input);
             var droid = Assembly.Load("RalmeMex.Droid");
             var launcher = LoadableTypes(droid).First(t => typeof(Activity).IsAssignableFrom(t)
                 && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
@@ -46,7 +49,7 @@ namespace RalmeMex.Host
             Settle();
 
             string line;
-            while (_activities.Count > 0 && (line = Console.ReadLine()) != null)
+            while (_activities.Count > 0 && (line = NextLine()) != null)
             {
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith("#"))
@@ -115,21 +118,9 @@ namespace RalmeMex.Host
             _screen.Forget();
             while (quiet.ElapsedMilliseconds < 1000 && total.ElapsedMilliseconds < 10000)
             {
-                try
+                if (Turn())
                 {
-                    if (_looper.RunOne(50) | StartPendingActivities())
-                    {
-                        quiet.Restart();
-                    }
-                    else if (_away == null && _screen.Update())
-                    {
-                        quiet.Restart();
-                        _screen.Print();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine($"[android] uncaught on the main thread: {ex}");
+                    quiet.Restart();
                 }
             }
 
@@ -137,6 +128,62 @@ namespace RalmeMex.Host
             {
                 _screen.Print();
             }
+        }
+
+        /// <summary>
+        /// Waits for the next line of input as Android's main thread waits for a touch: the app's work
+        /// goes on meanwhile, and the screen is printed when it changed. Null at the end of input.
+        /// </summary>
+        private static string NextLine()
+        {
+            var busy = false;
+            string line;
+            while (!_input.TryReadLine(out line))
+            {
+                if (_input.Ended)
+                {
+                    return null;
+                }
+
+                if (Turn())
+                {
+                    busy = true;
+                }
+                else if (busy && _away == null)
+                {
+                    busy = false;
+                    _screen.Print();
+                }
+            }
+
+            return line;
+        }
+
+        /// <summary>
+        /// One turn of the main thread: a piece of posted work (waited for a moment) and the activities
+        /// started, else the pages followed, printed when they changed. False when nothing happened.
+        /// </summary>
+        private static bool Turn()
+        {
+            try
+            {
+                if (_looper.RunOne(50) | StartPendingActivities())
+                {
+                    return true;
+                }
+
+                if (_away == null && _screen.Update())
+                {
+                    _screen.Print();
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine($"[android] uncaught on the main thread: {ex}");
+            }
+
+            return false;
         }
 
         private static bool StartPendingActivities()
