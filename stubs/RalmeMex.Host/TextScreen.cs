@@ -147,8 +147,9 @@ namespace RalmeMex.Host
                 navigation.Popped += (sender, e) => _changed |= Refresh();
                 navigation.PoppedToRoot += (sender, e) => _changed |= Refresh();
 
-                // The renderer ends a pop on a later turn of the main thread, after the code that asked for it went on.
-                ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = NextTurn();
+                // Android's renderer ends a pop after its transition, through Device.StartTimer on the main thread:
+                // 220 ms when animated, else 1 ms.
+                ((INavigationPageController)navigation).PopRequested += (sender, e) => e.Task = AfterTransition(e.Animated);
             }
 
             foreach (var come in shown)
@@ -160,10 +161,14 @@ namespace RalmeMex.Host
             return true;
         }
 
-        private static Task<bool> NextTurn()
+        private static Task<bool> AfterTransition(bool animated)
         {
             var done = new TaskCompletionSource<bool>();
-            Device.BeginInvokeOnMainThread(() => done.SetResult(true));
+            Device.StartTimer(TimeSpan.FromMilliseconds(animated ? 220 : 1), () =>
+            {
+                Device.BeginInvokeOnMainThread(() => done.SetResult(true));
+                return false;
+            });
             return done.Task;
         }
 
