@@ -28,13 +28,18 @@ namespace RalmeMex.Droid
                 CookieSyncManager.CreateInstance(view.Context);
             }
 
+            if (string.IsNullOrEmpty(view.Url))
+            {
+                return;
+            }
+
             string rcookies = CookieManager.Instance.GetCookie(view.Url);
             Uri uri = new Uri(view.Url);
             string urlhost = uri.Host.ToUpperInvariant();
 
             if (!string.IsNullOrWhiteSpace(rcookies))
             {
-                if (!webCookies.ContainsKey(urlhost) || webCookies[urlhost][1].Length != rcookies.Length)
+                if (!webCookies.ContainsKey(urlhost) || webCookies[urlhost][1] != rcookies)
                 {
                     webCookies[urlhost] = new string[] { view.Url, rcookies };
                 }
