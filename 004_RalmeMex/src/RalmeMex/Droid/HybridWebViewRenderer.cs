@@ -57,6 +57,7 @@ namespace RalmeMex.Droid
             if (e.NewElement != null)
             {
                 e.NewElement.PropertyChanged += HybridWebView_PropertyChanged;
+                HybridWebView_PropertyChanged(e.NewElement, new PropertyChangedEventArgs("Uri"));
             }
         }
 
