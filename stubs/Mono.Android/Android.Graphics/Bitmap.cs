@@ -40,6 +40,11 @@ namespace Android.Graphics
             return true;
         }
 
+        public void Recycle()
+        {
+            Image.Dispose();
+        }
+
         public enum CompressFormat
         {
             Jpeg = 0,

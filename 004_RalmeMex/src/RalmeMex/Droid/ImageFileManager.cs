@@ -299,8 +299,8 @@ namespace RalmeMex.Droid
         /// </summary>
         public async Task<bool> UploadMobileJSON(Uri uri, string filepath, string acontent)
         {
-            // With ASCII encoding, each character outside 0–127 is sent as '?'.
-            using (var ms = new MemoryStream(Encoding.ASCII.GetBytes(acontent)))
+            // The content is sent as UTF-8 bytes.
+            using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(acontent)))
             using (var fileContent = new StreamContent(ms))
             {
                 fileContent.Headers.ContentDisposition = ContentDispositionHeaderValue.Parse("form-data");
@@ -347,18 +347,28 @@ namespace RalmeMex.Droid
             try
             {
                 using (var stream = new MemoryStream())
+                using (var cachedBitmap = BitmapFactory.DecodeFile(imagePath))
                 {
-                    var cachedBitmap = BitmapFactory.DecodeFile(imagePath);
 
                     if (cachedBitmap != null)
                     {
                         // The image is stretched to exactly width by height, ignoring the aspect
                         // ratio. For example, a 4000x3000 photo asked for at 800x800 comes out
                         // square.
-                        Bitmap scaledBitmap = Bitmap.CreateScaledBitmap(cachedBitmap, width, height, false);
-                        // At quality 100 the re-encoded JPEG may be larger than the source, even
-                        // after downscaling.
-                        scaledBitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);
+                        using (Bitmap scaledBitmap = Bitmap.CreateScaledBitmap(cachedBitmap, width, height, false))
+                        {
+                            try
+                            {
+                                // At quality 100 the re-encoded JPEG may be larger than the source, even
+                                // after downscaling.
+                                scaledBitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);
+                            }
+                            finally
+                            {
+                                scaledBitmap.Recycle();
+                                cachedBitmap.Recycle();
+                            }
+                        }
                         // SaveImage moves the original file into the target folder, then
                         // overwrites it with these scaled bytes.
                         return SaveImage(imagePath, fileName, folderName, stream.ToArray());
@@ -394,6 +404,7 @@ namespace RalmeMex.Droid
                 // Spaces become underscores across the whole path, folder included. Callers should
                 // use the returned path rather than rebuild it.
                 imagePath = imagePath.Replace(" ", "_");
+                directoryPath = directoryPath.Replace(" ", "_");
                                 
                 if (intendedFolderName != null && !Directory.Exists(directoryPath))
                 {
