@@ -502,7 +502,7 @@ namespace RalmeMex.Droid
                         break;
 
                     case "DEV":
-                        Constants.SVC_CONFIG_FILE = "RalmeMex.Data.SvcConfig.prod.json";
+                        Constants.SVC_CONFIG_FILE = "RalmeMex.Data.SvcConfig.dev.json";
                         break;
 
                     case "QA":
