@@ -26,8 +26,8 @@ namespace RalmeMex.Droid.Services
 
         public async Task DeleteFireBaseId(string oldToken)
         {
-            // The token is read from Firebase when the method is called.
-            string token = FirebaseInstanceId.Instance.Token;
+            // The given token is used; when none is given, the current Firebase token is read.
+            string token = string.IsNullOrEmpty(oldToken) ? FirebaseInstanceId.Instance.Token : oldToken;
             await SendRegistrationTokenToAzureNotificationHub(token);
         }
 
