@@ -350,8 +350,8 @@ namespace RalmeMex.Droid.Services
         #region Connect To TMD
 
         /// <summary>
-        /// Blocking call. It sleeps at least 1.5 seconds and connects synchronously, on the
-        /// broadcast thread when called from the Receiver.
+        /// Blocking call. It sleeps at least 1.5 seconds and connects synchronously, on a
+        /// background thread when called from the Receiver.
         /// </summary>
         public void
             ConnectToBluetoothDevice(
@@ -547,7 +547,13 @@ namespace RalmeMex.Droid.Services
                     //Bond state BONDED, start connection process
                     if (device.Name != null && device.Name.Contains(_connectionService.BT_Device_Name) &&
                         device.BondState == Bond.Bonded) {
-                        _connectionService.ConnectToBluetoothDevice(device);
+                        Task.Run(() => {
+                            try {
+                                _connectionService.ConnectToBluetoothDevice(device);
+                            } catch (Exception e) {
+                                e.Log(GetType().FullName);
+                            }
+                        });
                     }
                 } catch (Exception ex) {
                     ex.Log(GetType().FullName);
