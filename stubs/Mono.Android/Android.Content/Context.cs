@@ -26,6 +26,8 @@ namespace Android.Content
 
         public virtual PackageManager PackageManager => new PackageManager();
 
+        public virtual ApplicationInfo ApplicationInfo => new ApplicationInfo();
+
         public virtual ContentResolver ContentResolver => new ContentResolver();
 
         public virtual Resources Resources => Resources.System;

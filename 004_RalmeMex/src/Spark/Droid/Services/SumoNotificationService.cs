@@ -77,7 +77,7 @@ namespace Spark.Droid.Services
             // Build the notification
 
             Android.App.Notification.Builder builder = new Android.App.Notification.Builder(_context)
-              .SetSmallIcon(2130837595)
+              .SetSmallIcon(_context.ApplicationInfo.Icon)
               .SetContentTitle(notification.MessageTitle ?? "New Message")
               .SetContentText(notification.MessageText)
               // Remove the notification when it is clicked
