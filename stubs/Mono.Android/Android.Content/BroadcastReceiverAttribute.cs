@@ -11,5 +11,7 @@ namespace Android.Content
         public bool Exported { get; set; }
 
         public string Name { get; set; }
+
+        public string Permission { get; set; }
     }
 }

@@ -13,7 +13,7 @@ using Prism;
 
 namespace Spark.Droid.SumoRecievers
 {
-    [BroadcastReceiver(Exported = true, Enabled = true, Name = "com.bratero.apps.spark.GcmReceiver")]
+    [BroadcastReceiver(Exported = true, Enabled = true, Name = "com.bratero.apps.spark.GcmReceiver", Permission = "com.google.android.c2dm.permission.SEND")]
     public class GcmReceiver : SumoReceiver
     {
         public override void OnReceive(Context context, Intent intent)
