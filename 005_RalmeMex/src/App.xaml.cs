@@ -478,6 +478,10 @@ namespace RalmeMex
             base.OnAppLinkRequestReceived(uri);
             var jsonmodel = uri.OriginalString;
             var decodjsonmodel = jsonmodel.Split(new string[] { "melvivik://datarequest?id=" }, StringSplitOptions.None);
+            if (decodjsonmodel.Length < 2)
+            {
+                return;
+            }
             DeeplinkModel = JsonConvert.DeserializeObject<DeeplinkModel>(decodjsonmodel[1]);
 
 
@@ -492,6 +496,10 @@ namespace RalmeMex
             Settings.IsDeeplinking = true;
             var jsonmodel = uri;
             var decodjsonmodel = jsonmodel.Split(new string[] { "melviVik://" }, StringSplitOptions.None);
+            if (decodjsonmodel.Length < 2)
+            {
+                return;
+            }
             DeeplinkModel = JsonConvert.DeserializeObject<DeeplinkModel>(decodjsonmodel[1]);
             if (DeeplinkModel != null)
             {
