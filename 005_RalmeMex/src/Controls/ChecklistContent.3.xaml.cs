@@ -89,7 +89,7 @@ namespace RalmeMex.Controls
                 Grid.SetColumn(questionLabel, 1);
                 questionLabel.SetBinding(Label.TextProperty, new Binding("Text"));
                 questionLabel.SetBinding(VisualElement.IsEnabledProperty, new Binding("BindingContext.SelectedChecklist.IsActive", source: checklistContentControl));
-                // Label text colour follows IsEnabled through the Disabled and Enabled states,
+                // Label text colour follows IsEnabled through the Disabled and Normal states,
                 // greying the question for inactive checklists.
                 VisualStateManager.GetVisualStateGroups(questionLabel).Add(CreateCommonStates());
                 grid.Children.Add(questionLabel);
@@ -274,10 +274,10 @@ namespace RalmeMex.Controls
                 var disabled = new VisualState { Name = "Disabled" };
                 disabled.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = FindResource("DarkGrayColor") });
 
-                var enabled = new VisualState { Name = "Enabled" };
+                var enabled = new VisualState { Name = "Normal" };
                 enabled.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = FindResource("LightBlackColor") });
 
-                // The states must be named "Disabled" and "Enabled" inside "CommonStates", since
+                // The states must be named "Disabled" and "Normal" inside "CommonStates", since
                 // those are the names the framework switches between when IsEnabled changes.
                 var group = new VisualStateGroup { Name = "CommonStates" };
                 group.States.Add(disabled);
