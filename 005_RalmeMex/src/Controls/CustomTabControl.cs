@@ -223,15 +223,23 @@ namespace RalmeMex.Controls
         }
 
         /// <summary>
-        /// Assigns the new value back through the setter, which raises SelectedTabChanged on each
-        /// external change, including bindings.
+        /// Shows the tab for the new value; selecting it raises SelectedTabChanged once for each
+        /// change, including bindings.
         /// </summary>
         static void OnSelectedTabIndexChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var ctc = bindable as CustomTabControl;
             if (ctc != null)
             {
-                ctc.SelectedTabIndex = (int)newValue;
+                var index = (int)newValue;
+                if (index == 1)
+                    ctc.SelectFirstTab();
+                else if (index == 2)
+                    ctc.SelectSecondTab();
+                else if (index == 3 && ctc._tabViewContent3 != null)
+                    ctc.SelectThirdTab();
+                else
+                    ctc.SelectedTabChanged?.Invoke(ctc, EventArgs.Empty);
             }
         }
 
@@ -429,8 +437,11 @@ namespace RalmeMex.Controls
             // arguments; handlers must read SelectedTabIndex.
             set
             {
+                var previous = SelectedTabIndex;
                 SetValue(SelectedTabIndexProperty, value);
-                SelectedTabChanged?.Invoke(this, EventArgs.Empty);
+                // A changed value raises the event from the property-changed callback instead.
+                if (previous == value)
+                    SelectedTabChanged?.Invoke(this, EventArgs.Empty);
             }
         }
     }
