@@ -243,6 +243,7 @@ namespace RalmeMex.Controls
                     await Application.Current.MainPage.Navigation.PushModalAsync(DialogPicker);
                     // Subscribed only after the push finishes. The tap handler unsubscribes, so
                     // each opening delivers at most one selection.
+                    DialogPicker.DialogPickerItemTapped -= DialogPickerControl_ItemTapped;
                     DialogPicker.DialogPickerItemTapped += DialogPickerControl_ItemTapped;
                 }
 
