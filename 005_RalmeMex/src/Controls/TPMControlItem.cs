@@ -28,10 +28,10 @@ namespace RalmeMex.Controls
           BindableProperty.Create("MaximumTPMCompilantRange", typeof(double), typeof(TPMControlItem), default(double), BindingMode.OneWay, propertyChanged: OnMaximumCompilantTPMChanged);
 
         public static readonly BindableProperty MaximumTPMpreferredRangeProperty =
-         BindableProperty.Create("MaximumTPMPreferredRange", typeof(double), typeof(TPMControlItem), default(double), BindingMode.OneWay, propertyChanged: OnMaximumCompilantTPMChanged);
+         BindableProperty.Create("MaximumTPMPreferredRange", typeof(double?), typeof(TPMControlItem), default(double), BindingMode.OneWay, propertyChanged: OnMaximumCompilantTPMChanged);
 
         public static readonly BindableProperty MinimumTPMpreferredRangeProperty =
-         BindableProperty.Create("MinimumTPMPreferredRange", typeof(double), typeof(TPMControlItem), default(double), BindingMode.OneWay, propertyChanged: OnMaximumCompilantTPMChanged);
+         BindableProperty.Create("MinimumTPMPreferredRange", typeof(double?), typeof(TPMControlItem), default(double), BindingMode.OneWay, propertyChanged: OnMaximumCompilantTPMChanged);
 
         /// <summary>
         /// Two-way so the compliance result computed by the control can flow back to the bound
