@@ -192,9 +192,9 @@ namespace RalmeMex.Controls
 
         /// <summary>
         /// Lays out the acceptable and desired bands and the compliance label across the screen. It
-        /// also sets the static indexRatio (pixels per degree), which OnTemperatureChanged reuses
-        /// to place the reading marker. A reading placed before this handler has run uses whatever
-        /// ratio an earlier control left behind, because the field is shared by every instance.
+        /// also sets the static indexRatio (pixels per degree), which is shared by every instance.
+        /// OnTemperatureChanged works out the same ratio from the control's own scale to place the
+        /// reading marker.
         /// </summary>
         static void OnMaximumAcceptableTemperatureChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -451,14 +451,17 @@ namespace RalmeMex.Controls
                     // A reading equal to the scale minimum falls to the else branch and is pinned
                     // to the left edge. For example, with ratio 3.42 and a scale starting at -20,
                     // a reading of 5 on a phone gets a margin of 25 * 3.42 - 4 = 81.5.
+                    var gaugePadding = Device.Idiom == TargetIdiom.Tablet ? 67 : Device.Idiom == TargetIdiom.Phone ? 58 : 0;
+                    var gaugeRange = control.MaximumTemperatureRange - control.MinimumTemperatureRange;
+                    var markerRatio = gaugeRange > 0 ? (App.ScreenWidth - gaugePadding) / gaugeRange : 1;
                     if (currentValue > control.MinimumTemperatureRange && currentValue <= control.MaximumTemperatureRange)
                     {
                         var leftPadding = 0d;
 
                         if (Device.Idiom == TargetIdiom.Tablet)
-                            leftPadding = ((double)currentValue - control.MinimumTemperatureRange) * indexRatio - 6;
+                            leftPadding = ((double)currentValue - control.MinimumTemperatureRange) * markerRatio - 6;
                         else if (Device.Idiom == TargetIdiom.Phone)
-                            leftPadding = ((double)(currentValue - control.MinimumTemperatureRange)) * indexRatio - 4;
+                            leftPadding = ((double)(currentValue - control.MinimumTemperatureRange)) * markerRatio - 4;
 
                         // Both reader markers always share a margin, so whichever one is visible
                         // sits at the same spot.
@@ -487,9 +490,9 @@ namespace RalmeMex.Controls
                             var maxTempLeftPadding = 0d;
 
                             if (Device.Idiom == TargetIdiom.Tablet)
-                                maxTempLeftPadding = Device.RuntimePlatform == DevicePlatform.Android.ToString() ? ((control.MaximumTemperatureRange - control.MinimumTemperatureRange) * indexRatio) - 1 : ((control.MaximumTemperatureRange - control.MinimumTemperatureRange) * indexRatio) + 2;
+                                maxTempLeftPadding = Device.RuntimePlatform == DevicePlatform.Android.ToString() ? ((control.MaximumTemperatureRange - control.MinimumTemperatureRange) * markerRatio) - 1 : ((control.MaximumTemperatureRange - control.MinimumTemperatureRange) * markerRatio) + 2;
                             else if (Device.Idiom == TargetIdiom.Phone)
-                                maxTempLeftPadding = ((control.MaximumTemperatureRange - control.MinimumTemperatureRange) * indexRatio) + 2;
+                                maxTempLeftPadding = ((control.MaximumTemperatureRange - control.MinimumTemperatureRange) * markerRatio) + 2;
 
                             control.slReader.Margin = new Thickness(maxTempLeftPadding, 0, 0, 0);
                             control.slBTReader.Margin = new Thickness(maxTempLeftPadding, 0, 0, 0);
