@@ -24,10 +24,11 @@ namespace RalmeMex.Converters
         {
             string newValue = value as string;
 
-            // Periods are stripped unless the selected language groups digits with '.'.
-            var groupSymbol = new CultureInfo(AppConfig.SelectedLanguageCode).NumberFormat.NumberGroupSeparator;
+            // Periods are stripped unless the selected language groups digits with '.' or uses '.' as its decimal mark.
+            var numberFormat = new CultureInfo(AppConfig.SelectedLanguageCode).NumberFormat;
+            var groupSymbol = numberFormat.NumberGroupSeparator;
 
-            if (newValue.Contains(".") && groupSymbol!=".")
+            if (newValue.Contains(".") && groupSymbol!="." && numberFormat.NumberDecimalSeparator!=".")
             {
                 newValue = newValue.Replace(".", "");
             }
@@ -37,8 +38,8 @@ namespace RalmeMex.Converters
 
             if (newValue.Length >= maxInputLength)
             {
-                // cut off anything beyond 7
-                newValue = newValue.Substring(0, 7);
+                // cut off anything beyond the allowed length
+                newValue = newValue.Substring(0, maxInputLength - 1);
             }
 
             return newValue;
