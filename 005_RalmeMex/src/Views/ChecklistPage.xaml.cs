@@ -71,6 +71,8 @@ namespace RalmeMex.Views
         /// </summary>
         protected override void OnDisappearing()
         {
+            if (checklistViewModel != null)
+                checklistViewModel.PropertyChanged -= ChecklistCustom_PropertyChanged;
             try
             {
                 // The cast throws when BindingContext is another type; the catch below logs it and
