@@ -261,7 +261,10 @@ namespace RalmeMex.Views
         private async Task FillInPasswordAndLoginIfValid()
         {
             // This runs on every appearance, after the password has been cleared.
-            await viewModel?.LoginIfSessionStillValid();
+            if (viewModel != null)
+            {
+                await viewModel.LoginIfSessionStillValid();
+            }
         }
     }
 }
