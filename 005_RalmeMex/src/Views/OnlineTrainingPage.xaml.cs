@@ -17,10 +17,11 @@ namespace RalmeMex.Views
         {
             base.OnAppearing();
 
-            // OnDisappearing sets customWebView to null, so after the first disappearance this
-            // block and the one in Dispose are skipped.
+            // OnDisappearing clears the web view's bindings and context, so they are restored here
+            // each time the page appears.
             if (customWebView != null)
             {
+                customWebView.BindingContext = this.BindingContext;
                 // These paths must match the view model's property names, including the spelling
                 // "Uritype".
                 customWebView.SetBinding(CustomWebView.FileNameProperty, new Binding("FileName"));
@@ -65,7 +66,6 @@ namespace RalmeMex.Views
                 customWebView.RemoveBinding(CustomWebView.UriProperty);
                 customWebView.RemoveBinding(CustomWebView.IsLoadingProperty);
                 customWebView.BindingContext = null;
-                customWebView = null;
             }
 
             base.OnDisappearing();
