@@ -53,7 +53,7 @@ namespace RalmeMex.Views
             }
 
             // The current password is required only when its entry is shown.
-            if (oldPassEntry.IsVisible)
+            if (IsShown(oldPassEntry))
             {
                 btnSave.IsEnabled = oldPassHasValue && isPassEntryMeetRequirement && isRePassEntryMeetRequirement && isPassEntryEqualRePassEntry;
             }
@@ -61,6 +61,16 @@ namespace RalmeMex.Views
             {
                 btnSave.IsEnabled = isPassEntryMeetRequirement && isRePassEntryMeetRequirement && isPassEntryEqualRePassEntry;
             }
+        }
+
+        static bool IsShown(Element element)
+        {
+            for (Element current = element; current != null; current = current.Parent)
+            {
+                if (current is VisualElement visual && !visual.IsVisible)
+                    return false;
+            }
+            return true;
         }
 
         void passEntry_TextChanged(object sender, TextChangedEventArgs e)
