@@ -33,7 +33,7 @@ namespace RalmeMex.Views
         private void InitializeComponent()
         {
             var resources = new ResourceDictionary();
-            resources.Add("DeviceInfoDateTimeConverter", new ContainerProvider<DeviceInfoDateTimeConverter>());
+            resources.Add("DeviceInfoDateTimeConverter", ((Xamarin.Forms.Xaml.IMarkupExtension)new ContainerProvider<DeviceInfoDateTimeConverter>()).ProvideValue(null));
             resources.Add("ChecklistTypeToImageSourceConverter", new ChecklistTypeToImageSourceConverter());
             resources.Add("ReportChecklistStatusToImageSourceConverter", new ReportChecklistStatusToImageSourceConverter());
             resources.Add("ReportComplianceImageSourceConverter", new ReportComplianceImageSourceConverter());
