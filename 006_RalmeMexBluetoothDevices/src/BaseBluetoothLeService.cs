@@ -307,9 +307,13 @@ namespace RalmeMex.BluetoothDevices
 
                     ClearConnectionProperties();
 
-                    // The status is left as Disconnecting. It moves to Disconnected when the
-                    // adapter raises DeviceDisconnected, through OnDeviceDisconnected.
-                    SetConnectionStatus(BleConnectionStatus.Disconnecting);
+                    // Unless the adapter already reported the disconnect, the status is left as
+                    // Disconnecting. It moves to Disconnected when the adapter raises
+                    // DeviceDisconnected, through OnDeviceDisconnected.
+                    if (ConnectionStatus != BleConnectionStatus.Disconnected)
+                    {
+                        SetConnectionStatus(BleConnectionStatus.Disconnecting);
+                    }
                 }
             }
             catch (Exception e)
@@ -668,12 +672,11 @@ namespace RalmeMex.BluetoothDevices
         {
             try
             {
-                // Waits of 1, 2 and 3 seconds, so up to four attempts. The delegate is async and
-                // runs through the synchronous Execute, so Execute returns before the connection
-                // completes. ConnectToDevice also catches its own exceptions, so these retries see
-                // only exceptions thrown before its first await.
+                // Waits of 1, 2 and 3 seconds, so up to four attempts. The attempts run through
+                // ExecuteAsync, which is not awaited here. If every attempt fails, the status
+                // returns to Disconnected so later discoveries can pair again.
                 Policy.Handle<Plugin.BLE.Abstractions.Exceptions.DeviceConnectionException>()
-                      .WaitAndRetry(new[]
+                      .WaitAndRetryAsync(new[]
                                     {
                                         TimeSpan.FromSeconds(1),
                                         TimeSpan.FromSeconds(2),
@@ -681,9 +684,16 @@ namespace RalmeMex.BluetoothDevices
                                     }, (exception, timeSpan) =>
                                        {
                                            Log($"AttemptConnectToDevice: {device.Id}");
-                                       }).Execute(async () =>
+                                       }).ExecuteAsync(async () =>
                                                   {
                                                       await ConnectToDevice(device);
+                                                  }).ContinueWith(t =>
+                                                  {
+                                                      if (t.IsFaulted)
+                                                      {
+                                                          t.Exception.Log();
+                                                          MainThread.BeginInvokeOnMainThread(() => SetConnectionStatus(BleConnectionStatus.Disconnected));
+                                                      }
                                                   });
 
             }
@@ -705,6 +715,7 @@ namespace RalmeMex.BluetoothDevices
                                                          catch (Exception exception)
                                                          {
                                                              exception.Log();
+                                                             throw;
                                                          }
                                                      });
         }
