@@ -211,25 +211,24 @@ namespace RalmeMex.BluetoothDevices
                     {
                         if (characteristicValue.Contains("°CS"))
                         {
-                            // AllowDecimalPoint allows neither a sign nor a group separator, so a
-                            // negative reading such as "-5.0°C" throws here. The catch below then
-                            // returns false with "Error".
-                            characteristicValue = TemperatureConversionHelper.CelsiusToFahrenheit(decimal.Parse(characteristicValue.Replace("°CS", string.Empty), NumberStyles.AllowDecimalPoint)).ToString() + "F";
+                            // A leading sign and a decimal point are allowed, so a negative
+                            // reading such as "-5.0°C" parses. A group separator is not allowed.
+                            characteristicValue = TemperatureConversionHelper.CelsiusToFahrenheit(decimal.Parse(characteristicValue.Replace("°CS", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign)).ToString() + "F";
                         }
                         else
                         {
-                            characteristicValue = TemperatureConversionHelper.CelsiusToFahrenheit(decimal.Parse(characteristicValue.Replace("°C", string.Empty), NumberStyles.AllowDecimalPoint)).ToString() + "F";
+                            characteristicValue = TemperatureConversionHelper.CelsiusToFahrenheit(decimal.Parse(characteristicValue.Replace("°C", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign)).ToString() + "F";
                         }
                     }
                     else if (characteristicValue.Contains("°F") && Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Celsius)
                     {
                         if (characteristicValue.Contains("°FS"))
                         {
-                            characteristicValue = TemperatureConversionHelper.FahrenheitToCelsius(decimal.Parse(characteristicValue.Replace("°FS", string.Empty), NumberStyles.AllowDecimalPoint)).ToString() + "C";
+                            characteristicValue = TemperatureConversionHelper.FahrenheitToCelsius(decimal.Parse(characteristicValue.Replace("°FS", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign)).ToString() + "C";
                         }
                         else
                         {
-                            characteristicValue = TemperatureConversionHelper.FahrenheitToCelsius(decimal.Parse(characteristicValue.Replace("°F", string.Empty), NumberStyles.AllowDecimalPoint)).ToString() + "C";
+                            characteristicValue = TemperatureConversionHelper.FahrenheitToCelsius(decimal.Parse(characteristicValue.Replace("°F", string.Empty), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign)).ToString() + "C";
                         }
                     }
 
@@ -507,12 +506,12 @@ namespace RalmeMex.BluetoothDevices
                                     // ASCII 'F' (70) or 'C' (67) sets the device's display scale
                                     // to match the app setting.
                                     var blueToothTemperatureScale = new byte[] { 70 };
-                                    await Blue2_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale);
+                                    await (Blue2_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale) ?? Task.CompletedTask);
                                 }
                                 else
                                 {
                                     var blueToothTemperatureScale = new byte[] { 67 };
-                                    await Blue2_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale);
+                                    await (Blue2_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale) ?? Task.CompletedTask);
                                 }
                             }
                         }
@@ -562,12 +561,12 @@ namespace RalmeMex.BluetoothDevices
                             if (Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Fahrenheit)
                             {
                                 var blueToothTemperatureScale = new byte[] { 70 };
-                                await MFT_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale);
+                                await (MFT_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale) ?? Task.CompletedTask);
                             }
                             else
                             {
                                 var blueToothTemperatureScale = new byte[] { 67 };
-                                await MFT_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale);
+                                await (MFT_TempScaleCharacteristic?.WriteAsync(blueToothTemperatureScale) ?? Task.CompletedTask);
                             }
                         }
                         else if (isEmersonOil)
