@@ -5,7 +5,7 @@ namespace RalmeMex.Common {
     /// </summary>
     public static class EnvironmentFilenames {
         public const string INT = "RalmeMex.Data.SvcConfig.int.json";
-        public const string DEV = "RalmeMex.Data.SvcConfig.prod.json";
+        public const string DEV = "RalmeMex.Data.SvcConfig.dev.json";
         public const string QA = "RalmeMex.Data.SvcConfig.qa.json";
         public const string STAGE = "RalmeMex.Data.SvcConfig.stage.json";
         public const string DEMO = "RalmeMex.Data.SvcConfig.demo.json";
