@@ -52,8 +52,8 @@ namespace RalmeMex.Common.Helpers
                     // Normalize drops trailing zeros so the digit count below reflects real
                     // decimals, for example 70.70 becomes 70.7.
                     temperature = temperature.Normalize();
-                    var tempString = temperature.ToString();
                     CultureInfo ci = new CultureInfo(AppConfig.SelectedLanguageCode);
+                    var tempString = temperature.ToString(ci);
                     char decimalSeperator = '.';
                     if (ci.NumberFormat.NumberDecimalSeparator == ",")
                     {
@@ -69,7 +69,7 @@ namespace RalmeMex.Common.Helpers
                         : (useNotation ? Translate.GetValue("TEMP_CELCIUS") : null);
                     // Formats in the app language's culture, with the scale symbol appended only
                     // when useNotation is true.
-                    formattedString = double.Parse(tempString).ToString(temporaryString, ci) + myStr;
+                    formattedString = double.Parse(tempString, ci).ToString(temporaryString, ci) + myStr;
                 }
             }
             catch (Exception ex)
