@@ -562,8 +562,8 @@ namespace RalmeMex.DataServices
                                                                         && (c.IsHistoryChecklist || c.IsExpired));
                 // History allowance: below the daily maximum, or, with manual non-compliant
                 // submissions, below the maximum plus that count.
-                if (currentHistoryCount < checklistTemplate.MaximumDailyRecurrence ||
-                (totalNonCompliantChecklistSubmitted != 0 && remainingRecurring != 0) && currentHistoryCount < checklistTemplate.MaximumDailyRecurrence + totalNonCompliantChecklistSubmitted && IsNotExceptionChklst(checklistTemplate))
+                if ((currentHistoryCount < checklistTemplate.MaximumDailyRecurrence ||
+                ((totalNonCompliantChecklistSubmitted != 0 && remainingRecurring != 0) && currentHistoryCount < checklistTemplate.MaximumDailyRecurrence + totalNonCompliantChecklistSubmitted)) && IsNotExceptionChklst(checklistTemplate))
                 {
                     // Adds one missed entry per outstanding occurrence, minus those already
                     // auto-submitted. Example: 2 remaining and 1 auto-submitted gives 1 history
