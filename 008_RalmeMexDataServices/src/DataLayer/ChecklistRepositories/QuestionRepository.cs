@@ -126,6 +126,7 @@ namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
                     {
                         // Corrective actions are deleted one by one before their options, because
                         // they point to the option Key.
+                        if (questionResponseOption.CorrectiveActions == null) continue;
                         foreach (Models.CorrectiveAction correctiveAction in questionResponseOption.CorrectiveActions)
                         {
                             _correctiveActionRepository.Delete(_correctiveActionMapper.Map(correctiveAction));
