@@ -415,9 +415,8 @@ namespace RalmeMex.DataServices.DataLayer
             else if (selectedFoodItemTextId.HasValue)
             {
                 var selectedFoodItem = _foodItemTranslationRepository.FetchFoodItemTranslation(selectedFoodItemTextId.Value);
-                // This interpolates the FoodItemTranslation object itself rather than its
-                // FoodItemName.
-                title = $"{checklistName} - {selectedFoodItem}";
+                // This interpolates the translated FoodItemName of the selected food item.
+                title = $"{checklistName} - {selectedFoodItem?.FoodItemName}";
             }
             
             // Question type strings are compared exactly, case included.
@@ -445,8 +444,7 @@ namespace RalmeMex.DataServices.DataLayer
 
         private void ApplyCorrectiveActionTranslations(CorrectiveAction correctiveActionItem)
         {
-            // Null-conditional guards the text lookup, yet the training lookup below dereferences
-            // its result without a null check.
+            // Null-conditional guards the text lookup and the training lookup below.
             correctiveActionItem.CorrectiveActionText = _textValueTranslationRepository.FetchTextTranslation(correctiveActionItem.CorrectiveActionTextId)?.TextValue;
 
             if (correctiveActionItem.CorrectiveActionTrainingId.HasValue)
@@ -454,9 +452,9 @@ namespace RalmeMex.DataServices.DataLayer
                 var correctiveActionTraining =
                     _trainingTranslationRepository.FetchTrainingTranslation(correctiveActionItem.CorrectiveActionTrainingId.Value);
 
-                correctiveActionItem.LocalizedCorrectiveActionTrainingName = correctiveActionTraining.TrainingName;
-                correctiveActionItem.LocalizedCorrectiveActionTrainingDescription = correctiveActionTraining.TrainingDescription;
-                correctiveActionItem.LocalizedCorrectiveActionTrainingUrl = correctiveActionTraining.TrainingUrl;
+                correctiveActionItem.LocalizedCorrectiveActionTrainingName = correctiveActionTraining?.TrainingName;
+                correctiveActionItem.LocalizedCorrectiveActionTrainingDescription = correctiveActionTraining?.TrainingDescription;
+                correctiveActionItem.LocalizedCorrectiveActionTrainingUrl = correctiveActionTraining?.TrainingUrl;
             }
         }
 
