@@ -344,10 +344,9 @@ namespace RalmeMex.DataServices
             {
                 foreach (var submittedChecklist in submittedChecklists)
                 {
-                    // An entry is dropped if it shares either the master checklist or the expiry
-                    // time with a submitted checklist, because both conditions must differ for it
-                    // to survive.
-                    availableChecklists = availableChecklists?.Where(i => i.AssociatedMasterChecklistIdentifier != submittedChecklist.AssociatedMasterChecklistIdentifier && i.ExpirationDateTime != submittedChecklist.ExpirationDateTime).ToList() ?? new List<Models.Checklist>();
+                    // An entry is dropped only if it shares both the master checklist and the
+                    // expiry time with a submitted checklist.
+                    availableChecklists = availableChecklists?.Where(i => i.AssociatedMasterChecklistIdentifier != submittedChecklist.AssociatedMasterChecklistIdentifier || i.ExpirationDateTime != submittedChecklist.ExpirationDateTime).ToList() ?? new List<Models.Checklist>();
                 }
             }
             if (ExtensionMethods.IsNotNullAndCountNotZero<Models.Checklist>(availableChecklists))
