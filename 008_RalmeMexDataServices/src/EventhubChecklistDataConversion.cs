@@ -114,8 +114,8 @@ namespace RalmeMex.DataServices
             {
                 Checklist = checklist
             };
-            // Both the Products index and the question position, so question n reads Products[n].
-            // With one product per question, any question after the first throws on this index.
+            // The Products index; it is reset for each question, since each question holds a
+            // single product.
             int localKey = 0;
             // Without questions nothing is copied, and the clear step below still reads
             // ProductName.
@@ -134,6 +134,7 @@ namespace RalmeMex.DataServices
                     // objects in Questions.
                     foreach (var name in checklist.ProductName)
                     {
+                        localKey = 0;
                         name.ProductKey = name.Products[localKey].ProductKey;
                         name.ProductSort = name.Products[localKey]?.ProductSort;
                         name.ProductType = name.Products[localKey]?.ProductType;
@@ -142,9 +143,8 @@ namespace RalmeMex.DataServices
                         name.IsCritical = name.Products[localKey]?.IsCritical;
                         name.RecommendedOnHandText = name.Products[localKey]?.RecommendedOnHandText;
                         name.SKUTextName = name.Products[localKey]?.SKUTextName;
-                        // Requires at least one question response; the first response value
-                        // becomes the on-hand quantity.
-                        name.QuantityOnHandText = name.QuestionResponses[0]?.ResponseValue;
+                        // The first response value, if any, becomes the on-hand quantity.
+                        name.QuantityOnHandText = name.QuestionResponses?.FirstOrDefault()?.ResponseValue;
                         // SKU and QuantityOnHand are rebuilt as single-entry lists from the fields
                         // just copied.
                         name.SKU = new List<SKU>();
@@ -157,7 +157,7 @@ namespace RalmeMex.DataServices
                         var quantityOnHandNew = new QuantityOnHand
                         {
                             RecommendedOnHandText = name?.RecommendedOnHandText,
-                            QuantityOnHandText = name.QuestionResponses[0]?.ResponseValue,
+                            QuantityOnHandText = name.QuestionResponses?.FirstOrDefault()?.ResponseValue,
                             RecommendedOrder = name.RecommendedOrder
 
                         };
