@@ -26,10 +26,10 @@ namespace RalmeMex.DataServices.Helpers
                 // identifier.
                 var recurringCount = localInstances.Count(c => c.AssociatedMasterChecklistIdentifier == activeInstance.AssociatedMasterChecklistIdentifier && ((c.IsSubmitted && c.IsCompliant.HasValue && c.IsCompliant.Value) || c.SubmissionStatus == SubmissionStatus.Completed.ToString()));
 
-                // Header matches compare against the active instance's own identifier, not its
-                // master identifier. So only headers keyed that way add to the count.
+                // Header matches compare against the active instance's associated master
+                // identifier. So headers for the same template add to the count.
                 if (headerInstances !=null)
-                    recurringCount += headerInstances.Count(i => i.MasterChecklistId == activeInstance.InstanceIdentifier.ToString() && i.IsCompliant.HasValue && i.IsCompliant.Value);
+                    recurringCount += headerInstances.Count(i => i.MasterChecklistId == activeInstance.AssociatedMasterChecklistIdentifier && i.IsCompliant.HasValue && i.IsCompliant.Value);
                 // Find returns null when no template matches, which makes
                 // CalculateRemainingRecurrances return null.
                 var masterChecklist = masterChecklists.Find(x => x.InstanceIdentifier.ToString() == activeInstance.AssociatedMasterChecklistIdentifier);
@@ -133,9 +133,9 @@ namespace RalmeMex.DataServices.Helpers
 
                         else
                         {
-                            // When localInstances is null, historicalHeaders must be non-null or
-                            // Count throws.
-                            compliantSubmitted = historicalHeaders.Count(i => i.MasterChecklistId == masterChecklist.InstanceIdentifier.ToString() && i.IsCompliant.HasValue && i.IsCompliant.Value);
+                            // When localInstances is null, historicalHeaders are counted; if they
+                            // are also null the count is zero.
+                            compliantSubmitted = historicalHeaders?.Count(i => i.MasterChecklistId == masterChecklist.InstanceIdentifier.ToString() && i.IsCompliant.HasValue && i.IsCompliant.Value) ?? 0;
                         }
 
                         tempChecklist.RemainingCount = CalculateRemainingRecurrances(masterChecklist, compliantSubmitted);
