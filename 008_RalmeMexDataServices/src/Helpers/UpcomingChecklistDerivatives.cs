@@ -58,7 +58,7 @@ namespace RalmeMex.DataServices.Helpers
                     // Only occurrences starting within the next 12 hours are listed.
                     var cutOffTime = DateTime.Now.AddHours(12);
                     // The same template object is added at most once, so at most one upcoming
-                    // entry per template. Its EffectiveDateTime keeps advancing after it is added.
+                    // entry per template. Its EffectiveDateTime stays at the listed occurrence.
                     while (!futureChecklists.Contains(tempChecklist) && ContinueGeneratingHeaders(spanMidNight, checklistTemplate.EffectiveDateTime, checklistTemplate.FirstStartTime,
                                 checklistTemplate.LastStartTime, cutOffTime))
                     {
@@ -68,7 +68,7 @@ namespace RalmeMex.DataServices.Helpers
 
                             futureChecklists.Add(checklistTemplate);
 
-                            checklistTemplate.EffectiveDateTime = checklistTemplate.EffectiveDateTime.AddHours(hourRecurrence);
+                            break;
                         }
                         else
                         {
