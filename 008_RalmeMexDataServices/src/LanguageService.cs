@@ -32,6 +32,7 @@ namespace RalmeMex.DataServices
         private readonly ILanguageLocalisationRepository _languageLocalisationRepository;
         private readonly ILanguageRestService _languageRestService;
         private readonly IImageFileManager _imageFileManager;
+        private bool _loginLanguagesSaveFailed;
         #endregion
 
         #region Constructor
@@ -52,11 +53,10 @@ namespace RalmeMex.DataServices
         public async Task<List<LocalizedAppConstantLanguage>> DefaultLanguages()
         {
             List<LocalizedAppConstantLanguage> languageList = _languageLocalisationRepository.FetchLocalisationLanguages();
-            if(languageList == null || languageList.Count == 0)
+            if((languageList == null || languageList.Count == 0) && !_loginLanguagesSaveFailed)
             {
                // FetchActiveLanguagesForLogin can call back into DefaultLanguages when saving
-               // fails. If the store stays empty, this can recurse for as long as the server keeps
-               // returning languages.
+               // fails. That inner call skips the server and falls back to the built-in list.
                await FetchActiveLanguagesForLogin();
                 languageList = _languageLocalisationRepository.FetchLocalisationLanguages();
             }
@@ -125,7 +125,15 @@ namespace RalmeMex.DataServices
                 TransactionStatus transactionStatus = _languageLocalisationRepository.SaveLocalisationLanguages(languagelist);
                 if (transactionStatus == TransactionStatus.Failure)
                 {
-                    languagelist = await DefaultLanguages();
+                    _loginLanguagesSaveFailed = true;
+                    try
+                    {
+                        languagelist = await DefaultLanguages();
+                    }
+                    finally
+                    {
+                        _loginLanguagesSaveFailed = false;
+                    }
                     logger.Log(GetType().FullName, $"FetchActiveLanguages - Failed to save language list to SQLiteDB");
                 }
             }
