@@ -203,7 +203,6 @@ namespace RalmeMex.DataServices.Mappers
 
                 //Products
                 DeleteDetails(deletedResponseList.TriggerQuestionIds, "ChildQuestionTemplate", "TriggerQuestionID");
-                DeleteDetails(deletedResponseList.QuestionsIds, "Products", "ListQuestionKey");
                 var ProductTemplateKeys = checklistsQ?.Where(x => x.Products != null)?.SelectMany(x => x.Products.Select(f => f.ProductKey.ToString()).ToList()).ToList();
                 if (ProductTemplateKeys.IsNullOrCountZero())
                 {
@@ -816,8 +815,8 @@ namespace RalmeMex.DataServices.Mappers
 
         /// <summary>
         /// Matched on ResponseKey and CorrectiveActionTextId, plus TriggerQuestionID when set. A
-        /// found row is updated only when both key fields agree. Update is called with the incoming
-        /// row as given; the stored Key is not copied across.
+        /// found row is updated only when both key fields agree, and the stored
+        /// CorrectiveActionUniqueId is reused so the update replaces that row.
         /// </summary>
         internal static void InsertOrReplaceCorrectievActionTemplate(List<CorrectiveActionTemplate> correctiveActionTemplates)
         {
@@ -842,6 +841,7 @@ namespace RalmeMex.DataServices.Mappers
                             {
                                 if (item.CorrectiveActionTextId == temp.CorrectiveActionTextId && item.ResponseKey == temp.ResponseKey)
                                 {
+                                    item.CorrectiveActionUniqueId = temp.CorrectiveActionUniqueId;
                                     repository.Update(item);
                                 }
                             }
@@ -858,6 +858,7 @@ namespace RalmeMex.DataServices.Mappers
                             {
                                 if (item.CorrectiveActionTextId == temp.CorrectiveActionTextId && item.ResponseKey == temp.ResponseKey)
                                 {
+                                    item.CorrectiveActionUniqueId = temp.CorrectiveActionUniqueId;
                                     repository.Update(item);
                                 }
                             }
