@@ -39,7 +39,7 @@ namespace RalmeMex.DataServices.Mappers
             if (entity == null)
                 return null;
 
-            // MessageDateUtc is not read back into the model, so it is lost on a round trip.
+            // MessageDateUtc is read back into the model when a value was stored.
             var Notification = new RalmeMex.Models.Notification
             {
                 MessageId = entity.MessageId,
@@ -50,6 +50,7 @@ namespace RalmeMex.DataServices.Mappers
                 MessageText = entity.MessageText,
                 IsRead = entity.IsRead,
                 RtmDetailId = entity.RtmDetailId,
+                MessageDateUtc = string.IsNullOrEmpty(entity.MessageDateUtc) ? default(DateTime) : DateTime.Parse(entity.MessageDateUtc, CultureInfo.InvariantCulture),
             };
 
             if (fetchRelatedTable)
