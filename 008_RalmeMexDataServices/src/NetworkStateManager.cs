@@ -31,8 +31,7 @@ namespace RalmeMex.DataServices
         private ISessionManager _sessionManager;
         /// <summary>
         /// Static flag shared by all instances, so only one offline-to-online run happens at a
-        /// time. An exception in the steps below leaves it set, and later reconnects then skip the
-        /// upload.
+        /// time. It is cleared when the steps below finish, whether or not they throw.
         /// </summary>
         private static bool isPerformingOfflineToOnlineOperations = false;
         private readonly IPlatformSettings _platformSettings;
@@ -59,6 +58,8 @@ namespace RalmeMex.DataServices
                 if (!isPerformingOfflineToOnlineOperations)
                 {
                     isPerformingOfflineToOnlineOperations = true;
+                    try
+                    {
                     _workflowService = _workflowService ?? Common.Core.Settings.Container.Resolve<IWorkflowService>();
                     // Order matters: offline batch templates and the end of the batch workflow go
                     // first, then submitted checklists, reviews and partial auto-submit. The badge
@@ -71,7 +72,11 @@ namespace RalmeMex.DataServices
                     await checklistService.AutoSubmitPartialCompleteChecklistAsync();
                     _viewModel = _viewModel ?? Common.Core.Settings.Container.Resolve<IViewModelBase>();
                     _viewModel.HandleBadgeCount();
-                    isPerformingOfflineToOnlineOperations = false;
+                    }
+                    finally
+                    {
+                        isPerformingOfflineToOnlineOperations = false;
+                    }
                 }
             }
         }
