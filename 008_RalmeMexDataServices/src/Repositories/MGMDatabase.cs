@@ -650,6 +650,11 @@ namespace RalmeMex.DataServices.Repositories
                     _sqlDb.DropTable<ChildQuestionTemplate>();
                 }
 
+                if (TableExists<TimezoneDetails>())
+                {
+                    _sqlDb.DropTable<TimezoneDetails>();
+                }
+
                 if (TableExists<Entities.BluetoothDevices>())
                 {
                     _sqlDb.DropTable<Entities.BluetoothDevices>();
