@@ -65,11 +65,11 @@ namespace RalmeMex.DataServices.RestLayer
             // The mapper is called again for each check, so its result must not change between
             // calls for these branches to agree with the URL built above.
             if (string.IsNullOrEmpty(parmLanguageCode) && !string.IsNullOrEmpty(CultureCodeMapper.GetAPIResourceCultureCode(languageCode)))
-                uri = new Uri(getTranslationsUrlPath.Replace("?languageCode=" + parmLanguageCode,
-                                 "?languageCode=" + CultureCodeMapper.GetAPIResourceCultureCode(languageCode)).ToString());
+                uri = new Uri(getTranslationsUrlPath.Replace("&languageCode=" + parmLanguageCode,
+                                 "&languageCode=" + CultureCodeMapper.GetAPIResourceCultureCode(languageCode)).ToString());
             else if (string.IsNullOrEmpty(CultureCodeMapper.GetAPIResourceCultureCode(languageCode)))
-                uri = new Uri(getTranslationsUrlPath.Replace("?languageCode=" + parmLanguageCode,
-                                 "?languageCode=" + AppConfig.SelectedLanguageCode).ToString());
+                uri = new Uri(getTranslationsUrlPath.Replace("&languageCode=" + parmLanguageCode,
+                                 "&languageCode=" + AppConfig.SelectedLanguageCode).ToString());
 
             // Each null list on the request body is replaced with an empty list before posting, so
             // the serialized body carries empty arrays rather than nulls.
