@@ -26,22 +26,19 @@ namespace RalmeMex.DataServices
 
         }
         /// <summary>
-        /// Always returns the same shared client, resetting its default headers to the given token
-        /// on each call.
+        /// Returns a client with its own default headers for the given token; all clients share
+        /// the pooled handler so connections are reused.
         /// </summary>
         public HttpClient GetClient(string bearerToken)
         {
-            // The lock covers creation and the header reset, but a caller still using the client
-            // can see headers changed by a later call.
+            // The lock covers creation of the pooled handler; each caller gets its own headers.
             lock (padlock)
             {
                 HttpClient httpClient;
                 if (ReusableHttpClients.ContainsKey("Default"))
                 {
-                    httpClient = ReusableHttpClients["Default"];
-                    // Clearing removes every default header, not only Authorization; an empty
-                    // token leaves the client with no auth header.
-                    httpClient.DefaultRequestHeaders.Clear();
+                    // A new client over the shared handler; an empty token leaves it with no auth header.
+                    httpClient = new HttpClient(httpClientHandler, false);
                     if (!string.IsNullOrEmpty(bearerToken))
                     {
                         httpClient.DefaultRequestHeaders.Add("Authorization", $"Bearer {bearerToken}");
@@ -51,7 +48,7 @@ namespace RalmeMex.DataServices
                 else
                 {
                     httpClientHandler = new HttpClientHandler() { PreAuthenticate = true };
-                    httpClient = new HttpClient(httpClientHandler);
+                    httpClient = new HttpClient(httpClientHandler, false);
                     if (!string.IsNullOrEmpty(bearerToken))
                     {
                         httpClient.DefaultRequestHeaders.Add("Authorization", $"Bearer {bearerToken}");
