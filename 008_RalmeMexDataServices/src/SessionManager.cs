@@ -205,7 +205,7 @@ namespace RalmeMex.DataServices
                             if (!string.IsNullOrEmpty(Settings.UserLogin))
                             {
                                 var upn = jsonToken.Claims.FirstOrDefault(x => x.Type.Equals("email"));
-                                if (upn.Value != null)
+                                if (upn?.Value != null)
                                 {
                                     Settings.UserLogin = jsonToken.Claims.FirstOrDefault(x => x.Type.Equals("email")).Value;
                                 }
@@ -374,8 +374,8 @@ namespace RalmeMex.DataServices
                             })
                             .ExecuteAsync(false, 5);
 
-                    var oktaCodeResponse = result.ResultObject;
-                    if (oktaCodeResponse.AccessToken != null)
+                    var oktaCodeResponse = result?.ResultObject;
+                    if (oktaCodeResponse?.AccessToken != null)
                     {
                         // On this path the stored bearer value is the identity token from the
                         // response, not its access token.
