@@ -88,9 +88,9 @@ namespace RalmeMex.DataServices
                     // keeps the original.
                     _templateDataService.DeleteChecklistTemplate(instanceIdentifer);
                     var questionoRepository = Settings.Container.Resolve<IQuestionRepository>();
-                    // Questions are looked up under the new instance identifier, after the save
+                    // Questions are looked up under the old instance identifier, after the save
                     // and delete above.
-                    var loadedQuestions = questionoRepository.FindAll(checklist.InstanceIdentifier.ToString(), StorageKeyType.InstanceId);
+                    var loadedQuestions = questionoRepository.FindAll(instanceIdentifer, StorageKeyType.InstanceId);
                     if (loadedQuestions != null && loadedQuestions.Any())
                     {
                         loadedQuestions.ForEach(x =>
