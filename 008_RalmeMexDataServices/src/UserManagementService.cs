@@ -106,9 +106,9 @@ namespace RalmeMex.DataServices
                 await DisplayAlert(AppConfig.Translate.GetValue("LOGIN_ALERT_TITLE"), AppConfig.Translate.GetValue("USER_SUBMISSION_FAILED"), AppConfig.Translate.GetValue("SUCCESS_ALERT_OK"));
             }).ExecuteAsync();
 
-            // ResponseMessage is read without a null check here, unlike in SaveUserDetails and
+            // ResponseMessage is null when no HTTP reply arrived, as handled in SaveUserDetails and
             // CreateNewUser.
-            return createResponse.ResponseMessage.IsSuccessStatusCode;
+            return createResponse.ResponseMessage?.IsSuccessStatusCode ?? false;
         }
 
         public async Task<bool> DeactivateUser(OktaProfile userProfile)
@@ -124,7 +124,7 @@ namespace RalmeMex.DataServices
                 await DisplayAlert(AppConfig.Translate.GetValue("LOGIN_ALERT_TITLE"), AppConfig.Translate.GetValue("USER_SUBMISSION_FAILED"), AppConfig.Translate.GetValue("SUCCESS_ALERT_OK"));
             }).ExecuteAsync();
 
-            return createResponse.ResponseMessage.IsSuccessStatusCode;
+            return createResponse.ResponseMessage?.IsSuccessStatusCode ?? false;
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace RalmeMex.DataServices
                     }
                 }).ExecuteAsync();
 
-            return createResponse.ResponseMessage.IsSuccessStatusCode;
+            return createResponse.ResponseMessage?.IsSuccessStatusCode ?? false;
         }
         /// <summary>
         /// Shows a translated alert on the current main page; it is static and depends on
