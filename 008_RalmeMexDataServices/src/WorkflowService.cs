@@ -795,8 +795,8 @@ namespace RalmeMex.DataServices
             {
                 return;
             }
-            // The lambda is async void, so the downloads inside are not awaited and their
-            // exceptions escape the caller's handling.
+            // The lambda is async void, so the downloads inside are not awaited. Their
+            // exceptions are logged inside the lambda.
             templateList.ForEach(async template =>
             {
                 template.BatchSyncRequired = 2;
@@ -811,8 +811,15 @@ namespace RalmeMex.DataServices
                         DbHelper.DeleteDuplicateChecklis(datares[0]);
                         if (AppConfig.AppConnectivityState == Bratero.CustomerAuditApplication.Enum.NetworkStates.Connected)
                         {
-                            await _checklistDataService?.DownloadChecklistTemplates(true);
-                            await _checklistDataService?.DownloadSubmittedChecklists();
+                            try
+                            {
+                                await _checklistDataService?.DownloadChecklistTemplates(true);
+                                await _checklistDataService?.DownloadSubmittedChecklists();
+                            }
+                            catch (Exception ex)
+                            {
+                                ex.Log(typeof(WorkflowService).FullName, nameof(UpdateTempalte));
+                            }
                         }
                     }
                 }
@@ -956,7 +963,7 @@ namespace RalmeMex.DataServices
                     var sqlQueryBuilder = new StringBuilder();
                     foreach (var checklistFlow in checklistsInDb)
                     {
-                        var template = MGMDatabase.DbConnection.Table<ChecklistTemplate>();
+                        var template = MGMDatabase.DbConnection.Table<ChecklistTemplate>().ToList();
 
                         // Only expired parent checklists are looked at. For them the check below
                         // passes only when the master template still exists locally.
@@ -1046,8 +1053,8 @@ namespace RalmeMex.DataServices
                             var hisTemplateLst = Application.Current.Properties.ContainsKey("ChecklistHistoryWithIds2") ? JsonConvert.DeserializeObject<List<RalmeMex.Entities.Checklist>>(Convert.ToString(Application.Current.Properties["ChecklistHistoryWithIds2"])) : null;
                             if (hisTemplateLst != null && hisTemplateLst.Any(x => x.AssociatedMasterChecklistIdentifier == item.InstanceIdentifier.ToString()))
                             {
-                                // This return ends the whole scan, not just the current template.
-                                return;
+                                // This skips only the current template; the scan goes on.
+                                continue;
                             }
 
                             Checklist childChecklist = await Settings.Container.Resolve<IChecklistsHomeProperties>().GetSelectedChecklist(Settings.Container.Resolve<IChecklistHeaderModelGenerator>().GenerateAvailableHeader(item));
