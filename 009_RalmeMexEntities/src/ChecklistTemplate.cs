@@ -217,11 +217,10 @@ namespace RalmeMex.Entities
 
         public override string ToString()
         {
-            // ExpirationDateTime must have a value, because .Value throws
-            // InvalidOperationException when it is null.
+            // A null ExpirationDateTime is formatted as an empty string.
             return string.Format("{0} - {1} - {2}", this.InstanceIdentifier.ToString() ?? "",
                 this.Name,
-                this.ExpirationDateTime.Value);
+                this.ExpirationDateTime);
         }
 
         #endregion
