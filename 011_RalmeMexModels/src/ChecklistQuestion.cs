@@ -762,12 +762,8 @@ namespace RalmeMex.Models
             set
             {
                 SetProperty(ref _isCommentSectionVisible, value);
-                // The help icon is refreshed only when the section opens. Closing the section does
-                // not raise IsHelpIconVisible.
-                if (IsCommentSectionVisible == true)
-                {
-                    RaisePropertyChanged("IsHelpIconVisible");
-                }
+                // The help icon is refreshed whenever the section opens or closes.
+                RaisePropertyChanged("IsHelpIconVisible");
             }
         }
         
@@ -841,11 +837,10 @@ namespace RalmeMex.Models
             decimal high = (NoMaximum == true) ? 99999999999999.98m : RangeHigh ?? 1;
             
             
-            // Midpoint computed as low/2 + high/2 plus a correction for the odd remainders, so two
-            // values near the decimal limits never overflow when added. Example: low 3, high 8
-            // gives 1.5 + 4 + (1 + 0) / 2 = 6.0, which is not (3 + 8) / 2 = 5.5. The result equals
-            // the exact midpoint only when the remainders cancel out.
-            SliderValue = (low / 2) + (high / 2) + ((low % 2 + high % 2) / 2);
+            // Midpoint computed as low/2 + high/2, so two values near the decimal limits never
+            // overflow when added. Example: low 3, high 8 gives 1.5 + 4 = 5.5, which equals
+            // (3 + 8) / 2. Decimal halves are exact, so no remainder correction is needed.
+            SliderValue = (low / 2) + (high / 2);
         }
 
         [JsonIgnore]
