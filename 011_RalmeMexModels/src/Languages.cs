@@ -25,6 +25,6 @@ namespace RalmeMex.Models
             return x.LanguageCode.Equals(y.LanguageCode, StringComparison.InvariantCultureIgnoreCase);
         }
 
-        public int GetHashCode(Languages languages) => languages.LanguageCode.GetHashCode();
+        public int GetHashCode(Languages languages) => StringComparer.InvariantCultureIgnoreCase.GetHashCode(languages.LanguageCode);
     }
 }
