@@ -67,6 +67,9 @@ namespace RalmeMex.Models {
                     // Fahrenheit with an empty message yields null rather than an empty string.
                     return null;
                 }
+                if (MessageText == null) {
+                    return null;
+                }
                 //This code uses following place holders in the message to format the specified value - {0},{1},{2}
                 return string.Format(MessageText, Temperature.ToString() + "C ",
                     ThresholdMinimum == null ? "-C " : ThresholdMinimum.ToString() + "C ",
