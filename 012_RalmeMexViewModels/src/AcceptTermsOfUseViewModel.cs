@@ -33,6 +33,7 @@ namespace RalmeMex.ViewModels
         private readonly IWebViewCookies webViewCookies;
         private IContainerProvider container;
         private AcceptTermsOfUseResponse acceptTermsOfUseResponse;
+        private Task _androidNavigationUpdate = Task.CompletedTask;
 
         public AcceptTermsOfUseViewModel(INavigationServiceExtension navigationService, IAcceptTermsOfUseService acceptTermsOfUseService,
             ILoginService loginService, IWebViewCookies webViewCookies)
@@ -169,13 +170,13 @@ namespace RalmeMex.ViewModels
             if (Device.RuntimePlatform == "Android")
             {
                 // On Android the update is delayed and run off the calling thread.
-                Task.Run(async () =>
+                _androidNavigationUpdate = _androidNavigationUpdate.ContinueWith(async _ =>
                 {
                     await Task.Delay(2);
                     IsActivityInProgress = true;
                     // Assign unconditionally so the change notification is always raised.
                     CanReloadTerms = canReload; // Do not add condition "if (CanReloadTerms != canReload)" here since that affects the functionality
-                });
+                }, TaskScheduler.Default).Unwrap();
                 return;
             }
             CanReloadTerms = canReload;
@@ -185,11 +186,11 @@ namespace RalmeMex.ViewModels
         {
             if (Device.RuntimePlatform == "Android")
             {
-                Task.Run(async () =>
+                _androidNavigationUpdate = _androidNavigationUpdate.ContinueWith(async _ =>
                 {
                     await Task.Delay(2);
                     IsActivityInProgress = false;
-                });
+                }, TaskScheduler.Default).Unwrap();
                 return;
             }
             IsActivityInProgress = false;
