@@ -557,6 +557,11 @@ namespace RalmeMex.ViewModels
                 IsActivityInProgress = true;
                 if (string.IsNullOrEmpty(SelectedUser.Id))
                 {
+                    if (IsB2CLoginForBRASAFEN() && string.IsNullOrEmpty(SelectedUserRole.UntranslatedRole))
+                    {
+                        await _pageDialog?.DisplayAlertAsync(AppConfig.Translate.GetValue("LOGIN_ALERT_TITLE"), AppConfig.Translate.GetValue("USER_ROLE_ALERT"), AppConfig.Translate.GetValue("SUCCESS_ALERT_OK"));
+                        return;
+                    }
                     // On cloud identity, a new user may be saved without a password only when the
                     // role is Manager.
                     if (IsB2CLoginForBRASAFEN() && SelectedUserRole.UntranslatedRole.ToLower() != "Manager".ToLower() && string.IsNullOrEmpty(SelectedUser.Profile.Password))
@@ -612,8 +617,7 @@ namespace RalmeMex.ViewModels
                 SelectedUser.Profile.EcoCountryCode = 840;
                 SelectedUser.Profile.CountryCode = Settings.SelectedCulture;
                 SelectedUser.Profile.ECAA_ServiceLocation = Settings.AssignedStoreIdentifier;
-                // The untranslated role is stored here, whereas UpdateB2CUserProfile stores the
-                // translated Text.
+                // The untranslated role is stored here, as in UpdateB2CUserProfile.
                 SelectedUser.Profile.ECAA_Role = SelectedUser.Role = SelectedUserRole.UntranslatedRole;
                 if (IsB2CLoginForBRASAFEN())
                 {
@@ -807,7 +811,7 @@ namespace RalmeMex.ViewModels
                 SelectedUser.Profile.EcoCountryCode = 840;
                 SelectedUser.Profile.CountryCode = Settings.SelectedCulture;
                 SelectedUser.Profile.ECAA_ServiceLocation = Settings.AssignedStoreIdentifier;
-                SelectedUser.Profile.ECAA_Role = SelectedUser.Role = SelectedUserRole.Text;
+                SelectedUser.Profile.ECAA_Role = SelectedUser.Role = SelectedUserRole.UntranslatedRole;
                 // From here until restored, Login holds the signed-in user's name and Email holds
                 // the edited user's address.
                 SelectedUser.Profile.Login = Settings.UserName;
