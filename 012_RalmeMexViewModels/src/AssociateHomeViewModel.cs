@@ -130,7 +130,7 @@ namespace RalmeMex.ViewModels
                 // already has items; SetDepartmentRows resets it once the rebuild is done.
                 departmentCallOnPullToRefresh = true;
                 // OnLoadInitialization returns at once if an activity is already in progress, and
-                // the department rebuild runs in the background, so the spinner can clear before
+                // the department rebuild is not awaited, so the spinner can clear before
                 // the badges update.
                 OnLoadInitialization();
                 IsBusyPullToRefresh = false;
@@ -293,9 +293,9 @@ namespace RalmeMex.ViewModels
             TemplateHeight = TemplateWidth + 12;
             FrameMargin = ViewModelLocator.ScreenWidth <= 450 ? 10 : 20;
 
-            // The department rebuild runs on a background task and is not awaited, so the end log
+            // The department rebuild is queued on the main thread and is not awaited, so the end log
             // entry records only the time to dispatch it, not the load itself.
-            Task.Run(async () => await SetDepartmentRows().ConfigureAwait(false));
+            Device.BeginInvokeOnMainThread(async () => await SetDepartmentRows());
             PerfLogger.EndLog(perfLoggerKey, "End " + perfLoggerKey, false);
         }
 
@@ -356,8 +356,8 @@ namespace RalmeMex.ViewModels
             // not recomputed here.
             var upDatedList = new ObservableCollection<Department>(await _departmentChecklistsManagementService.DeriveDepartments(ChecklistRole.Associate));
 
-            Departments = new ObservableCollection<Department>(upDatedList.GroupBy(x => x.ListAreaTextId)
-                .Select(t => t.First()).ToList());
+            Device.BeginInvokeOnMainThread(() => Departments = new ObservableCollection<Department>(upDatedList.GroupBy(x => x.ListAreaTextId)
+                .Select(t => t.First()).ToList()));
         }
 
         public void ChecklistsRefreshed(object sender, EventArgs e)
@@ -423,6 +423,7 @@ namespace RalmeMex.ViewModels
             }
             catch (Exception ex)
             {
+                IsActivityInProgress = false;
                 ex.Log(GetType().FullName);
             }
             _navigationPerformanceMetricsService.PageInitFinished("AssociateHomePage");
