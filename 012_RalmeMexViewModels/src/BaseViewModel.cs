@@ -389,7 +389,7 @@ namespace RalmeMex.ViewModels
 
         public virtual Task OnNavigatedToAsync(INavigationParameters parameters)
         {
-            return null;
+            return Task.CompletedTask;
         }
 
         public virtual void OnNavigatingTo(INavigationParameters parameters)
@@ -497,7 +497,6 @@ namespace RalmeMex.ViewModels
                 Settings.UserSessionToken = string.Empty;
                 Settings.UserSessionId = string.Empty;
                 Settings.FullName = string.Empty;
-                AppConfig.Translate = null;
                 Settings.RoleGroup = string.Empty;
                 // With internet access the mode becomes Auto and the state Online. Without it, the
                 // mode is forced to Online while the state is Offline.
@@ -511,6 +510,7 @@ namespace RalmeMex.ViewModels
                         null,
                         ReDirectToLogin,
                         null);
+                AppConfig.Translate = null;
             }
         }
         private async void ReDirectToLogin()
