@@ -67,9 +67,9 @@ namespace RalmeMex.ViewModels
                 }
                 // The checks run in a fixed order and the first option found wins, so ">=" and
                 // "<=" are only reached when the question has no ">" or "<" option, or the
-                // stricter condition fails. Each check needs both date and time to be on the same
-                // side of now.
-                if (SelectedDate > DateTime.Today && selectedTime > DateTime.Now.TimeOfDay && !isResponseSet)
+                // stricter condition fails. Each check compares the chosen date and time as one
+                // moment with now.
+                if (SelectedDate.Date.Add(selectedTime) > DateTime.Now && !isResponseSet)
                 {
                     selectedResponse = responseOptions.FirstOrDefault(x => x.ResponseOptionText == ">Current Date and Time");
                     if (selectedResponse != null)
@@ -77,7 +77,7 @@ namespace RalmeMex.ViewModels
                         isResponseSet = true;
                     }
                 }
-                if (SelectedDate < DateTime.Today && selectedTime < DateTime.Now.TimeOfDay && !isResponseSet)
+                if (SelectedDate.Date.Add(selectedTime) < DateTime.Now && !isResponseSet)
                 {
                     selectedResponse = responseOptions.FirstOrDefault(x => x.ResponseOptionText == "<Current Date and Time");
                     if (selectedResponse != null)
@@ -85,7 +85,7 @@ namespace RalmeMex.ViewModels
                         isResponseSet = true;
                     }
                 }
-                if (SelectedDate >= DateTime.Today && selectedTime >= DateTime.Now.TimeOfDay && !isResponseSet)
+                if (SelectedDate.Date.Add(selectedTime) >= DateTime.Now && !isResponseSet)
                 {
                     selectedResponse = responseOptions.FirstOrDefault(x => x.ResponseOptionText == ">=Current Date and Time");
                     if (selectedResponse != null)
@@ -93,7 +93,7 @@ namespace RalmeMex.ViewModels
                         isResponseSet = true;
                     }
                 }
-                if (SelectedDate <= DateTime.Today && selectedTime <= DateTime.Now.TimeOfDay && !isResponseSet)
+                if (SelectedDate.Date.Add(selectedTime) <= DateTime.Now && !isResponseSet)
                 {
                     selectedResponse = responseOptions.FirstOrDefault(x => x.ResponseOptionText == "<=Current Date and Time");
                     if (selectedResponse != null)
@@ -451,16 +451,17 @@ namespace RalmeMex.ViewModels
 
                 // The on-hand amount comes from question.SingleLineText, not textEntryValue, so
                 // the two must already agree. RecommendedOnHandText is parsed with default
-                // settings and throws if it is not a number.
-                if (decimal.TryParse(question.SingleLineText, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal inventoryOnHand) && question.QuestionType == "Inventory")
+                // settings, and a value that is not a number goes to the else branch.
+                if (decimal.TryParse(question.SingleLineText, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal inventoryOnHand) && question.QuestionType == "Inventory"
+                    && decimal.TryParse(question.RecommendedOnHandText, out decimal recommendedOnHand))
                 {
-                    if (decimal.Parse(question.RecommendedOnHandText) >= inventoryOnHand)
+                    if (recommendedOnHand >= inventoryOnHand)
                     {
                         // The order is the recommended level minus on hand, rounded to a whole
                         // number. For example, 12 recommended and 4.6 on hand gives 7.4, rounded
                         // to 7, so the answer is noncompliant. Rounding keeps the int.Parse below
                         // from failing on decimals.
-                        var recommendedOrder = Decimal.Round(decimal.Parse(question.RecommendedOnHandText) - inventoryOnHand);
+                        var recommendedOrder = Decimal.Round(recommendedOnHand - inventoryOnHand);
                         question.RecommendedOrder = recommendedOrder.ToString();
                         // A result of 0, such as 5 - 4.8 rounding to 0, counts as compliant.
                         if (int.Parse(question.RecommendedOrder) <= 0)
