@@ -55,17 +55,15 @@ namespace RalmeMex.ViewModels
                         if (item?.QuestionResponses != null)
                         {
                             List<int> QResIDT = item.QuestionResponses.Select(x => x.ResponseKey).ToList();
-                            // The break ends the whole trigger loop, so one trigger question
-                            // without response keys stops child lookup for every trigger question
-                            // after it, not just this one.
-                            if (QResIDT == null || QResIDT.Count == 0) { break; }
+                            // A trigger question without response keys is skipped, and child
+                            // lookup goes on for the trigger questions after it.
+                            if (QResIDT == null || QResIDT.Count == 0) { continue; }
                             StringBuilder command = new StringBuilder();
                             command.Clear();
                             command.Append("select * from TriggerChildQuestions where ResponseKey=?");
-                            // Only the first response key of the trigger question is queried, so
-                            // children tied to any other response key of the same question are
-                            // never collected.
-                            tcQuestions = MGMDatabase.DbConnection.Query<TriggerChildQuestions>(command.ToString(), QResIDT[0]).ToList();
+                            // Every response key of the trigger question is queried, so children
+                            // tied to any of its response keys are collected.
+                            tcQuestions = QResIDT.Distinct().SelectMany(key => MGMDatabase.DbConnection.Query<TriggerChildQuestions>(command.ToString(), key)).ToList();
                             if (tcQuestions != null && tcQuestions.Count > 0)
                             {
                                 foreach (var itemT in tcQuestions)
@@ -102,10 +100,10 @@ namespace RalmeMex.ViewModels
                             // the question it follows.
                             subListChild = ChildQuestionarreReturn.Where(y => y.Id == item.Id).ToList();
                             subListChild = subListChild.OrderBy(z => z.QuestionSort).ToList();
-                            // The predicate assigns IsLastChild = true on each child it visits
-                            // rather than comparing, so every child ends up flagged, and listItem
-                            // is then the last child in sort order or null when there are none.
-                            var listItem = subListChild.LastOrDefault(e => e.IsLastChild = true);
+                            // Only the last child in sort order is flagged as last child; listItem
+                            // is null when there are none.
+                            var listItem = subListChild.LastOrDefault();
+                            if (listItem != null) { listItem.IsLastChild = true; }
                             // Inserting into the copy shifts later indexes, which is why positions
                             // are looked up in tempQuestions10 while iterating the unchanged
                             // tempQuestions; IndexOf uses the list's equality, so the first equal
@@ -117,7 +115,7 @@ namespace RalmeMex.ViewModels
                             tempQuestions10.InsertRange(index + 1, subListChild);
                         }
                     }
-                    // Child questions not picked up through a trigger's first response key are
+                    // Child questions not picked up through a trigger's response keys are
                     // dropped from the list, since only non-child and trigger questions were
                     // copied in.
                     checklist.Questions = new ObservableCollection<ChecklistQuestion>(tempQuestions10);
@@ -147,9 +145,9 @@ namespace RalmeMex.ViewModels
                                 }
                                 else
                                 {
-                                    // Children are matched by TriggerQuestionID, so every child
-                                    // sharing it receives choices through the first one found.
-                                    checklist.Questions.Where(x => x.TriggerQuestionID == ques.TriggerQuestionID).FirstOrDefault().ResponseOptions = _checklistsHomeProperties.PopulateChildResponses(ques.TriggerQuestionID, true);
+                                    // Each child lacking choices receives them by its
+                                    // TriggerQuestionID.
+                                    ques.ResponseOptions = _checklistsHomeProperties.PopulateChildResponses(ques.TriggerQuestionID, true);
                                 }
                             }
                         }
@@ -199,11 +197,11 @@ namespace RalmeMex.ViewModels
                         if (item?.QuestionResponses != null)
                         {
                             List<int> QResIDT = item.QuestionResponses.Select(x => x.ResponseKey).ToList();
-                            if (QResIDT == null || QResIDT.Count == 0) { break; }
+                            if (QResIDT == null || QResIDT.Count == 0) { continue; }
                             StringBuilder command = new StringBuilder();
                             command.Clear();
                             command.Append("select * from TriggerChildQuestions where ResponseKey=?");
-                            tcQuestions = MGMDatabase.DbConnection.Query<TriggerChildQuestions>(command.ToString(), QResIDT[0]).ToList();
+                            tcQuestions = QResIDT.Distinct().SelectMany(key => MGMDatabase.DbConnection.Query<TriggerChildQuestions>(command.ToString(), key)).ToList();
                             if (tcQuestions != null && tcQuestions.Count > 0)
                             {
                                 foreach (var itemT in tcQuestions)
@@ -233,7 +231,8 @@ namespace RalmeMex.ViewModels
                         {
                             subListChild = ChildQuestionarreReturn.Where(y => y.Id == item.Id).ToList();
                             subListChild = subListChild.OrderBy(z => z.QuestionSort).ToList();
-                            var listItem = subListChild.LastOrDefault(e => e.IsLastChild = true);
+                            var listItem = subListChild.LastOrDefault();
+                            if (listItem != null) { listItem.IsLastChild = true; }
                             int index = tempQuestions10.IndexOf(item);
                             tempQuestions10.InsertRange(index + 1, subListChild);
                         }
@@ -262,7 +261,7 @@ namespace RalmeMex.ViewModels
                                 }
                                 else
                                 {
-                                    checklist.Questions.Where(x => x.TriggerQuestionID == ques.TriggerQuestionID).FirstOrDefault().ResponseOptions = _checklistsHomeProperties.PopulateChildResponses(ques.TriggerQuestionID, true);
+                                    ques.ResponseOptions = _checklistsHomeProperties.PopulateChildResponses(ques.TriggerQuestionID, true);
                                 }
                             }
                         }
