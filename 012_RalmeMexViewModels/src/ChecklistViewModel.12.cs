@@ -281,7 +281,7 @@ namespace RalmeMex.ViewModels
                     // the chosen option. Re-tapping the same non-compliant answer returns here
                     // without saving, toggling trigger questions, updating read-only state or
                     // showing the toast.
-                    if (question.QuestionResponses== null || question.QuestionResponses.First().ResponseKey != responseOption.ResponseKey)
+                    if (question.QuestionResponses== null || question.QuestionResponses.FirstOrDefault()?.ResponseKey != responseOption.ResponseKey)
                     {
                         TriggerCorrectiveAction(question, response, responseOption);
                     }
