@@ -42,8 +42,15 @@ namespace RalmeMex.ViewModels
             // IsCorrectiveActionReq keeps whatever value it held before this call.
             if (int.TryParse(Settings.AssignedCorporateAccountId, out int corpAccountId))
             {
-                var isCorrectiveActionRequired = await _dynamicChecklistServices.GetIsCorrectiveActionRequired(corpAccountId, SelectedFoodItem?.FoodItemTextId, tempQuestions, prefRangeTemps);
-                IsCorrectiveActionReq = isCorrectiveActionRequired;
+                try
+                {
+                    var isCorrectiveActionRequired = await _dynamicChecklistServices.GetIsCorrectiveActionRequired(corpAccountId, SelectedFoodItem?.FoodItemTextId, tempQuestions, prefRangeTemps);
+                    IsCorrectiveActionReq = isCorrectiveActionRequired;
+                }
+                catch (Exception ex)
+                {
+                    ex.Log("ExtendedChecklistViewModel", nameof(CheckQualityForDynamicChecklist), ex.Message);
+                }
 
             }
 
@@ -210,6 +217,7 @@ namespace RalmeMex.ViewModels
             }
             catch (Exception ex)
             {
+                ex.Log("ExtendedChecklistViewModel", nameof(GetDynamicCorrectiveActionAndNavigate), ex.Message);
             }
             finally
             {
