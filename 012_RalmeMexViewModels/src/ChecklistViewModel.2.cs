@@ -46,8 +46,11 @@ namespace RalmeMex.ViewModels
                 {
                     question.IsCompliant = question.IsAnswered;
                     var response = question.QuestionResponses?.LastOrDefault();
-                    response.ResponseCompliant = question.IsCompliant;
-                    response.ResponseType = response.ResponseCompliant.GetValueOrDefault() ? ComplianceEnum.Compliant : ComplianceEnum.NonCompliant;
+                    if (response != null)
+                    {
+                        response.ResponseCompliant = question.IsCompliant;
+                        response.ResponseType = response.ResponseCompliant.GetValueOrDefault() ? ComplianceEnum.Compliant : ComplianceEnum.NonCompliant;
+                    }
                 }
             }
             else
