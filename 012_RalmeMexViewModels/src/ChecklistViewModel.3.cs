@@ -154,7 +154,7 @@ namespace RalmeMex.ViewModels
             {
                 if (response.ResponseValue?.Length > 0)
                 {
-                    string unicodedreponseString = System.Text.RegularExpressions.Regex.Replace(response.ResponseValue, @"\\u(?<Value>[a-zA-Z0-9]{4})", m =>
+                    string unicodedreponseString = System.Text.RegularExpressions.Regex.Replace(response.ResponseValue, @"\\u(?<Value>[a-fA-F0-9]{4})", m =>
                     {
                         return ((char)int.Parse(m.Groups["Value"].Value, NumberStyles.HexNumber)).ToString();
                     });
@@ -435,7 +435,7 @@ namespace RalmeMex.ViewModels
                         question.IsAnswered = true;
                     }
 
-                    if ((SelectedChecklist.IsHistoryChecklist && question.FoodItems == null) || question.FoodItems.Count == 0)
+                    if (question.FoodItems == null || question.FoodItems.Count == 0)
                     {
                         question.FoodItems = new List<FoodItem>();
                         question.FoodItems = PopulateFoodItems(question.Id, question);
