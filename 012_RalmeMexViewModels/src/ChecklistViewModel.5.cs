@@ -200,14 +200,15 @@ namespace RalmeMex.ViewModels
                         // Math.Round(7.4) = 7.
                         if (!string.IsNullOrEmpty(question.SingleLineText) && question.RecommendedOnHandText is object)
                         {
-                            if (decimal.TryParse(question.SingleLineText, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal result))
+                            if (decimal.TryParse(question.SingleLineText, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal result)
+                                && decimal.TryParse(question.RecommendedOnHandText, out decimal recommendedOnHand))
                             {
                                 // RecommendedOnHandText is parsed with the current culture
-                                // defaults and throws if it is not a number; the entered value
-                                // uses TryParse and falls back to null.
-                                if (decimal.Parse(question.RecommendedOnHandText) >= result)
+                                // defaults; when it or the entered value is not a number the
+                                // order falls back to null.
+                                if (recommendedOnHand >= result)
                                 {
-                                    decimal CalculatedRecommendedOrder = Math.Round((decimal.Parse(question.RecommendedOnHandText)) - result);
+                                    decimal CalculatedRecommendedOrder = Math.Round(recommendedOnHand - result);
                                     question.RecommendedOrder = CalculatedRecommendedOrder.ToString();
                                     if (int.Parse(question.RecommendedOrder) <= 0)
                                     {
@@ -238,9 +239,9 @@ namespace RalmeMex.ViewModels
                     if (SelectedChecklist.Questions.Any(x => x.IsAnswered))
                     {
                         // Answered items needing an order come first, largest order first; the
-                        // rest, including unanswered ones, follow alphabetically. int.Parse throws
-                        // if an answered question's RecommendedOrder is null.
-                        var orderedQuestions = SelectedChecklist.Questions.Where(x => x.IsAnswered && x.RecommendedOrder != "0").OrderByDescending(x => int.Parse(x.RecommendedOrder)).ToList();
+                        // rest, including unanswered ones, follow alphabetically. An answered
+                        // question whose RecommendedOrder is not a number sorts last among the first.
+                        var orderedQuestions = SelectedChecklist.Questions.Where(x => x.IsAnswered && x.RecommendedOrder != "0").OrderByDescending(x => int.TryParse(x.RecommendedOrder, out var order) ? order : int.MinValue).ToList();
                         var orderQuestionsBeyondRec = SelectedChecklist.Questions.Where(x => (x.IsAnswered == false || (x.IsAnswered == true && x.RecommendedOrder == "0"))).OrderBy(x => x.Text).ToList();
                         if (orderQuestionsBeyondRec != null && orderQuestionsBeyondRec.Count > 0)
                         {
