@@ -355,7 +355,7 @@ namespace RalmeMex.ViewModels
 
                         if (childTemperatureQuestionsOfAutoResponse == null || childTemperatureQuestionsOfAutoResponse.Count == 0)
                         {
-                            return;
+                            continue;
                         }
 
                         if (question.ObservedQuestions != null && !this.SelectedChecklist.IsQualityControlChecklist)
