@@ -38,11 +38,10 @@ namespace RalmeMex.ViewModels
                     // Get temperature questions that come before Auto Response Preferred
                     List<ChecklistQuestion> lastYesNoQuestions = this.SelectedChecklist.Questions
                         .Where(q => (q.QuestionType == "AutoAdvanceTemperature" || q.QuestionType == "Temperature") && q.QuestionSort < question.QuestionSort && !q.IsQuestionNotAvailable && !q.IsChild).ToList();
-                    // This returns rather than continues. If no temperature question precedes this
-                    // one, none precede any later one either, because the list is sorted by
-                    // QuestionSort.
+                    // This continues rather than returns. A later question may still have
+                    // temperature questions before it even when this one has none.
                     if (lastYesNoQuestions == null || lastYesNoQuestions.Count == 0)
-                        return;
+                        continue;
 
                     //if question observe then skip
                     if (question.ObservedQuestions.HasValue && !this.SelectedChecklist.IsQualityControlChecklist)
