@@ -319,8 +319,9 @@ namespace RalmeMex.ViewModels
             Checklist temporaryChecklist = CreateActiveChecklistFromTemplate(selectedChecklist);
             // The create path always persists the instance, so it is deleted again at once. The
             // returned checklist then exists only in memory, for viewing an incomplete history
-            // entry. The header keeps the deleted instance's id.
+            // entry. The header's instance id is cleared again, as it names a deleted instance.
             _checklistInstanceStorageService.Delete(temporaryChecklist);
+            selectedChecklist.LocalInstanceId = null;
             temporaryChecklist.IsHistoryChecklist = true;
             return temporaryChecklist;
         }
