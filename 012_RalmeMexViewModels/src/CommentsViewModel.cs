@@ -250,17 +250,26 @@ namespace RalmeMex.ViewModels
                 }
 
                 // A null path means no picture was kept, and the current photo stays as it was.
-                var physicalPath = await _cameraFeatures.TakePicture(intendedFileName.ToString(), checklistPK);
-               
-                if (physicalPath != null)
+                try
                 {
-                    _navigationPerformanceMetricsService.SendEvent("Take Photo", intendedFileName.ToString());
-                    UpdateImageForComment(intendedFileName.ToString(), physicalPath);
+                    var physicalPath = await _cameraFeatures.TakePicture(intendedFileName.ToString(), checklistPK);
 
+                    if (physicalPath != null)
+                    {
+                        _navigationPerformanceMetricsService.SendEvent("Take Photo", intendedFileName.ToString());
+                        UpdateImageForComment(intendedFileName.ToString(), physicalPath);
+
+                    }
                 }
-
-                intendedFileName.Clear();
-                IsActivityInProgress = false;
+                catch (Exception ex)
+                {
+                    ex.Log(GetType().FullName, nameof(TakePhotoCommandHandlerAsync));
+                }
+                finally
+                {
+                    intendedFileName.Clear();
+                    IsActivityInProgress = false;
+                }
             }
         }
 
@@ -423,10 +432,10 @@ namespace RalmeMex.ViewModels
         #region PRIVATE Helper Methods
         private void SaveCommentForChildQuestion()
         {
-            // Child questions are found by TriggerQuestionID, so the first question with that
-            // trigger ID receives the comment.
+            // Child questions are found by TriggerQuestionID together with their own Key, so the
+            // selected child receives the comment.
             ChecklistQuestion comments = _selectedChecklist.Questions.Where(
-               t => t.TriggerQuestionID == SelectedQuestion.TriggerQuestionID).FirstOrDefault();
+               t => t.TriggerQuestionID == SelectedQuestion.TriggerQuestionID && t.Key == SelectedQuestion.Key).FirstOrDefault();
 
             if (comments != null)
             {
