@@ -330,9 +330,10 @@ namespace RalmeMex.ViewModels
                                         SelectedCompany = CompanyBrandLoginList.FirstOrDefault().CompanyName;
                                         // Setting SelectedBrand here enables Next and locks the
                                         // company entry. It does not raise
-                                        // BrandSelectedEventHandler because _brandLoginURLs is not
-                                        // rebuilt on this path, so LoginURL is set explicitly on
+                                        // BrandSelectedEventHandler because _brandLoginURLs is
+                                        // cleared on this path, so LoginURL is set explicitly on
                                         // the next lines.
+                                        _brandLoginURLs = null;
                                         SelectedBrand = CompanyBrandLoginList.FirstOrDefault().BrandName;
                                         SelectedPolicyName = CompanyBrandLoginList.FirstOrDefault().policyName;
                                         LoginURL = CompanyBrandLoginList.FirstOrDefault().LoginURL;
