@@ -199,29 +199,39 @@ namespace RalmeMex.ViewModels
             // The camera flag stays set after the picture. It is only cleared outside this method.
             AppConfig.IsCameraOn = true;
             IsActivityInProgress = true;
-            // CurrentChecklist must already be set by OnLoadInitializations, or this throws before
-            // the camera opens.
-            var checkListInstanceId = this.CurrentChecklist.InstanceIdentifier.ToString();
-
-            if (this.CurrentNonCompliantQuestion != null)
+            try
             {
-                // The photo is named from the checklist instance and the question ID, so a new
-                // photo for the same question reuses that name.
-                StringBuilder intendedFileName = new StringBuilder(checkListInstanceId);
-                intendedFileName.Append("-ChecklistCorrectiveAction-");
-                intendedFileName.Append(CurrentNonCompliantQuestion.Id);
-                intendedFileName.Append(".jpg");
+                // CurrentChecklist must already be set by OnLoadInitializations, or this throws before
+                // the camera opens.
+                var checkListInstanceId = this.CurrentChecklist.InstanceIdentifier.ToString();
 
-                string photoTurnedIn = await _cameraFeatures.TakePicture(intendedFileName.ToString(), checkListInstanceId);
-                // A null path means no photo came back, so the previous photo and save state stay
-                // as they were.
-                if (photoTurnedIn != null)
+                if (this.CurrentNonCompliantQuestion != null)
                 {
-                    UpdateImageForCorrectiveAction(intendedFileName.ToString(), photoTurnedIn);
+                    // The photo is named from the checklist instance and the question ID, so a new
+                    // photo for the same question reuses that name.
+                    StringBuilder intendedFileName = new StringBuilder(checkListInstanceId);
+                    intendedFileName.Append("-ChecklistCorrectiveAction-");
+                    intendedFileName.Append(CurrentNonCompliantQuestion.Id);
+                    intendedFileName.Append(".jpg");
+
+                    string photoTurnedIn = await _cameraFeatures.TakePicture(intendedFileName.ToString(), checkListInstanceId);
+                    // A null path means no photo came back, so the previous photo and save state stay
+                    // as they were.
+                    if (photoTurnedIn != null)
+                    {
+                        UpdateImageForCorrectiveAction(intendedFileName.ToString(), photoTurnedIn);
+                    }
+                    intendedFileName.Clear();
                 }
-                intendedFileName.Clear();
             }
-            IsActivityInProgress = false;
+            catch (Exception ex)
+            {
+                ex.Log(GetType().FullName, "ClickPhotoCommand");
+            }
+            finally
+            {
+                IsActivityInProgress = false;
+            }
         }
 
         internal void SaveCommandHandler()
@@ -637,8 +647,7 @@ namespace RalmeMex.ViewModels
                     _currentNonCompliantResponse = checklistViewModel.CurrentOutOfCompliantResponse;
 
                     // If this response already holds saved corrective action values, the actions
-                    // are marked read-only here; the loop below then sets every IsReadOnly back to
-                    // false.
+                    // are marked read-only here, and the loop below keeps them so.
                     if (_currentNonCompliantResponse.CorrectiveActionResponse != null)
                     {
                         var selectedCAText = _currentNonCompliantResponse.CorrectiveActionResponse.CorrectiveActionResponseValues;
@@ -652,7 +661,7 @@ namespace RalmeMex.ViewModels
                 // is then null and the loop throws into the catch.
                 foreach (var ca in CorrectiveActions)
                 {
-                    ca.IsReadOnly = false;
+                    ca.IsReadOnly = _currentNonCompliantResponse?.CorrectiveActionResponse?.CorrectiveActionResponseValues?.Count > 0;
                     // pre select for required and mandatory ones
                     if (ca.CorrectiveActionTypes == SelectionStateTypes.OptionRequiresProtocolCorrection.ToString() ||
                         ca.CorrectiveActionTypes == SelectionStateTypes.OptionRequiresCustomerProtocolUpdate.ToString())
@@ -688,9 +697,9 @@ namespace RalmeMex.ViewModels
         {
             decimal amount;
 
-            // The separator is read from the selected language, but parsing uses the current
+            // The separator is read from the selected language, and parsing uses that language's
             // culture. With a comma language, dots become commas first so a value such as "5.5" is
-            // read as 5,5.
+            // read as 5,5; otherwise commas become dots.
             if (System.Globalization.CultureInfo.GetCultureInfo(AppConfig.SelectedLanguageCode).NumberFormat.CurrencyDecimalSeparator == ",")
             {
                 if (value.Contains("."))
@@ -699,7 +708,7 @@ namespace RalmeMex.ViewModels
                 }
                 // A failed parse leaves amount at 0, so text that cannot be parsed counts as zero
                 // degrees.
-                Decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out amount);
+                Decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo(AppConfig.SelectedLanguageCode), out amount);
                 // Formatting with "0.##" rounds to two decimals before converting back. Example:
                 // 3.456 becomes 3.46.
                 var result = string.Format("{0:0.##}", amount);
@@ -707,8 +716,11 @@ namespace RalmeMex.ViewModels
             }
             else
             {
-
-                Decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out amount);
+                if (value.Contains(","))
+                {
+                    value = value.Replace(",", ".");
+                }
+                Decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo(AppConfig.SelectedLanguageCode), out amount);
                 var result = string.Format("{0:0.##}", amount);
                 return tempresponse = result.ToDecimal();
             }
