@@ -95,6 +95,7 @@ namespace RalmeMex.ViewModels
                     PendingChecklists = new ObservableCollection<PendingChecklists>();
                  }               
                  int count = 0;
+                 var currentSections = new List<PendingChecklists>();
                 foreach (var pendingChecklist in pendingChecklistModel)
                 {
                    // Every checklist in the group counts toward the total, including groups that
@@ -117,18 +118,28 @@ namespace RalmeMex.ViewModels
                         pendingChecklistsToBeLastIndex.IsLastIndex = true;
                      }
 
-                     // Sections whose area no longer appears in the data are never removed here.
+                     // Sections whose area no longer appears in the data are removed after the loop.
                      if (checklist != null)
                      {
                         checklist.Checklists = new ObservableCollection< ChecklistHeaderModel>(pendingChecklist.ToList());
+                        currentSections.Add(checklist);
                      }
                      else {
                         var pendingChecklistModels = new PendingChecklists();
                         pendingChecklistModels.Checklists = new ObservableCollection<ChecklistHeaderModel>(pendingChecklist.ToList());
                         pendingChecklistModels.Heading = pendingChecklist.FirstOrDefault().ListAreaText;
                         PendingChecklists.Add(pendingChecklistModels);
+                        currentSections.Add(pendingChecklistModels);
                      }
                   }
+            }
+
+            for (int i = PendingChecklists.Count - 1; i >= 0; i--)
+            {
+                if (!currentSections.Contains(PendingChecklists[i]))
+                {
+                    PendingChecklists.RemoveAt(i);
+                }
             }
 
             PendingChecklistsCount =count;
