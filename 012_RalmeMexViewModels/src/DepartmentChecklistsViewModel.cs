@@ -274,16 +274,21 @@ namespace RalmeMex.ViewModels
 
                 // Templates are downloaded first, then submitted checklists, and only then are the
                 // lists rebuilt, so the rebuild sees both downloads.
-                await _checklistDataService?.DownloadChecklistTemplates(true);
+                try
+                {
+                    await _checklistDataService?.DownloadChecklistTemplates(true);
 
-                // Download Checklist
-                await _checklistDataService?.DownloadSubmittedChecklists();
+                    // Download Checklist
+                    await _checklistDataService?.DownloadSubmittedChecklists();
 
-                await PopulateChecklists();
-                _checklistDataService.PerformChecklistAlertSave();
-                // Set back to false only after a successful run; an exception in the awaited calls
-                // above leaves the refresh indicator on.
-                IsBusyPullToRefresh = false;
+                    await PopulateChecklists();
+                    _checklistDataService.PerformChecklistAlertSave();
+                }
+                finally
+                {
+                    // Set back to false in every case, including when an awaited call above throws.
+                    IsBusyPullToRefresh = false;
+                }
 
             }
             else
@@ -393,6 +398,7 @@ namespace RalmeMex.ViewModels
                         }
 
                         isEnabledThreadSafe = true;
+                        RaisePropertyChanged(nameof(CurrentTabChecklists));
 
                     }
                 });
