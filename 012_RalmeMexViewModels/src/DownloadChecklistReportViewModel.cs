@@ -515,6 +515,8 @@ namespace RalmeMex.ViewModels
         {   
             ChecklistNames.MultiSelectInputListItems.Clear();
             ChecklistNames.SelectedNames.Clear();
+            ChecklistNames.ConcatenatedNames = string.Empty;
+            SelectedChecklistNames = AppConfig.Translate.GetValue("REPORT_NO_CHECKLISTS_SELECTED");
             foreach (MultiSelectListItem areaNme in checklistAreaNames)
             {
                 foreach (var checklistName in _ChecklistNames.Where(a => a.AreaTextId == areaNme.Id))
