@@ -227,24 +227,34 @@ namespace RalmeMex.ViewModels
             // even when there is no current question.
             AppConfig.IsCameraOn = true;
             IsActivityInProgress = true;
-            string checklistIdentifier = this.CurrentChecklist.InstanceIdentifier.ToString();
-            if (CurrentNonCompliantQuestion != null)
+            try
             {
-                // Builds the name as "<checklist id>-ChecklistCorrectiveAction-<question id>.jpg".
-                // There is one name per question, so a retake on the same question produces the
-                // same file name.
-                StringBuilder intendedFileName = new StringBuilder(checklistIdentifier);
-                intendedFileName.Append("-ChecklistCorrectiveAction-");
-                intendedFileName.Append(CurrentNonCompliantQuestion.Id);
-                intendedFileName.Append(".jpg");
-                string photoPath = await _cameraService.TakePicture(intendedFileName.ToString(), checklistIdentifier);
-                // A null path means no picture came back, so the earlier photo state is kept.
-                if (photoPath != null)
+                string checklistIdentifier = this.CurrentChecklist.InstanceIdentifier.ToString();
+                if (CurrentNonCompliantQuestion != null)
                 {
-                    UpdateImageForCorrectiveAction(intendedFileName.ToString(), photoPath);
+                    // Builds the name as "<checklist id>-ChecklistCorrectiveAction-<question id>.jpg".
+                    // There is one name per question, so a retake on the same question produces the
+                    // same file name.
+                    StringBuilder intendedFileName = new StringBuilder(checklistIdentifier);
+                    intendedFileName.Append("-ChecklistCorrectiveAction-");
+                    intendedFileName.Append(CurrentNonCompliantQuestion.Id);
+                    intendedFileName.Append(".jpg");
+                    string photoPath = await _cameraService.TakePicture(intendedFileName.ToString(), checklistIdentifier);
+                    // A null path means no picture came back, so the earlier photo state is kept.
+                    if (photoPath != null)
+                    {
+                        UpdateImageForCorrectiveAction(intendedFileName.ToString(), photoPath);
+                    }
                 }
             }
-            IsActivityInProgress = false;
+            catch (Exception ex)
+            {
+                ex.Log(GetType().FullName, nameof(ClickPhotoCommand));
+            }
+            finally
+            {
+                IsActivityInProgress = false;
+            }
         }
 
         internal async void TrainingItemCommandHandler(object obj)
@@ -266,8 +276,8 @@ namespace RalmeMex.ViewModels
                         TrainingId = ciTraining.TrainingId
                     };
                     await NavigateTo(departmentTrainingItem);
-                    IsActivityInProgress = false;
                 }
+                IsActivityInProgress = false;
             }
             catch
             {
@@ -552,7 +562,7 @@ namespace RalmeMex.ViewModels
 
                 foreach (var correctiveAction in CorrectiveActions)
                 {
-                    correctiveAction.IsReadOnly = false;
+                    correctiveAction.IsReadOnly = IsReadOnly;
                     // OnlyRead actions are always preselected on load.
                     if (correctiveAction.CorrectiveActionTypes == SelectionStateTypes.OnlyRead.ToString())
                     {
@@ -673,10 +683,10 @@ namespace RalmeMex.ViewModels
 
         public void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            _ = Task.Run(() =>
+            Device.BeginInvokeOnMainThread(() =>
               {
-            // Runs on a worker thread through Task.Run, so the selection rules, the property
-            // notifications and the save below all happen off the UI thread and are not awaited by
+            // Runs on the UI thread through Device.BeginInvokeOnMainThread, so the selection rules,
+            // the property notifications and the save below run one at a time and are not awaited by
             // whoever changed the item.
             var ChangedCorrectiveAction = (CorrectiveAction)sender;
             Console.WriteLine($"{DateTime.Now} - DynamicCorrectiveActionsViewModel.Item_PropertyChanged Start");
