@@ -171,6 +171,16 @@ namespace RalmeMex.ViewModels
             catch (Exception ex)
             {
                 ex.Log(GetType().FullName);
+                _IsContinueTapped = false;
+                try
+                {
+                    await MainThread.InvokeOnMainThreadAsync(() => Application.Current.MainPage.DisplayAlert(AppConfig.Translate.GetValue("LOGIN_ALERT_TITLE"), AppConfig.Translate.GetValue("CHECKLIST_INIT_ERROR"),
+                        AppConfig.Translate.GetValue("SUCCESS_ALERT_OK")));
+                }
+                catch (Exception alertEx)
+                {
+                    alertEx.Log(GetType().FullName);
+                }
             }
             finally
             {
