@@ -940,10 +940,13 @@ namespace RalmeMex.ViewModels
                                 }
                             }
                             Utility.APPDLOGSendEvent("Item Selected -", "Login Screen - Login - Success");
-                            // This replaces any profile fetched just above, so its store list is
-                            // not used for store selection.
-                            UserProfileData = new UserProfileData();
-                            UserProfileData.AuthenticationStatus = AuthenticationStatus.LoginSucceeded;
+                            // A synthetic success profile is used only when no profile was
+                            // fetched just above.
+                            if (!isfromdeeplinking)
+                            {
+                                UserProfileData = new UserProfileData();
+                                UserProfileData.AuthenticationStatus = AuthenticationStatus.LoginSucceeded;
+                            }
                             IsActivityInProgress = true;
                         }
                     }
@@ -974,8 +977,8 @@ namespace RalmeMex.ViewModels
                         }
                     }
                     var bearerToken = await _sessionManager.GetToken();
-                    // Online without a bearer token, the login is restarted. Navigation below
-                    // still continues after this block.
+                    // Online without a bearer token, the login is restarted and navigation
+                    // below does not run.
                     if (Connectivity.NetworkAccess == NetworkAccess.Internet && bearerToken == null)
                     {
                         _navigationPerformanceMetricsService.SendEvent("OnLogin Error", "BearerToken is Null");
@@ -1022,6 +1025,7 @@ namespace RalmeMex.ViewModels
                         }
                         IsLoginButtonEnabled = true;
                         _navigationPerformanceMetricsService.HasTimeTrackingStarted = false;
+                        return;
                     }
                     _navigationPerformanceMetricsService.SendEvent("Login Tapped", UserProfileData.AuthenticationStatus.ToString());
                     await _languageService.FetchActiveLanguages();
@@ -1299,12 +1303,11 @@ namespace RalmeMex.ViewModels
                                 if (localTimeZone == null)
                                 {
                                     // Builds the local UTC offset in minutes from the hour and
-                                    // minute parts. For UTC+05:30 that is 5*60 + 30 = 330. A
-                                    // negative offset's Minutes part is already negative, so
-                                    // UTC-03:30 gives 180 + (-30) = 150 and then -150 after the
-                                    // sign flip below, not -210.
-                                    var offSet = Math.Abs(DateTimeOffset.Now.Offset.Hours * 60) + DateTimeOffset.Now.Offset.Minutes;
-                                    if (DateTimeOffset.Now.Offset.Hours < 0)
+                                    // minute parts. For UTC+05:30 that is 5*60 + 30 = 330. For a
+                                    // negative offset the magnitude is taken first, so UTC-03:30
+                                    // gives 210 and then -210 after the sign flip below.
+                                    var offSet = Math.Abs(DateTimeOffset.Now.Offset.Hours * 60 + DateTimeOffset.Now.Offset.Minutes);
+                                    if (DateTimeOffset.Now.Offset < TimeSpan.Zero)
                                     {
                                         offSet = offSet * -1;
                                     }
@@ -2041,22 +2044,25 @@ namespace RalmeMex.ViewModels
                     var claims = token.Claims.ToList();
                     if (token != null)
                     {
-                        // A token without an "exp" or "email" claim throws from
-                        // FirstOrDefault(...).Value. That exception reaches the catch, which
-                        // retries sign-in.
-                        if (token.Claims.FirstOrDefault(x => x.Type.Equals("exp")).Value != null) { AzureADCodeResponse.ExpiresIn = Convert.ToInt64(token.Claims.FirstOrDefault(x => x.Type.Equals("exp")).Value); }
+                        // A token without an "exp" or "email" claim leaves the matching value
+                        // unset.
+                        if (token.Claims.FirstOrDefault(x => x.Type.Equals("exp"))?.Value != null) { AzureADCodeResponse.ExpiresIn = Convert.ToInt64(token.Claims.FirstOrDefault(x => x.Type.Equals("exp")).Value); }
 
-                        if (token.Claims.FirstOrDefault(x => x.Type.Equals("email")).Value != null) { Settings.UserLogin = token.Claims.FirstOrDefault(x => x.Type.Equals("email")).Value; }
+                        if (token.Claims.FirstOrDefault(x => x.Type.Equals("email"))?.Value != null) { Settings.UserLogin = token.Claims.FirstOrDefault(x => x.Type.Equals("email")).Value; }
                     }
                 }
 
             }
 
+            catch (MsalClientException ce) when (ce.ErrorCode == MsalError.AuthenticationCanceledError)
+            {
+                ce.Log(GetType().FullName);
+            }
             catch (Exception ee)
             {
                 IsActivityInProgress = false;
-                // Any failure starts the interactive sign-in again recursively, with no limit on
-                // retries.
+                // Any other failure starts the interactive sign-in again recursively, with no
+                // limit on retries.
                 AzureADCodeResponse = await ProcessB2Clogin();
                 ee.Log(GetType().FullName);
             }
