@@ -605,9 +605,9 @@ namespace RalmeMex.ViewModels
         /// <param name="e">event argumnets</param>
         private void ChecklistsRefreshedHandler(object sender, EventArgs e)
         {
-            // This is fire-and-forget: the populate runs on a thread-pool thread and any exception
+            // This is fire-and-forget: the populate runs on the UI thread and any exception
             // it throws is not observed here.
-            Task.Run(async () => await OnChecklistDataRefreshCompleted(this, EventArgs.Empty));
+            Device.BeginInvokeOnMainThread(async () => await OnChecklistDataRefreshCompleted(this, EventArgs.Empty));
         }
 
         private async Task OnAppearingCommandHandler()
