@@ -371,7 +371,7 @@ namespace RalmeMex.ViewModels
                 string checklistName = checklist?.ListName?.FirstOrDefault()?.Text;
             // If the translation equals the missing-translation text (case-insensitive), the first
             // ListName entry's Text is used instead.
-            if (!checklistDynamicName.Equals(AppConfig.Translate.GetValue("MISSING_TRANSLATION"), StringComparison.OrdinalIgnoreCase))
+            if (checklistDynamicName != null && !checklistDynamicName.Equals(AppConfig.Translate.GetValue("MISSING_TRANSLATION"), StringComparison.OrdinalIgnoreCase))
                 {
                     return checklistDynamicName;
                 
@@ -454,7 +454,7 @@ namespace RalmeMex.ViewModels
 
                 // Union yields the history list first, so when ChecklistComparer reports a
                 // duplicate, the history copy is the one kept and the local copy is dropped.
-                Checklists =  HistoryChecklists.Union(todaysChecklists, new ChecklistComparer()).ToList();
+                Checklists =  (HistoryChecklists ?? new List<Checklist>()).Union(todaysChecklists, new ChecklistComparer()).ToList();
 
                 if (Checklists.IsNotNullAndCountNotZero())
                 {                    
@@ -625,7 +625,7 @@ namespace RalmeMex.ViewModels
 
                 // Approval is enabled only for a new sign-off with at least one checklist. The
                 // label reads, for example, "4 " followed by the translated text.
-                if (Checklists.IsNotNullAndCountNotZero() && !ManagerSignoffChecklistWithDetails.IsHistoryChecklist)
+                if (Checklists.IsNotNullAndCountNotZero() && ManagerSignoffChecklistWithDetails != null && !ManagerSignoffChecklistWithDetails.IsHistoryChecklist)
                 {
                     IsApprovalActionEnable = true;
                 
