@@ -247,10 +247,14 @@ namespace RalmeMex.ViewModels
 
                 string messageText = ProcessTextForTranslation(selectedNotification.MessageText);
 
-                // MessageText is replaced only for RTM notifications.
+                // MessageText is replaced by the translated text, formatted with temperatures for RTM notifications.
                 if (selectedNotification.RtmDetail != null)
                 {
                     selectedNotification.MessageText = ProcessRTMMessage(selectedNotification.RtmDetail, messageText);
+                }
+                else
+                {
+                    selectedNotification.MessageText = messageText;
                 }
 
                 SelectedNotificaiton = selectedNotification;
