@@ -202,11 +202,20 @@ namespace RalmeMex.ViewModels
         private async void OnReportItemSelected(ReportItems report)
         {
             // The work runs on a background task and is not awaited, so an exception inside it is
-            // never seen here. Navigation therefore has to be sent back with
+            // handled within the task. Navigation therefore has to be sent back with
             // Device.BeginInvokeOnMainThread.
             Task.Run(async () =>
             {
-                await GetSelectedItemReportData(report);
+                try
+                {
+                    await GetSelectedItemReportData(report);
+                }
+                catch (Exception ex)
+                {
+                    ex.Log(GetType().FullName, nameof(OnReportItemSelected));
+                    IsActivityInProgress = false;
+                    await DisplayChecklistToastMessage(AppConfig.Translate.GetValue("SERVICE_UNAVAILABLE_MESSAGE"));
+                }
             }
             );
         }
