@@ -135,29 +135,36 @@ namespace RalmeMex.ViewModels
         public async Task ContinueCommandHandler()
         {
             IsActivityInProgress = true;
-            // Without an assigned store or a selected zone with an ID, nothing is posted and the
-            // user stays on this screen.
-            if (!string.IsNullOrEmpty(Settings.AssignedStoreIdentifier))
+            try
             {
-                if (SelectedTimezone != null && !string.IsNullOrEmpty(SelectedTimezone.Id))
+                // Without an assigned store or a selected zone with an ID, nothing is posted and the
+                // user stays on this screen.
+                if (!string.IsNullOrEmpty(Settings.AssignedStoreIdentifier))
                 {
-                    // The zone is stored on the store first; login completes only after the server
-                    // accepts it, and the store's zone state is checked again after login.
-                    if (await _storeSelectionService.PostLocationTimezone(Settings.AssignedStoreIdentifier, SelectedTimezone.Id))
+                    if (SelectedTimezone != null && !string.IsNullOrEmpty(SelectedTimezone.Id))
                     {
-                        await CompleteLoginProcess(true);
-                        await _storeSelectionService.HasLocationTimezone(Settings.AssignedStoreIdentifier);
-                        IsActivityInProgress = false;
-                    }
-                    else
-                    {
-                        // The busy indicator is cleared before the alert so the alert is not shown
-                        // under the activity overlay.
-                        IsActivityInProgress = false;
-                        await Application.Current.MainPage.DisplayAlert(AppConfig.Translate.GetValue("LOGIN_ALERT_TITLE"),
-                            AppConfig.Translate.GetValue("SET_TIMEZONE_ERROR"), AppConfig.Translate.GetValue("SUCCESS_ALERT_OK"));
+                        // The zone is stored on the store first; login completes only after the server
+                        // accepts it, and the store's zone state is checked again after login.
+                        if (await _storeSelectionService.PostLocationTimezone(Settings.AssignedStoreIdentifier, SelectedTimezone.Id))
+                        {
+                            await CompleteLoginProcess(true);
+                            await _storeSelectionService.HasLocationTimezone(Settings.AssignedStoreIdentifier);
+                            IsActivityInProgress = false;
+                        }
+                        else
+                        {
+                            // The busy indicator is cleared before the alert so the alert is not shown
+                            // under the activity overlay.
+                            IsActivityInProgress = false;
+                            await Application.Current.MainPage.DisplayAlert(AppConfig.Translate.GetValue("LOGIN_ALERT_TITLE"),
+                                AppConfig.Translate.GetValue("SET_TIMEZONE_ERROR"), AppConfig.Translate.GetValue("SUCCESS_ALERT_OK"));
+                        }
                     }
                 }
+            }
+            finally
+            {
+                IsActivityInProgress = false;
             }
         }
         /// <summary>
