@@ -215,10 +215,10 @@ namespace RalmeMex.ViewModels
 
                 if (_deviceDepartments == null)
                 {
-                    // ConfigureAwait(false) means the code after this await may run off the UI
-                    // thread, including the Trainings assignment that raises property changes.
+                    // The repository call runs on a background thread; the code after this await
+                    // resumes on the calling context, including the Trainings assignment.
                     var result =
-                        await Task.Run(() => _departmentRepo.FindAllDepartmentModels()).ConfigureAwait(false);
+                        await Task.Run(() => _departmentRepo.FindAllDepartmentModels());
                     _deviceDepartments = result;
                 }
 
@@ -276,6 +276,7 @@ namespace RalmeMex.ViewModels
                 // On failure the list is set empty so the page shows no entries instead of stale
                 // ones. The error is logged, not rethrown.
                 Trainings = new List<Department>();
+                IsActivityInProgress = false;
                 ex.Log(this.GetType().FullName, nameof(OnLoadInitialization)); // to log exception to analytics version wise
             }
         }
