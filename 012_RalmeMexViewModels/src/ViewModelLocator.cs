@@ -113,8 +113,7 @@ namespace RalmeMex.ViewModels
         /// <summary>
         /// Almost every registration is guarded by IsRegistered, so building a second locator on
         /// the same container keeps the first registrations instead of adding duplicates.
-        /// RegisterHelpers, the Bluetooth adapter instances and the Bluetooth device choice are the
-        /// exceptions.
+        /// The Bluetooth adapter instances and the Bluetooth device choice are the exceptions.
         /// </summary>
         public ViewModelLocator(DryIoc.IContainer container)
         {
@@ -736,9 +735,12 @@ namespace RalmeMex.ViewModels
             {
                 _container.Register<ITagsRespository, TagRepository>(Reuse.ScopedOrSingleton);
             }
-            // Runs on every construction without a guard, so the helper registrations are added
-            // even when they already exist.
-            RegisterHelpers();
+            // Skipped when the helpers are already registered, so a second locator adds no
+            // duplicates.
+            if (!_container.IsRegistered<IAppSettings>())
+            {
+                RegisterHelpers();
+            }
 
         }
 
@@ -787,6 +789,8 @@ namespace RalmeMex.ViewModels
             _container.Register<IChecklistNameRepository, ChecklistNameRepository>();
             _container.Register<ICompanySelectionViewModel, CompanySelectionViewModel>();
             _container.Register<ICompanySelectionHelpViewModel, CompanySelectionHelpViewModel>();
+            _container.Register<IEnterpriseCorrectiveActionViewModel, EnterpriseCorrectiveActionViewModel>(setup: Setup.With(null, null, false, false, false, false, true));
+            _container.Register<IFoodServiceIntelligenceViewModel, FoodServiceIntelligenceViewModel>();
             // Re-selects the thermometer service from the current Settings.BluetoothDevice. A
             // brand change in the settings only takes effect through this call or the constructor.
             RegisterBluetoothDevice();
@@ -810,6 +814,10 @@ namespace RalmeMex.ViewModels
             _container.Unregister<ICorrectiveActionsViewModel>();
             _container.Unregister<IDynamicCorrectiveActionsViewModel>();
             _container.Unregister<ITrainingViewModel>();
+            _container.Unregister<IMorePageViewModel>();
+            _container.Unregister<IDepartmentTrainingViewModel>();
+            _container.Unregister<ITemplateService>();
+            _container.Unregister<IDataServices>();
             _container.Unregister<IContactBrateroViewModel>();
             _container.Unregister<INotificationsViewModel>();
             _container.Unregister<INotificationDetailsViewModel>();
