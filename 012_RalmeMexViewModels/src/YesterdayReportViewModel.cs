@@ -161,6 +161,7 @@ namespace RalmeMex.ViewModels
             try
             {
                 IsActivityInProgress = true;
+                Checklists = null;
                 var yesterdayReport = await _mobileReportService.GetYesterdayReport(Settings.AssignedStoreIdentifier, department, AppConfig.SelectedLanguageCode, DateTime.Now);
                 if (yesterdayReport != null)
                 {
