@@ -42,7 +42,7 @@ namespace Android.Runtime
         {
         }
 
-        public static void FinishCreateInstance(IntPtr handle, IntPtr constructor, params JValue[] parameters)
+        public static void FinishCreateInstance(IntPtr handle, IntPtr klass, IntPtr constructor, params JValue[] parameters)
         {
         }
 

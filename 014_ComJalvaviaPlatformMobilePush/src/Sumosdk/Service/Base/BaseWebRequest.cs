@@ -530,7 +530,7 @@ namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Service.Base {
 
 					// Runs the Java constructor on the instance allocated above. Start and Finish
 					// must be called as a pair.
-					JNIEnv.FinishCreateInstance (Handle, id_ctor);
+					JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
 				} finally {
 				}
 			}
