@@ -66,6 +66,7 @@ namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Service.Profile {
 				// must stay identical.
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {
+				global::System.GC.KeepAlive (p0);
 			}
 		}
 		/// <summary>
