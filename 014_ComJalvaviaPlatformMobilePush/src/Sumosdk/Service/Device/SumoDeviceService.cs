@@ -90,6 +90,7 @@ namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Service.Device
                 SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance (__id, this, __args);
             } finally {
+                global::System.GC.KeepAlive (p0);
             }
         }
 
