@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using RalmeMex.Common;
@@ -66,6 +67,36 @@ namespace RalmeMex.Tests.Data
             Assert.Equal("Deli", stored.ListAreaName);
             Assert.Equal(TimeSpan.FromHours(6), stored.FirstStartTime);
             Assert.Equal(DateTime.Today.AddDays(1), stored.ExpirationDateTime);
+        }
+
+        /// <summary>
+        /// A corrective action that comes again in a later template download (under a new unique id)
+        /// replaces its stored row.
+        /// </summary>
+        [Fact]
+        public void CorrectiveActionDownloadedAgainUpdatesItsStoredRow()
+        {
+            var responseKey = 47123;
+            Download(responseKey, 1);
+            Download(responseKey, 2);
+
+            var stored = Assert.Single(_app.Resolve<ITemplateDataService>().FetchCorrectiveActionTemplates(responseKey));
+            Assert.Equal(2, stored.CorrectiveActionSort);
+        }
+
+        private void Download(int responseKey, byte correctiveActionSort)
+        {
+            var download = new ChecklistDetailsBase();
+            download.CorrectiveActions.Add(new CorrectiveActionTemplate { CorrectiveActionUniqueId = Guid.NewGuid(), CorrectiveActionKey = responseKey + 1, ResponseKey = responseKey, CorrectiveActionSort = correctiveActionSort, CorrectiveActionTextId = responseKey + 1 });
+            var answers = new Dictionary<string, string>
+            {
+                ["/checklistapi/api/Checklist/Templates"] = JsonConvert.SerializeObject(download),
+                ["/checklistapi/api/GetAllTranslationsV2"] = JsonConvert.SerializeObject(new AllTranslations()),
+            };
+            using (new ApiListener(answers))
+            {
+                Assert.True(_app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false).Result);
+            }
         }
 
         /// <summary>
