@@ -230,17 +230,16 @@ namespace RalmeMex.ViewModels
                                 {
                                     if (!ques.IsChild)
                                     {
-                                        // Each question is looked up again by Id, or by
-                                        // TriggerQuestionID for child questions, and the result is
+                                        // Each question is looked up again by Id, and the result is
                                         // assigned through that lookup. With duplicate keys, only
                                         // the first match is updated, and it may not be ques
-                                        // itself.
+                                        // itself. Each child question gets its own choices.
                                         SelectedChecklist.Questions.Where(x => x.Id == ques.Id && x.IsChild == false).FirstOrDefault().ResponseOptions =
                                             _checklistsHomeProperties.PopulateResponses(ques.Id, true);
                                     }
                                     else
                                     {
-                                        SelectedChecklist.Questions.Where(x => x.TriggerQuestionID == ques.TriggerQuestionID).FirstOrDefault().ResponseOptions =
+                                        ques.ResponseOptions =
                                            _checklistsHomeProperties.PopulateChildResponses(ques.TriggerQuestionID, true);
                                     }
                                 }
