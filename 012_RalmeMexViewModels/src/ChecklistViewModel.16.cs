@@ -193,7 +193,7 @@ namespace RalmeMex.ViewModels
                     // available" placeholder. The placeholder is compared case-insensitively
                     // against its translated text.
                     if (isQuestionsEmpty ||
-                        SelectedChecklist.Questions != null && SelectedChecklist.Questions.Where(t => t.QuestionType == "Temperature" && (t.FoodItems.Count == 0
+                        SelectedChecklist.Questions != null && SelectedChecklist.Questions.Where(t => t.QuestionType == "Temperature" && (t.FoodItems == null || t.FoodItems.Count == 0
                                                     || t.FoodItems.Count > 0 && t.FoodItems.All(x => x.Text.ToLower() == AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE").ToLower()))
                                                 ).Count() > 0)
                     {
