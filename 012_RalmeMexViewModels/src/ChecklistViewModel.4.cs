@@ -629,9 +629,9 @@ namespace RalmeMex.ViewModels
 								&& q.QuestionSort < question.QuestionSort && q.IsQuestionNotAvailable == false && q.IsChild == isChild).ToList();
 					if (currentChecklistQuestions == null || currentChecklistQuestions.Count == 0)
 					{
-						// This return ends the whole method, not just the current question, once
-						// an auto-response question has no earlier temperature questions.
-						return;
+						// Only the current question is skipped when it has no earlier
+						// temperature questions; a later one may still have some.
+						continue;
 					}
 					if (question.ObservedQuestions.HasValue && !SelectedChecklist.IsQualityControlChecklist)
 					{

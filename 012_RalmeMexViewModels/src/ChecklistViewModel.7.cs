@@ -51,9 +51,9 @@ namespace RalmeMex.ViewModels
                                                                                                  && (q.QuestionSort < question.QuestionSort) && (q.IsQuestionNotAvailable == false) && (q.IsChild == false))).ToList();
                         if (STQuestions == null || STQuestions.Count == 0)
                         {
-                            // This ends the whole pass, not just this question, so no compliance
-                            // question after this one is answered either.
-                            return;
+                            // Only this question is skipped; a later compliance question may
+                            // still have readings before it.
+                            continue;
                         }
 
                         if (SelectedChecklist.IsQualityControlChecklist == false && question.ObservedQuestions.HasValue)
@@ -195,9 +195,9 @@ namespace RalmeMex.ViewModels
                                                                                             && (q.QuestionSort < question.QuestionSort) && (q.IsQuestionNotAvailable == false) && (q.IsChild == true))).ToList();
                         if (STQuestions == null || STQuestions.Count == 0)
                         {
-                            // This ends the whole pass, so later child questions in the list are
-                            // not answered in this call.
-                            return;
+                            // Only this question is skipped; later child questions in the list
+                            // are still answered in this call.
+                            continue;
                         }
 
                         if (question.ObservedQuestions.HasValue && !SelectedChecklist.IsQualityControlChecklist)
