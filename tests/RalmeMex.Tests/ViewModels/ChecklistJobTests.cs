@@ -201,6 +201,27 @@ namespace RalmeMex.Tests.ViewModels
         }
 
         [Fact]
+        public void TextAnswerHoldingABackslashIsShownWhenTheChecklistOpensAgain()
+        {
+            const string answer = @"Logged in C:\users\deli\opening.txt";
+            using (new ApiStandIn())
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var header = DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening");
+                var viewModel = Open(header);
+                var question = viewModel.SelectedChecklist.Questions.Single(q => q.QuestionType == "TextEntry");
+                viewModel.SetAnswerForSingleLineTextEntry(question, answer);
+                var id = viewModel.SelectedChecklist.InstanceIdentifier.ToString();
+                Assert.True(AppFixture.WaitFor(() => _app.Resolve<IChecklistRepository>().FindAndTranslate(id, true).Questions.Single(q => q.QuestionType == "TextEntry").QuestionResponses?.FirstOrDefault()?.ResponseValue == answer), "answer not stored");
+
+                var reopened = Open(header);
+                var shown = reopened.SelectedChecklist.Questions.Single(q => q.QuestionType == "TextEntry");
+                Assert.True(AppFixture.WaitFor(() => shown.IsAnswered && shown.SingleLineText == answer), "answer not shown");
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
         public void TemplatesComeWithChildQuestionsAndTheCompanysDynamicCorrectiveActions()
         {
             using (var api = new ApiStandIn())
