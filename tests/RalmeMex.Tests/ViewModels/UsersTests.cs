@@ -8,6 +8,9 @@ using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
 using RalmeMex.Views;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xunit;
 using Settings = RalmeMex.Common.Core.Settings;
 
@@ -153,6 +156,36 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal(4, answer.CodeId);
                 Assert.Equal(200, answer.StatusCode);
                 Assert.Equal("BRATERO_MG365_RETAILMANAGER", (string)User(api, Associate)["UserPermissions"][0]["PermissionName"]);
+            }
+        }
+
+        [Fact]
+        public void RoleChangedOnCloudIdentityIsKeptUnderTheRolesName()
+        {
+            using (var api = new ApiStandIn())
+            {
+                var ana = _app.Resolve<IUserManagementService>().GetEBXUsers().Result.Single(u => u.FirstName == "Ana");
+                Settings.UserName = "maria.lopez@examplefoods.example";
+                // Signed in through the web (cloud identity).
+                var loginUrl = SecureStorage.GetAsync("LoginURL").Result;
+                SecureStorage.SetAsync("LoginURL", "http://127.0.0.1:5080/b2c/oauth2/v2.0/authorize").Wait();
+                // The manager confirms the change on the screen (the fixture's No put aside).
+                MessagingCenter.Unsubscribe<Page, AlertArguments>(_app, Page.AlertSignalName);
+                MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (shown, alert) => alert.SetResult(true));
+                try
+                {
+                    var modify = Modify(ana);
+                    Application.Current.MainPage.IsPlatformEnabled = true;
+                    modify.SelectedUserRole = modify.UserRoles.Single(r => r.UntranslatedRole == "Manager");
+                    modify.SaveCommand.Execute();
+                    Assert.True(AppFixture.WaitFor(() => (string)User(api, ana.Login)["Profile"]["Role"] == "Manager"), "role not kept");
+                }
+                finally
+                {
+                    MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+                    MessagingCenter.Subscribe<Page, AlertArguments>(_app, Page.AlertSignalName, (shown, alert) => alert.SetResult(false));
+                    SecureStorage.SetAsync("LoginURL", loginUrl ?? string.Empty).Wait();
+                }
             }
         }
 
