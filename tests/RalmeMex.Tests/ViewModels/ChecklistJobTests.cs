@@ -4,6 +4,7 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
+using RalmeMex.Controls;
 using RalmeMex.DataServices;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Interfaces.DataLayer;
@@ -12,6 +13,7 @@ using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
+using RalmeMex.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
@@ -102,6 +104,28 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.Equal(1011, (int)mark["ListQuestionKey"]);
                 Assert.True((bool)mark["LocationActiveFlag"]);
                 Assert.True(AppFixture.WaitFor(() => question.IsQuestionNotAvailable), "question not marked");
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
+        public void OnceAlwaysChoiceOnAChecklistShownAgainLeavesNoPopUp()
+        {
+            using (new ApiStandIn())
+            {
+                SignIn("maria.lopez@examplefoods.example", "Manager#2026");
+                var viewModel = Open(ManagerHome().AvailableChecklists.Single(h => h.Name == "Manager opening walk"));
+                var page = Assert.IsType<ChecklistPage>(_app.CurrentPage);
+                // The manager leaves the checklist for another page and comes back to it.
+                page.SendAppearing();
+                page.SendDisappearing();
+                page.SendAppearing();
+
+                viewModel.QuestionNotAvailableCommand.Execute(viewModel.SelectedChecklist.Questions.Single(q => q.Text == "Is the back door locked?"));
+                Assert.True(AppFixture.WaitFor(() => viewModel.IsCustomPopUpVisible), "no once/always choice");
+                viewModel.PopUpButtonClickCommand.Execute("FirstButtonParam");
+                Assert.True(AppFixture.WaitFor(() => !viewModel.IsCustomPopUpVisible), "choice not closed");
+                Assert.Empty(page.BaseGrid.Children.OfType<CustomPopUp>());
                 _app.LogOut();
             }
         }
