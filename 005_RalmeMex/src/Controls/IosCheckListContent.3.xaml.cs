@@ -78,14 +78,14 @@ namespace RalmeMex.Controls
                 // Enabled only while the selected checklist is active. The bound value comes from
                 // the page's context through the named control, not from the question item.
                 undefinedQuestionLabel.SetBinding(VisualElement.IsEnabledProperty, new Binding("BindingContext.SelectedChecklist.IsActive", source: FindReference("ChecklistContentControl")));
-                // The Disabled and Enabled states both set the text colour, so one of them always
+                // The Disabled and Normal states both set the text colour, so one of them always
                 // applies. Without them the label would keep whatever colour the style gives in
                 // both states.
                 VisualStateGroup commonStates = new VisualStateGroup { Name = "CommonStates" };
                 VisualState disabled = new VisualState { Name = "Disabled" };
                 disabled.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = FindResource("DarkGrayColor") });
                 commonStates.States.Add(disabled);
-                VisualState enabled = new VisualState { Name = "Enabled" };
+                VisualState enabled = new VisualState { Name = "Normal" };
                 enabled.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = FindResource("LightBlackColor") });
                 commonStates.States.Add(enabled);
                 VisualStateManager.GetVisualStateGroups(undefinedQuestionLabel).Add(commonStates);
@@ -147,7 +147,7 @@ namespace RalmeMex.Controls
                 VisualState disabled_Copy = new VisualState { Name = "Disabled" };
                 disabled_Copy.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = FindResource("DarkGrayColor") });
                 commonStates_Copy.States.Add(disabled_Copy);
-                VisualState enabled_Copy = new VisualState { Name = "Enabled" };
+                VisualState enabled_Copy = new VisualState { Name = "Normal" };
                 enabled_Copy.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = FindResource("LightBlackColor") });
                 commonStates_Copy.States.Add(enabled_Copy);
                 VisualStateManager.GetVisualStateGroups(undefinedCommentLabel).Add(commonStates_Copy);
