@@ -143,6 +143,23 @@ namespace RalmeMex.Tests.Bluetooth
         }
 
         [Theory]
+        // A stable ("S") reading below zero is converted to the other scale and saved.
+        [InlineData(Scale.Fahrenheit, "-5.0°CS", "23.0F")]
+        [InlineData(Scale.Celsius, "-4.0°FS", "-20.0C")]
+        public async Task EmersonBlue2ConvertsBelowZeroReadingToSelectedScale(Scale scale, string sent, string expected)
+        {
+            Settings.SelectedTemperatureScale = scale;
+            var service = await Connect(new EmersonBluetoothLeService(new LoggingService(), CrossBluetoothLE.Current.Adapter), "Blue2",
+                                        "f2b32c77-ea68-464b-9cd7-a22cbffb98bd",
+                                        ("78544003-4394-4fc2-8cfd-be6a00aa701b", new[] { Convert.ToHexString(Encoding.Latin1.GetBytes(sent)) }, 50));
+
+            await service.StartSendingUpdates();
+
+            var reading = (await WaitFor(_readings, 1)).First();
+            Assert.Equal((expected, true), (reading.BluetoothValue, reading.SaveValue));
+        }
+
+        [Theory]
         [InlineData(Scale.Fahrenheit, "21.5C", "70.7F", true)]
         [InlineData(Scale.Celsius, "70.7F", "21.5C", true)]
         [InlineData(Scale.Fahrenheit, "Invalid", "Invalid", false)]
