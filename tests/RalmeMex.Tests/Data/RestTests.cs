@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -62,6 +63,26 @@ namespace RalmeMex.Tests.Data
             Assert.Equal(accepted, result.RestCallSucceeded);
             Assert.Equal(accepted ? 1 : 0, succeeded);
             Assert.Equal(accepted ? 0 : 1, failed);
+        }
+
+        /// <summary>
+        /// Before an inventory checklist is posted, each question's one product and first response
+        /// are copied to ProductName, for every question.
+        /// </summary>
+        [Fact]
+        public void InventoryChecklistIsReshapedForEveryQuestionBeforeThePost()
+        {
+            var questions = Enumerable.Range(1, 2).Select(i => new ChecklistQuestion
+            {
+                Products = new List<Products> { new Products { ProductKey = 100 + i, SKUTextName = "SKU " + i } },
+                QuestionResponses = new List<QuestionResponse> { new QuestionResponse { ResponseValue = i.ToString() } }
+            });
+            var checklist = new Checklist { Questions = new ObservableCollection<ChecklistQuestion>(questions) };
+
+            new EventhubChecklistDataConversion().InventorySubmitChecklistConversionToEventHubAsync(checklist);
+
+            Assert.Equal(new[] { (101, "SKU 1", "1"), (102, "SKU 2", "2") },
+                         checklist.ProductName.Select(p => (p.ProductKey, p.SKU.Single().SKUTextName, p.QuantityOnHand.Single().QuantityOnHandText)));
         }
 
         /// <summary>
