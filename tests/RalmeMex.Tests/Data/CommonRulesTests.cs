@@ -105,5 +105,31 @@ namespace RalmeMex.Tests.Data
                 CultureInfo.CurrentCulture = previousCulture;
             }
         }
+
+        /// <summary>
+        /// A device whose culture writes decimals with a comma still shows the reading's decimals
+        /// in the app language's format.
+        /// </summary>
+        [Fact]
+        public void TemperatureKeepsItsDecimalsWhenTheDeviceCultureDiffersFromTheLanguage()
+        {
+            var previousScale = Settings.SelectedTemperatureScale;
+            var previousCulture = CultureInfo.CurrentCulture;
+            var previousLanguage = AppConfig.SelectedLanguageCode;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                AppConfig.SelectedLanguageCode = "en-US";
+                Settings.SelectedTemperatureScale = AppConfig.TemperatureMeasurementUnits.Celsius;
+
+                Assert.Equal("3.46", CommonUtility.FormatTemperature("3.46", CultureInfo.InvariantCulture, useNotation: false));
+            }
+            finally
+            {
+                Settings.SelectedTemperatureScale = previousScale;
+                CultureInfo.CurrentCulture = previousCulture;
+                AppConfig.SelectedLanguageCode = previousLanguage;
+            }
+        }
     }
 }
