@@ -10,6 +10,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication.ClientServices.EventArguments;
 using Bratero.CustomerAuditApplication.ClientServices.Interfaces;
+using Bratero.CustomerAuditApplication.Enum;
 using Plugin.BLE;
 using RalmeMex.BluetoothDevices;
 using RalmeMex.Common.Core;
@@ -173,6 +174,21 @@ namespace RalmeMex.Tests.Bluetooth
 
             var reading = (await WaitFor(_readings, 1)).First();
             Assert.Equal((expected, expectedSave), (reading.BluetoothValue, reading.SaveValue));
+        }
+
+        [Fact]
+        public async Task DisconnectedThermometerEndsDisconnected()
+        {
+            Settings.SelectedTemperatureScale = Scale.Celsius;
+            var service = await Connect(new Testo104IrBluetoothLeService(new LoggingService(), CrossBluetoothLE.Current.Adapter), "104IR BT",
+                                        "00005a90-3354-11e8-b467-0ed5f89f718b",
+                                        ("00005a92-3354-11e8-b467-0ed5f89f718b", new[] { Convert.ToHexString(Encoding.ASCII.GetBytes("21.5C")) }, 50),
+                                        ("00005a93-3354-11e8-b467-0ed5f89f718b", new string[0], 50));
+            await WaitFor(_readings, 1);
+
+            await service.Disconnect();
+
+            Assert.Equal(BleConnectionStatus.Disconnected, service.ConnectionStatus);
         }
 
         [Theory]
