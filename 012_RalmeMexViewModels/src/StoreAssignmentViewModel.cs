@@ -572,13 +572,12 @@ namespace RalmeMex.ViewModels
                                 // the current UTC offset, in minutes.
                                 if (localTimeZone == null)
                                 {
-                                    // The sign is applied after summing magnitudes. For example,
-                                    // -5:30 gives 5*60 + 30 = 330, which becomes -330. With a
-                                    // negative offset, Minutes is itself negative, so the sum here
-                                    // is smaller. 5:30 gives +330.
-                                    var timeOffset = Math.Abs(DateTimeOffset.Now.Offset.Hours * 60) +
-                                    DateTimeOffset.Now.Offset.Minutes;
-                                    if (DateTimeOffset.Now.Offset.Hours < 0)
+                                    // The sign is applied after taking the magnitude. For example,
+                                    // -5:30 gives 5*60 + 30 = 330, which becomes -330. 5:30 gives
+                                    // +330.
+                                    var timeOffset = Math.Abs(DateTimeOffset.Now.Offset.Hours * 60 +
+                                    DateTimeOffset.Now.Offset.Minutes);
+                                    if (DateTimeOffset.Now.Offset < TimeSpan.Zero)
                                         timeOffset *= -1;
                                     localTimeZone = new TimezoneDetails
                                     {
