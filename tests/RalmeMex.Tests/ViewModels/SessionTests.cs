@@ -120,5 +120,46 @@ namespace RalmeMex.Tests.ViewModels
             }
         }
 
+        [Fact]
+        public void DeviceInAHalfHourZoneWestOfUtcMatchesAStoreInTheSameZone()
+        {
+            // St. John's (UTC-03:30, UTC-02:30 in summer) is not in the zone list, so the app works out
+            // the device's offset itself.
+            var zone = System.Environment.GetEnvironmentVariable("TZ");
+            System.Environment.SetEnvironmentVariable("TZ", "America/St_Johns");
+            TimeZoneInfo.ClearCachedData();
+            using (var api = new ApiStandIn(data => data["Stores"][1]["TimeZone"] = "America/St_Johns"))
+            {
+                try
+                {
+                    // Store 14 picked from the list after the terms, then a sign-in again on its device.
+                    foreach (var store in new[] { string.Empty, (string)api.Data["Stores"][1]["LocationIdentifier"] })
+                    {
+                        _app.SignIn(Manager, Password, store: store);
+                        if (store == string.Empty)
+                        {
+                            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AcceptTermsOfUse), "no terms offered");
+                            ((AcceptTermsOfUseViewModel)_app.CurrentPage.BindingContext).AcceptCommand.Execute();
+                            Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is StoreAssignmentPage, 30000), $"stopped on {_app.CurrentPage}");
+                            var stores = (StoreAssignmentViewModel)_app.CurrentPage.BindingContext;
+                            Assert.True(AppFixture.WaitFor(() => stores.StoreLocationDetailCollection?.Count == 3), "stores not listed");
+                            stores.SelectedstoreLocationItem = stores.StoreLocationDetailCollection[1];
+                        }
+
+                        Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ManagerHomePage || _app.CurrentPage is TimeZoneMismatchPage, 30000), $"stopped on {_app.CurrentPage}");
+                        Assert.IsType<ManagerHomePage>(_app.CurrentPage);
+                        _app.LogOut();
+                    }
+                }
+                finally
+                {
+                    _app.LogOut();
+                    Settings.AssignedStoreIdentifier = AppFixture.StoreId;
+                    System.Environment.SetEnvironmentVariable("TZ", zone);
+                    TimeZoneInfo.ClearCachedData();
+                }
+            }
+        }
+
     }
 }
