@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
 using RalmeMex.Common;
@@ -116,6 +117,44 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is AssociateHomePage, 30000), $"stopped on {_app.CurrentPage}");
                 _app.LogOut();
             }
+        }
+
+        [Fact]
+        public void CompanyLookedUpAfterAClearedMultiBrandOneGetsItsOwnBrandAndSignInAddress()
+        {
+            using (new ApiStandIn(data =>
+            {
+                var companies = data["Companies"].AsArray();
+                companies.Add(Company("Example Group", "Example Foods North"));
+                companies.Add(Company("Example Group", "Example Foods South"));
+                companies.Add(Company("Example Bakery", "Example Bakery Cafe"));
+            }))
+            {
+                _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/CompanySelectionPage").Wait();
+                var selection = Assert.IsType<CompanySelectionViewModel>(_app.CurrentPage.BindingContext);
+                LookUp(selection, "Example Group");
+                Assert.True(AppFixture.WaitFor(() => selection.BrandList?.Count == 2 && !selection.IsActivityInProgress), "brands not listed");
+
+                selection.OnClearButtonTapped.Execute();
+                LookUp(selection, "Example Bakery");
+                Assert.True(AppFixture.WaitFor(() => selection.LoginURL == "OktaCustomPage" && !selection.IsActivityInProgress), "lookup did not finish");
+                Assert.Equal(("Example Bakery Cafe", true), (selection.SelectedBrand, selection.IsNextButtonEnabled));
+            }
+        }
+
+        private static JsonObject Company(string company, string brand)
+        {
+            return new JsonObject { ["ParentCorporateAccountName"] = company, ["CorporateAccountName"] = brand, ["LoginUrl"] = "OktaCustomPage", ["IsParent"] = false, ["PolicyName"] = null };
+        }
+
+        /// <summary>
+        /// Types the company's name and leaves the entry, which looks it up.
+        /// </summary>
+        private static void LookUp(CompanySelectionViewModel selection, string company)
+        {
+            selection.TextFocused = true;
+            selection.SelectedCompany = company;
+            selection.TextFocused = false;
         }
     }
 }
