@@ -193,7 +193,7 @@ namespace RalmeMex.ViewModels
                     // available" placeholder. The placeholder is compared case-insensitively
                     // against its translated text.
                     if (isQuestionsEmpty ||
-                        SelectedChecklist.Questions != null && SelectedChecklist.Questions.Where(t => t.QuestionType == "Temperature" && (t.FoodItems.Count == 0
+                        SelectedChecklist.Questions != null && SelectedChecklist.Questions.Where(t => t.QuestionType == "Temperature" && (t.FoodItems == null || t.FoodItems.Count == 0
                                                     || t.FoodItems.Count > 0 && t.FoodItems.All(x => x.Text.ToLower() == AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE").ToLower()))
                                                 ).Count() > 0)
                     {
@@ -230,17 +230,16 @@ namespace RalmeMex.ViewModels
                                 {
                                     if (!ques.IsChild)
                                     {
-                                        // Each question is looked up again by Id, or by
-                                        // TriggerQuestionID for child questions, and the result is
+                                        // Each question is looked up again by Id, and the result is
                                         // assigned through that lookup. With duplicate keys, only
                                         // the first match is updated, and it may not be ques
-                                        // itself.
+                                        // itself. Each child question gets its own choices.
                                         SelectedChecklist.Questions.Where(x => x.Id == ques.Id && x.IsChild == false).FirstOrDefault().ResponseOptions =
                                             _checklistsHomeProperties.PopulateResponses(ques.Id, true);
                                     }
                                     else
                                     {
-                                        SelectedChecklist.Questions.Where(x => x.TriggerQuestionID == ques.TriggerQuestionID).FirstOrDefault().ResponseOptions =
+                                        ques.ResponseOptions =
                                            _checklistsHomeProperties.PopulateChildResponses(ques.TriggerQuestionID, true);
                                     }
                                 }

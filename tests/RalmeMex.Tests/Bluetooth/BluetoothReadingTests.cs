@@ -10,6 +10,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using Bratero.CustomerAuditApplication.ClientServices.EventArguments;
 using Bratero.CustomerAuditApplication.ClientServices.Interfaces;
+using Bratero.CustomerAuditApplication.Enum;
 using Plugin.BLE;
 using RalmeMex.BluetoothDevices;
 using RalmeMex.Common.Core;
@@ -143,6 +144,23 @@ namespace RalmeMex.Tests.Bluetooth
         }
 
         [Theory]
+        // A stable ("S") reading below zero is converted to the other scale and saved.
+        [InlineData(Scale.Fahrenheit, "-5.0°CS", "23.0F")]
+        [InlineData(Scale.Celsius, "-4.0°FS", "-20.0C")]
+        public async Task EmersonBlue2ConvertsBelowZeroReadingToSelectedScale(Scale scale, string sent, string expected)
+        {
+            Settings.SelectedTemperatureScale = scale;
+            var service = await Connect(new EmersonBluetoothLeService(new LoggingService(), CrossBluetoothLE.Current.Adapter), "Blue2",
+                                        "f2b32c77-ea68-464b-9cd7-a22cbffb98bd",
+                                        ("78544003-4394-4fc2-8cfd-be6a00aa701b", new[] { Convert.ToHexString(Encoding.Latin1.GetBytes(sent)) }, 50));
+
+            await service.StartSendingUpdates();
+
+            var reading = (await WaitFor(_readings, 1)).First();
+            Assert.Equal((expected, true), (reading.BluetoothValue, reading.SaveValue));
+        }
+
+        [Theory]
         [InlineData(Scale.Fahrenheit, "21.5C", "70.7F", true)]
         [InlineData(Scale.Celsius, "70.7F", "21.5C", true)]
         [InlineData(Scale.Fahrenheit, "Invalid", "Invalid", false)]
@@ -156,6 +174,21 @@ namespace RalmeMex.Tests.Bluetooth
 
             var reading = (await WaitFor(_readings, 1)).First();
             Assert.Equal((expected, expectedSave), (reading.BluetoothValue, reading.SaveValue));
+        }
+
+        [Fact]
+        public async Task DisconnectedThermometerEndsDisconnected()
+        {
+            Settings.SelectedTemperatureScale = Scale.Celsius;
+            var service = await Connect(new Testo104IrBluetoothLeService(new LoggingService(), CrossBluetoothLE.Current.Adapter), "104IR BT",
+                                        "00005a90-3354-11e8-b467-0ed5f89f718b",
+                                        ("00005a92-3354-11e8-b467-0ed5f89f718b", new[] { Convert.ToHexString(Encoding.ASCII.GetBytes("21.5C")) }, 50),
+                                        ("00005a93-3354-11e8-b467-0ed5f89f718b", new string[0], 50));
+            await WaitFor(_readings, 1);
+
+            await service.Disconnect();
+
+            Assert.Equal(BleConnectionStatus.Disconnected, service.ConnectionStatus);
         }
 
         [Theory]

@@ -4,6 +4,7 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
+using RalmeMex.Controls;
 using RalmeMex.DataServices;
 using RalmeMex.DataServices.Repositories;
 using RalmeMex.Interfaces.DataLayer;
@@ -12,6 +13,7 @@ using RalmeMex.Interfaces.ViewModels;
 using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
+using RalmeMex.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
@@ -107,6 +109,28 @@ namespace RalmeMex.Tests.ViewModels
         }
 
         [Fact]
+        public void OnceAlwaysChoiceOnAChecklistShownAgainLeavesNoPopUp()
+        {
+            using (new ApiStandIn())
+            {
+                SignIn("maria.lopez@examplefoods.example", "Manager#2026");
+                var viewModel = Open(ManagerHome().AvailableChecklists.Single(h => h.Name == "Manager opening walk"));
+                var page = Assert.IsType<ChecklistPage>(_app.CurrentPage);
+                // The manager leaves the checklist for another page and comes back to it.
+                page.SendAppearing();
+                page.SendDisappearing();
+                page.SendAppearing();
+
+                viewModel.QuestionNotAvailableCommand.Execute(viewModel.SelectedChecklist.Questions.Single(q => q.Text == "Is the back door locked?"));
+                Assert.True(AppFixture.WaitFor(() => viewModel.IsCustomPopUpVisible), "no once/always choice");
+                viewModel.PopUpButtonClickCommand.Execute("FirstButtonParam");
+                Assert.True(AppFixture.WaitFor(() => !viewModel.IsCustomPopUpVisible), "choice not closed");
+                Assert.Empty(page.BaseGrid.Children.OfType<CustomPopUp>());
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
         public void WalkSubmittedFromTheManagerHomeIsCompletedThereAndTheSignOffListsItAndKeepsTheReview()
         {
             using (var api = new ApiStandIn())
@@ -196,6 +220,27 @@ namespace RalmeMex.Tests.ViewModels
                     MessagingCenter.Subscribe<Page, AlertArguments>(_app, Page.AlertSignalName, (shown, alert) => alert.SetResult(false));
                 }
 
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
+        public void TextAnswerHoldingABackslashIsShownWhenTheChecklistOpensAgain()
+        {
+            const string answer = @"Logged in C:\users\deli\opening.txt";
+            using (new ApiStandIn())
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var header = DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening");
+                var viewModel = Open(header);
+                var question = viewModel.SelectedChecklist.Questions.Single(q => q.QuestionType == "TextEntry");
+                viewModel.SetAnswerForSingleLineTextEntry(question, answer);
+                var id = viewModel.SelectedChecklist.InstanceIdentifier.ToString();
+                Assert.True(AppFixture.WaitFor(() => _app.Resolve<IChecklistRepository>().FindAndTranslate(id, true).Questions.Single(q => q.QuestionType == "TextEntry").QuestionResponses?.FirstOrDefault()?.ResponseValue == answer), "answer not stored");
+
+                var reopened = Open(header);
+                var shown = reopened.SelectedChecklist.Questions.Single(q => q.QuestionType == "TextEntry");
+                Assert.True(AppFixture.WaitFor(() => shown.IsAnswered && shown.SingleLineText == answer), "answer not shown");
                 _app.LogOut();
             }
         }
