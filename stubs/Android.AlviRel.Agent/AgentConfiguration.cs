@@ -1,5 +1,5 @@
 // Stands in for AlviRel.Agent.Droid.Binding.AgentConfiguration, the binding of the agent's Java
-// AgentConfiguration, which part 001 names and does not hold.
+// AgentConfiguration, which the agent's binding (AlviRel.Agent.Droid.Binding) names and does not hold.
 using System;
 using Android.Runtime;
 

@@ -1,6 +1,6 @@
 // Stands in for AlviRel.Agent.Droid.Binding.IHttpRequestTracker, the binding of the agent's Java
-// HttpRequestTracker, which part 001 names and does not hold; its members are those its invoker in 001
-// implements.
+// HttpRequestTracker, which the agent's binding (AlviRel.Agent.Droid.Binding) names and does not hold;
+// its members are those its invoker there implements.
 using System.Collections.Generic;
 using Android.Runtime;
 

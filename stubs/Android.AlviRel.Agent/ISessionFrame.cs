@@ -1,5 +1,5 @@
 // Stands in for AlviRel.Agent.Droid.Binding.ISessionFrame, the binding of the agent's Java SessionFrame,
-// which part 001 names and does not hold.
+// which the agent's binding (AlviRel.Agent.Droid.Binding) names and does not hold.
 using Android.Runtime;
 
 namespace AlviRel.Agent.Droid.Binding

@@ -1,5 +1,5 @@
-// Stands in for the Sumo SDK's Java SumoActivityMonitor (not in the binding of part 014): it follows
-// which activity is in front, for the SDK's notifications.
+// Stands in for the Sumo SDK's Java SumoActivityMonitor (not in the SDK's binding,
+// Com.Jalvavia.Platform.Mobile.Push): it follows which activity is in front, for the SDK's notifications.
 using Android.App;
 using Android.OS;
 using Android.Runtime;

@@ -1,4 +1,5 @@
-// Stands in for the Sumo SDK's Java enum SumoLogLevel (not in the binding of part 014).
+// Stands in for the Sumo SDK's Java enum SumoLogLevel (not in the SDK's binding,
+// Com.Jalvavia.Platform.Mobile.Push).
 using Android.Runtime;
 
 namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk

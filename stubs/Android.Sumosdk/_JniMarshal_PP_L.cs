@@ -1,5 +1,6 @@
 // Stands in for the JNI marshalling delegate _JniMarshal_PP_L that the binding generator adds to a binding
-// assembly (part 014 names it and does not hold it): a Java callback into managed code.
+// assembly (the Sumo SDK's binding, Com.Jalvavia.Platform.Mobile.Push, names it and does not hold it):
+// a Java callback into managed code.
 using System;
 
 public delegate IntPtr _JniMarshal_PP_L(IntPtr jnienv, IntPtr klass);

@@ -1,5 +1,5 @@
-// Stands in for the Sumo SDK's Java SumoMessage (not in the binding of part 014): a message the SDK
-// lists.
+// Stands in for the Sumo SDK's Java SumoMessage (not in the SDK's binding,
+// Com.Jalvavia.Platform.Mobile.Push): a message the SDK lists.
 using Android.Runtime;
 
 namespace Com.Jalvavia.Platform.Mobile.Push.Sumosdk.Model

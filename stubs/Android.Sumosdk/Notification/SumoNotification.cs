@@ -1,5 +1,6 @@
-// Stands in for the Sumo SDK's Java SumoNotification (not in the binding of part 014): a push message
-// read from the extras of the intent that brought it (extras "message" and "customData").
+// Stands in for the Sumo SDK's Java SumoNotification (not in the SDK's binding,
+// Com.Jalvavia.Platform.Mobile.Push): a push message read from the extras of the intent that brought it
+// (extras "message" and "customData").
 using Android.OS;
 using Android.Runtime;
 

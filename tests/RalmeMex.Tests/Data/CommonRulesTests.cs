@@ -13,7 +13,7 @@ using Xunit;
 namespace RalmeMex.Tests.Data
 {
     /// <summary>
-    /// Parts 007 and 009: the embedded service configuration, settings kept in preferences and
+    /// RalmeMex.Common: the embedded service configuration, settings kept in preferences and
     /// the rules that read them. In the App collection: Settings and AppConfig are process-wide.
     /// </summary>
     [Collection("App")]

@@ -16,9 +16,9 @@ using Xunit;
 namespace RalmeMex.Tests.Data
 {
     /// <summary>
-    /// The REST layer (part 003) as the services call it, against a server on 127.0.0.1. In the
-    /// App collection: the connectivity precheck reads AppConfig and the bearer lookup the app's
-    /// container.
+    /// The REST layer (Bratero.CustomerAuditApplication.RestServices) as the services call it, against
+    /// a server on 127.0.0.1. In the App collection: the connectivity precheck reads AppConfig and the
+    /// bearer lookup the app's container.
     /// </summary>
     [Collection("App")]
     public class RestTests
