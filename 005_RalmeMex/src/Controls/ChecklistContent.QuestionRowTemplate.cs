@@ -8,7 +8,7 @@ namespace RalmeMex.Controls
 {
     public partial class ChecklistContent : ContentView
     {
-        private sealed partial class cu
+        private sealed partial class QuestionRowTemplate
         {
             internal ChecklistContent root;
             private object[] parentValues => new object[] { root };

@@ -33,7 +33,7 @@ namespace RalmeMex.Controls
             _checklistsHomeProperties = Settings.Container.Resolve<IChecklistsHomeProperties>();
             _cameraFeatures = new CameraFeatures();
             // Each kind of question gets its row; those without one of their own here get the plain row.
-            var undefinedTemplate = new DataTemplate(new cu { root = this }.LoadDataTemplate);
+            var undefinedTemplate = new DataTemplate(new QuestionRowTemplate { root = this }.LoadDataTemplate);
             listView.ItemTemplate = new QuestionTypeTemplateSelector
             {
                 YesNoTemplate = (DataTemplate)Resources["YesNoTemplate"],

@@ -8,7 +8,7 @@ namespace RalmeMex.Controls
 
     public partial class IosCheckListContent : global::Xamarin.Forms.ContentView
     {
-        private sealed partial class dm
+        private sealed partial class QuestionCardTemplate
         {
             internal IosCheckListContent root;
             private object[] parentValues => new object[] { root };

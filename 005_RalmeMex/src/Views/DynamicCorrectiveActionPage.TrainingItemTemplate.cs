@@ -8,7 +8,7 @@ namespace RalmeMex.Views
 {
     public partial class DynamicCorrectiveActionPage : ContentPage
     {
-        private sealed partial class ao
+        private sealed partial class TrainingItemTemplate
         {
             internal DynamicCorrectiveActionPage root;
             private object[] parentValues => new object[] { root };

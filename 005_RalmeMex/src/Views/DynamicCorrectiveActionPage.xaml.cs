@@ -269,7 +269,7 @@ namespace RalmeMex.Views
             Grid.SetRow(lvTrainings, 7);
             lvTrainings.SetBinding(IsVisibleProperty, new Binding("IsTrainingsAvailable"));
             lvTrainings.SetBinding(ListView.ItemsSourceProperty, new Binding("CorrectiveActionTrainings"));
-            lvTrainings.ItemTemplate = new DataTemplate(new ao { root = this }.LoadDataTemplate);
+            lvTrainings.ItemTemplate = new DataTemplate(new TrainingItemTemplate { root = this }.LoadDataTemplate);
             trainingsLayout.Children.Add(lvTrainings);
             topGrid.Children.Add(trainingsLayout);
 
