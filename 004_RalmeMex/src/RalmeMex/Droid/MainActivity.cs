@@ -473,18 +473,18 @@ namespace RalmeMex.Droid
         private SvcConfig SvcConfiguration()
         {
             Assembly assembly = AppConfig.CurrentAppAssembly;
-            Dictionary<string, string> npc1;
+            Dictionary<string, string> environmentSettings;
             using (Stream stream = this.Assets.Open("EnvironmentSetting.json"))
             using (StreamReader streamReader = new StreamReader(stream))
             {
                 string configFile = streamReader.ReadToEnd();
-                npc1 = JsonConvert.DeserializeObject<Dictionary<string, string>>(configFile);
+                environmentSettings = JsonConvert.DeserializeObject<Dictionary<string, string>>(configFile);
             }
 
-            if (((IDictionary<string, string>)npc1).GetValue("Environment", "").ToUpper() == "PROD")
+            if (((IDictionary<string, string>)environmentSettings).GetValue("Environment", "").ToUpper() == "PROD")
             {
-                Settings.SelectedEnv = ((IDictionary<string, string>)npc1).GetValue("Environment", "").ToUpper();
-                Settings.SelectedIDP = ((IDictionary<string, string>)npc1).GetValue("SPARKIDPBUILD", "").ToUpper();
+                Settings.SelectedEnv = ((IDictionary<string, string>)environmentSettings).GetValue("Environment", "").ToUpper();
+                Settings.SelectedIDP = ((IDictionary<string, string>)environmentSettings).GetValue("SPARKIDPBUILD", "").ToUpper();
             }
 
             // An empty selection leaves Constants.SVC_CONFIG_FILE as it was. Unknown names fall
@@ -526,14 +526,14 @@ namespace RalmeMex.Droid
                 }
             }
 
-            SvcConfig npc2 = new SvcConfig();
+            SvcConfig serviceConfig = new SvcConfig();
             // The name must match an embedded resource. An unknown name gives a null stream, and
             // the StreamReader then throws.
             using (Stream stream = assembly.GetManifestResourceStream(Constants.SVC_CONFIG_FILE))
             using (StreamReader streamReader = new StreamReader(stream))
             {
                 string configFile = streamReader.ReadToEnd();
-                npc2 = JsonConvert.DeserializeObject<SvcConfig>(configFile);
+                serviceConfig = JsonConvert.DeserializeObject<SvcConfig>(configFile);
             }
 
             if (!string.IsNullOrEmpty(Settings.SelectedIDP))
@@ -542,30 +542,30 @@ namespace RalmeMex.Droid
                 // absent.
                 if (Settings.SelectedIDP == "NOIDP")
                 {
-                    if (npc2.OktaSparkOpenIdUrl.Contains("&idp=YOUR_OKTA_IDP_ID"))
+                    if (serviceConfig.OktaSparkOpenIdUrl.Contains("&idp=YOUR_OKTA_IDP_ID"))
                     {
-                        npc2.OktaSparkOpenIdUrl = npc2.OktaSparkOpenIdUrl.Replace("&idp=YOUR_OKTA_IDP_ID", "");
+                        serviceConfig.OktaSparkOpenIdUrl = serviceConfig.OktaSparkOpenIdUrl.Replace("&idp=YOUR_OKTA_IDP_ID", "");
                     }
-                    else if (!npc2.OktaSparkOpenIdUrl.Contains("&idp=YOUR_OKTA_IDP_ID"))
+                    else if (!serviceConfig.OktaSparkOpenIdUrl.Contains("&idp=YOUR_OKTA_IDP_ID"))
                     {
-                        npc2.OktaSparkOpenIdUrl = npc2.OktaSparkOpenIdUrl + "&idp=YOUR_OKTA_IDP_ID";
+                        serviceConfig.OktaSparkOpenIdUrl = serviceConfig.OktaSparkOpenIdUrl + "&idp=YOUR_OKTA_IDP_ID";
                     }
                 }
                 else if (Settings.SelectedIDP == "NOIDP")
                 {
-                    if (npc2.SparkB2CAuthorizationUrl.Contains("&domain_hint=jalvavia.com"))
+                    if (serviceConfig.SparkB2CAuthorizationUrl.Contains("&domain_hint=jalvavia.com"))
                     {
-                        npc2.SparkB2CAuthorizationUrl = npc2.SparkB2CAuthorizationUrl.Replace("&domain_hint=jalvavia.com", "&domain_hint=b2c-tenant.example");
+                        serviceConfig.SparkB2CAuthorizationUrl = serviceConfig.SparkB2CAuthorizationUrl.Replace("&domain_hint=jalvavia.com", "&domain_hint=b2c-tenant.example");
                     }
                 }
-                else if (!npc2.SparkB2CAuthorizationUrl.Contains("&domain_hint=jalvavia.com"))
+                else if (!serviceConfig.SparkB2CAuthorizationUrl.Contains("&domain_hint=jalvavia.com"))
                 {
                     // Any other IDP switches the alternate domain hint back to the default one.
-                    npc2.SparkB2CAuthorizationUrl = npc2.SparkB2CAuthorizationUrl.Replace("&domain_hint=b2c-tenant.example", "&domain_hint=jalvavia.com");
+                    serviceConfig.SparkB2CAuthorizationUrl = serviceConfig.SparkB2CAuthorizationUrl.Replace("&domain_hint=b2c-tenant.example", "&domain_hint=jalvavia.com");
                 }
             }
 
-            return npc2;
+            return serviceConfig;
         }
 
         /// <summary>
