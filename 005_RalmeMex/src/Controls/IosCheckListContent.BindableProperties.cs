@@ -81,8 +81,8 @@ namespace RalmeMex.Controls
         /// makes the handler read submit_Command from the current binding context, so the button is
         /// wired only when this property changes after that context is set.
         /// </summary>
-        public static readonly BindableProperty commandsProperty = BindableProperty.Create("commandOptions", typeof(Action<object>), typeof(IosCheckListContent), default(Action<object>), BindingMode.OneWay, null, command, null, null);
-        private static void command(BindableObject bindable, object oldValue, object newValue)
+        public static readonly BindableProperty commandsProperty = BindableProperty.Create("commandOptions", typeof(Action<object>), typeof(IosCheckListContent), default(Action<object>), BindingMode.OneWay, null, OnCommandOptionsChanged, null, null);
+        private static void OnCommandOptionsChanged(BindableObject bindable, object oldValue, object newValue)
         {
 
             var root = (IosCheckListContent)bindable;
