@@ -21,10 +21,10 @@ namespace RalmeMex.Controls
 
 		#region Binding Property
 
-		public IList<KeyValuePair<long, string>> DrplstxSectionList
+		public IList<KeyValuePair<long, string>> SectionList
 		{
-			get { return (IList<KeyValuePair<long, string>>)GetValue(DrplstxSectionListProperty); }
-			set { SetValue(DrplstxSectionListProperty, value); }
+			get { return (IList<KeyValuePair<long, string>>)GetValue(SectionListProperty); }
+			set { SetValue(SectionListProperty, value); }
 		}
 
 		public long SpinnerSelectionSection
@@ -39,8 +39,8 @@ namespace RalmeMex.Controls
 		/// The section list defaults to null and is TwoWay, so the control can replace the bound
 		/// collection.
 		/// </summary>
-		public static readonly BindableProperty DrplstxSectionListProperty =
-			BindableProperty.Create(nameof(DrplstxSectionList), typeof(IList<KeyValuePair<long, string>>),
+		public static readonly BindableProperty SectionListProperty =
+			BindableProperty.Create(nameof(SectionList), typeof(IList<KeyValuePair<long, string>>),
 				typeof(IosCheckListContent), null, BindingMode.TwoWay,
 				null);
 		/// <summary>
