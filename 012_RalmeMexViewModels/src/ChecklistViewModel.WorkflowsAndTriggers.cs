@@ -253,10 +253,10 @@ namespace RalmeMex.ViewModels
                     {
                         objtoinsert = objtoinsert.OrderBy(z => z.QuestionSort).ToList();
                         objtoinsert.LastOrDefault(e => e.IsLastChild = true);
-                        // Runs for its side effect: the predicate assigns IsLastChild = true on
-                        // each item until one matches, and since the assignment yields true the
-                        // first item matches, so only the first child by QuestionSort gets the
-                        // flag.
+                        // Runs for its side effect: LastOrDefault tries a list's items from the
+                        // end, and the predicate assigns IsLastChild = true, which yields true, so
+                        // the last item matches at once and only the last child by QuestionSort
+                        // gets the flag.
                         objtoinsert = objtoinsert.Where(x => !TotalChecklist?.Select(y => y.TriggerQuestionID).Contains(x.TriggerQuestionID) == true)?.ToList();
                         if (objtoinsert != null && objtoinsert.Count > 0)
                         {
