@@ -585,11 +585,11 @@ namespace RalmeMex.DataServices
         {
             // Submissions today come from server history, plus local submissions from today that
             // history does not yet hold. This keeps offline work from being counted twice.
-            var totalSubmittedChecklistToday = historyChecklists.FindAll(c => c.MasterChecklistId == checklistTemplate.InstanceIdentifier.ToString().ToString() &&
+            var totalSubmittedChecklistToday = historyChecklists.FindAll(c => c.MasterChecklistId == checklistTemplate.InstanceIdentifier.ToString() &&
                 c.SubmittedDate.GetValueOrDefault().Date == refreshDateTime.Date).Count();
 
             var totalSubmittedOfflineChecklistToday = departmentLocalInstances.FindAll(
-                c => c.AssociatedMasterChecklistIdentifier == checklistTemplate.InstanceIdentifier.ToString().ToString()
+                c => c.AssociatedMasterChecklistIdentifier == checklistTemplate.InstanceIdentifier.ToString()
                 && c.IsSubmitted && c.SubmittedDeviceTime.Date == refreshDateTime.Date
                 && !historyChecklists.Any(h => c.InstanceIdentifier == h.LocalInstanceId)
                 ).Count();

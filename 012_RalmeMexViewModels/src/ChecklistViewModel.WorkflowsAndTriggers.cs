@@ -72,7 +72,7 @@ namespace RalmeMex.ViewModels
                 var intendedFileName = string.Empty;
                 // IsChild is cast straight to bool, so a null value throws here; child photos are
                 // named by TriggerQuestionID rather than Id.
-                if (!(bool)checklistQuestion.IsChild)
+                if (!checklistQuestion.IsChild)
                 {
                     intendedFileName = imageIdentifier + "-ChecklistQuestion-" + checklistQuestion.Id.ToString() + ".jpg";
                 }
@@ -328,7 +328,7 @@ namespace RalmeMex.ViewModels
         {
             // Only top-level trigger questions with a positive response key clear their children;
             // IsChild must not be null here.
-            if (question != null && !(bool)question.IsChild && question.IsTriggerQuestion && _questionResponses != 0 && _questionResponses > 0)
+            if (question != null && !question.IsChild && question.IsTriggerQuestion && _questionResponses != 0 && _questionResponses > 0)
             {
                 var queryString = new StringBuilder();
                 queryString.Clear();

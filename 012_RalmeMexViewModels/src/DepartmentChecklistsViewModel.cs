@@ -244,7 +244,7 @@ namespace RalmeMex.ViewModels
             if (networkState)
             {
                 var container = Settings.Container;
-                ISessionManager _sessionManager = (ISessionManager)null;
+                ISessionManager _sessionManager = null;
                 if (container != null)
                 {
                     _sessionManager = container.Resolve<ISessionManager>();
@@ -254,7 +254,7 @@ namespace RalmeMex.ViewModels
                 // shown and nothing is refreshed.
                 if (_sessionManager.BearerTokenExpiration != new DateTime() && DateTime.Now >= _sessionManager.BearerTokenExpiration && Settings.IsDeeplinking)
                 {
-                    RalmeMex.Interfaces.ViewModels.IViewModelBase _viewModelBase = (RalmeMex.Interfaces.ViewModels.IViewModelBase)null;
+                    RalmeMex.Interfaces.ViewModels.IViewModelBase _viewModelBase = null;
                     if (container != null)
                     {
                         _viewModelBase = container.Resolve<RalmeMex.Interfaces.ViewModels.IViewModelBase>();

@@ -926,7 +926,7 @@ namespace RalmeMex.ViewModels
                         }
                         // This throws when no TPM value is set, so a response with only a
                         // temperature is never saved through this path.
-                        SelectedChecklistQuestion.SelectedTPMValue = (decimal)TPMDecimalValue.Value;
+                        SelectedChecklistQuestion.SelectedTPMValue = TPMDecimalValue.Value;
                         SelectedChecklistQuestion.IsCompliant = tpmQuestionResponse.ResponseCompliant;
 
 

@@ -267,7 +267,7 @@ namespace RalmeMex.Controls
             {
                 // Passes a null service provider, so the text is looked up once when the card is
                 // built and is not refreshed if the language changes while the card is alive.
-                return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+                return (string)new TranslateExtension { Text = key }.ProvideValue(null);
             }
         }
     }

@@ -217,7 +217,7 @@ namespace RalmeMex.Controls
         {
             // ProvideValue is given no service provider, so this relies on the translate extension
             // not needing one for a plain key.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
 
         /// <summary>

@@ -38,25 +38,25 @@ namespace RalmeMex.Controls
         /// Compliance temperature property
         /// </summary>
         public static readonly BindableProperty ComplianceTemperatureRangeProperty = BindableProperty.Create(
-            nameof(ComplianceTemperatureRange), typeof(double), typeof(TemperatureControlItem), (double)0.0, BindingMode.TwoWay);
+            nameof(ComplianceTemperatureRange), typeof(double), typeof(TemperatureControlItem), 0.0, BindingMode.TwoWay);
 
         /// <summary>
         /// Minimum temperature property
         /// </summary>
         public static readonly BindableProperty MinimumTemperatureRangeProperty = BindableProperty.Create(
-            nameof(MinimumTemperatureRange), typeof(double), typeof(TemperatureControlItem), (double)0.0, BindingMode.TwoWay);
+            nameof(MinimumTemperatureRange), typeof(double), typeof(TemperatureControlItem), 0.0, BindingMode.TwoWay);
 
         /// <summary>
         /// Maximum temperature property
         /// </summary>
         public static readonly BindableProperty MaximumTemperatureRangeProperty = BindableProperty.Create(
-            nameof(MaximumTemperatureRange), typeof(double), typeof(TemperatureControlItem), (double)0.0, BindingMode.TwoWay);
+            nameof(MaximumTemperatureRange), typeof(double), typeof(TemperatureControlItem), 0.0, BindingMode.TwoWay);
 
         /// <summary>
         /// Minimum acceptable temperature property
         /// </summary>
         public static readonly BindableProperty MinimumAcceptableRangeProperty = BindableProperty.Create(
-            nameof(MinimumAcceptableRange), typeof(double), typeof(TemperatureControlItem), (double)0.0, BindingMode.TwoWay, propertyChanged: OnMaximumAcceptableTemperatureChanged);
+            nameof(MinimumAcceptableRange), typeof(double), typeof(TemperatureControlItem), 0.0, BindingMode.TwoWay, propertyChanged: OnMaximumAcceptableTemperatureChanged);
 
         /// <summary>
         /// Maximum acceptable temperature property

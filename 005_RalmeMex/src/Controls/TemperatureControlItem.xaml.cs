@@ -237,7 +237,7 @@ namespace RalmeMex.Controls
             // there were no desired band.
             if (control.MinimumDesiredRange.HasValue && control.MaximumDesiredRange.HasValue)
             {
-                control.lblAcceptableTemperature.BackgroundColor = (Color)((Application)Prism.PrismApplicationBase.Current).Resources["ComplianceColor"];
+                control.lblAcceptableTemperature.BackgroundColor = (Color)Prism.PrismApplicationBase.Current.Resources["ComplianceColor"];
                 control.ComplianceLegendWithDesiredTemp.IsVisible = true;
                 control.ComplianceLegendWithoutDesiredTemp.IsVisible = false;
                 double leftPaddingDT;
@@ -264,7 +264,7 @@ namespace RalmeMex.Controls
             {
                 control.lblDesiredTemperature.Margin = 0;
                 control.lblDesiredTemperature.WidthRequest = 0;
-                control.lblAcceptableTemperature.BackgroundColor = (Color)((Application)Prism.PrismApplicationBase.Current).Resources["PreferredColor"];
+                control.lblAcceptableTemperature.BackgroundColor = (Color)Prism.PrismApplicationBase.Current.Resources["PreferredColor"];
                 control.ComplianceLegendWithoutDesiredTemp.IsVisible = true;
                 control.ComplianceLegendWithDesiredTemp.IsVisible = false;
             }

@@ -19,11 +19,11 @@ namespace RalmeMex.Converters
             switch ((int)value)
             {
                 case 0:
-                    return (Style)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["DownloadChecklistReportDownloadingStyle"];
+                    return (Style)PrismApplicationBase.Current.Resources["DownloadChecklistReportDownloadingStyle"];
                 case 1:
-                    return (Style)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["DownloadChecklistReportSelectedStyle"];
+                    return (Style)PrismApplicationBase.Current.Resources["DownloadChecklistReportSelectedStyle"];
                 default:
-                    return (Style)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["DownloadChecklistReportDisabledStyle"];
+                    return (Style)PrismApplicationBase.Current.Resources["DownloadChecklistReportDisabledStyle"];
             }
         }
 

@@ -24,19 +24,19 @@ namespace RalmeMex.Converters
             {
                 if (stringValue == "N/A")
                 {
-                    return (Color)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["GrayColor"];
+                    return (Color)PrismApplicationBase.Current.Resources["GrayColor"];
                 }
                 else if (stringValue == "0")
                 {
-                    return (Color)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["GrayColor"];
+                    return (Color)PrismApplicationBase.Current.Resources["GrayColor"];
                 }
                 else
                 {
-                    return (Color)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["RedColor"];
+                    return (Color)PrismApplicationBase.Current.Resources["RedColor"];
                 }
             }
 
-            return (Color)((Xamarin.Forms.Application)PrismApplicationBase.Current).Resources["GrayColor"];
+            return (Color)PrismApplicationBase.Current.Resources["GrayColor"];
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -66,7 +66,7 @@ namespace RalmeMex.Views
             {
                 AutomationId = "CorrectiveActionTitleLabel",
                 Margin = isTablet ? new Thickness(32, 16) : new Thickness(16),
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "MANAGERHOME_ACCORDIAN_TITLE_CRITICALITEM" }).ProvideValue(null),
+                Text = (string)new TranslateExtension { Text = "MANAGERHOME_ACCORDIAN_TITLE_CRITICALITEM" }.ProvideValue(null),
                 Style = (Style)appResources["ManagerHomePageChecklistsTitleStyle"],
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.Center,
@@ -97,7 +97,7 @@ namespace RalmeMex.Views
             {
                 AutomationId = "CorrectiveMessageLabel",
                 Margin = isTablet ? new Thickness(32, 16) : new Thickness(16),
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "CORRECTIVEACTION_TXT_MESSAGE" }).ProvideValue(null),
+                Text = (string)new TranslateExtension { Text = "CORRECTIVEACTION_TXT_MESSAGE" }.ProvideValue(null),
                 LineBreakMode = LineBreakMode.WordWrap,
                 Style = (Style)appResources["CorrectiveActionContentStyle"],
                 FontSize = (double)appResources[isTablet ? "Font_Medium_Tablet" : "Font_Medium_Phone"]
@@ -140,7 +140,7 @@ namespace RalmeMex.Views
             var takePhotoLabel = new Label
             {
                 AutomationId = "CATakePhotoLabel",
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "CORRECTIVE_ACTION_TAKE_PHOTO" }).ProvideValue(null),
+                Text = (string)new TranslateExtension { Text = "CORRECTIVE_ACTION_TAKE_PHOTO" }.ProvideValue(null),
                 Style = (Style)appResources["CriticalItemSubHeaderStyle"],
                 HorizontalOptions = LayoutOptions.Start,
                 TextColor = (Color)appResources["GrayColor"]
@@ -256,7 +256,7 @@ namespace RalmeMex.Views
 
             var saveButton = new Button
             {
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "CORRECTIVEACTION_BTN_SAVE" }).ProvideValue(null),
+                Text = (string)new TranslateExtension { Text = "CORRECTIVEACTION_BTN_SAVE" }.ProvideValue(null),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.EndAndExpand,
                 CornerRadius = 0,

@@ -350,7 +350,7 @@ namespace RalmeMex.Views
         private static string Translate(string key)
         {
             // Passing null as the service provider relies on TranslateExtension not reading it.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
     

@@ -467,7 +467,7 @@ namespace RalmeMex.Views
         {
             // Passes null as the service provider, so TranslateExtension must resolve the key
             // without one.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

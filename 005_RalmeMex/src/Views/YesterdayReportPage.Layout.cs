@@ -346,7 +346,7 @@ namespace RalmeMex.Views
         private static string Translate(string key)
         {
             // Uses the markup extension outside XAML, so no service provider is passed.
-            return (string)((Xamarin.Forms.Xaml.IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
 
         /// <summary>

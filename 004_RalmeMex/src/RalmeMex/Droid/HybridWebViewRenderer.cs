@@ -49,7 +49,7 @@ namespace RalmeMex.Droid
             if (e.OldElement != null)
             {
                 Control.RemoveJavascriptInterface("jsBridge");
-                var hybridWebView = e.OldElement as HybridWebView;
+                var hybridWebView = e.OldElement;
                 hybridWebView.Cleanup();
                 e.OldElement.PropertyChanged -= HybridWebView_PropertyChanged;
             }

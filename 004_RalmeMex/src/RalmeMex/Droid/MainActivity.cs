@@ -481,10 +481,10 @@ namespace RalmeMex.Droid
                 environmentSettings = JsonConvert.DeserializeObject<Dictionary<string, string>>(configFile);
             }
 
-            if (((IDictionary<string, string>)environmentSettings).GetValue("Environment", "").ToUpper() == "PROD")
+            if (environmentSettings.GetValue("Environment", "").ToUpper() == "PROD")
             {
-                Settings.SelectedEnv = ((IDictionary<string, string>)environmentSettings).GetValue("Environment", "").ToUpper();
-                Settings.SelectedIDP = ((IDictionary<string, string>)environmentSettings).GetValue("SPARKIDPBUILD", "").ToUpper();
+                Settings.SelectedEnv = environmentSettings.GetValue("Environment", "").ToUpper();
+                Settings.SelectedIDP = environmentSettings.GetValue("SPARKIDPBUILD", "").ToUpper();
             }
 
             // An empty selection leaves Constants.SVC_CONFIG_FILE as it was. Unknown names fall
