@@ -85,8 +85,7 @@ namespace RalmeMex.ViewModels
         {
             // Dependencies are resolved from the app-wide container, not injected, so any view
             // model can be created with no arguments.
-            var settings = Settings.Container;
-            container = settings;
+            container = Settings.Container;
             _checklistService = container.Resolve<IChecklistService>();
             _noConnectivityMessageService = container.Resolve<INoConnectivityMessageService>();
             _platformSettings = container.Resolve<IPlatformSettings>();

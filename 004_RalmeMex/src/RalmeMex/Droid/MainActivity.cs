@@ -526,7 +526,7 @@ namespace RalmeMex.Droid
                 }
             }
 
-            SvcConfig serviceConfig = new SvcConfig();
+            SvcConfig serviceConfig;
             // The name must match an embedded resource. An unknown name gives a null stream, and
             // the StreamReader then throws.
             using (Stream stream = assembly.GetManifestResourceStream(Constants.SVC_CONFIG_FILE))
