@@ -158,7 +158,7 @@ namespace RalmeMex.DataServices
                 {
                     // Only the first item with Id -200 in each question is removed; any further
                     // ones stay.
-                    var noCode = question.FoodItems?.FirstOrDefault(t => t.Id == -200);
+                    var noCode = question.FoodItems?.FirstOrDefault(t => t.Id == FoodItem.DefaultFoodItemIDForPictorial);
                     if (noCode != null)
                     {
                         question.FoodItems.Remove(noCode);

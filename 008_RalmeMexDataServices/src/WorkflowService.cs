@@ -214,7 +214,7 @@ namespace RalmeMex.DataServices
                                         // Responses whose selected food item id is -200 are
                                         // excluded from batch triggers even when the item has a
                                         // workflow.
-                                        if (qr.SelectedFoodItemId != -200)
+                                        if (qr.SelectedFoodItemId != RalmeMex.Models.FoodItem.DefaultFoodItemIDForPictorial)
                                         {
                                             var batch = new BatchChecklistTrigger
                                             {

@@ -570,7 +570,7 @@ namespace RalmeMex.Models
             // -200 is treated as a non-selection for the food choice, and the translated "no
             // product" text counts as no food. Both make print-and-label unavailable, as does a
             // history checklist.
-            get => (SelectedChoiceFood != null && SelectedChoiceFood.Id != -200 ||
+            get => (SelectedChoiceFood != null && SelectedChoiceFood.Id != FoodItem.DefaultFoodItemIDForPictorial ||
                    (SelectedFood != null && SelectedFood != AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE"))) && IsNotHistoryChecklist;
         }
 
@@ -1056,7 +1056,7 @@ namespace RalmeMex.Models
             {
                 // The yes/no panel stays disabled until a real food is chosen. It is also disabled
                 // after a non-compliant answer and in read-only mode.
-                if (SelectedChoiceFood == null || SelectedChoiceFood.Id == -200 || (IsCompliant.HasValue && !IsCompliant.Value) || IsReadOnly)
+                if (SelectedChoiceFood == null || SelectedChoiceFood.Id == FoodItem.DefaultFoodItemIDForPictorial || (IsCompliant.HasValue && !IsCompliant.Value) || IsReadOnly)
                 {
                     return false;
                 }

@@ -198,23 +198,23 @@ namespace RalmeMex.ViewModels
                 {
                     // -200 is the id of the "no product available" entry. That entry is added to
                     // FoodItems when missing, so the lookup below can resolve the saved selection.
-                    if (response.SelectedFoodItemId == -200)
+                    if (response.SelectedFoodItemId == FoodItem.DefaultFoodItemIDForPictorial)
                     {
                         if (question.FoodItems == null)
                         {
                             question.FoodItems = new List<FoodItem>();
                         }
 
-                        if (!question.FoodItems.Any(t => t.Id == -200))
+                        if (!question.FoodItems.Any(t => t.Id == FoodItem.DefaultFoodItemIDForPictorial))
                         {
-                            var noProductAvailable = new FoodItem { Text = AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE"), Id = -200, QuestionPK = question.Key };
+                            var noProductAvailable = new FoodItem { Text = AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE"), Id = FoodItem.DefaultFoodItemIDForPictorial, QuestionPK = question.Key };
                             question.FoodItems.Add(noProductAvailable);
                         }
                     }
 
                     question.SelectedChoiceFood = question.FoodItems?.FirstOrDefault(t => t.Id == response.SelectedFoodItemId) ;
 
-                    if (question.SelectedChoiceFood != null &&  question.SelectedChoiceFood.Id == -200)
+                    if (question.SelectedChoiceFood != null &&  question.SelectedChoiceFood.Id == FoodItem.DefaultFoodItemIDForPictorial)
                     {
                         // Choosing "no product available" always counts as an answered, compliant
                         // question.
@@ -414,7 +414,7 @@ namespace RalmeMex.ViewModels
             {
                 // A response counts as answered if it holds a reading or the "no product
                 // available" entry, which has no reading.
-                if (response.SelectedFoodItemId == -200 || !string.IsNullOrEmpty(response?.ResponseValue))
+                if (response.SelectedFoodItemId == FoodItem.DefaultFoodItemIDForPictorial || !string.IsNullOrEmpty(response?.ResponseValue))
                 {
                     question.IsTakePhotoButtonEnabled = SelectedChecklist.IsActive;
 
@@ -446,10 +446,10 @@ namespace RalmeMex.ViewModels
 
                     // Readings are stored in en-US format, so "4.5" is parsed with a dot whatever
                     // the UI language is. "No product available" has no reading and is shown as 0.
-                    question.SelectedTemperature = response.SelectedFoodItemId == -200 ? decimal.Zero : decimal.Parse(response.ResponseValue, new CultureInfo("en-US"));
+                    question.SelectedTemperature = response.SelectedFoodItemId == FoodItem.DefaultFoodItemIDForPictorial ? decimal.Zero : decimal.Parse(response.ResponseValue, new CultureInfo("en-US"));
                     question.IsBluetoothTemperature = response.SelectedFoodItemBluetoothThermometerUsed;
 
-                    if (response.SelectedFoodItemId != -200)
+                    if (response.SelectedFoodItemId != FoodItem.DefaultFoodItemIDForPictorial)
                     {
                         // The stored response type is the compliance source for real readings. "No
                         // product available" is always compliant.
@@ -473,14 +473,14 @@ namespace RalmeMex.ViewModels
                         question.IsCompliant = true;
                     }
 
-                    if (response.SelectedFoodItemId == -200 && _selectedFoodItem == null)
+                    if (response.SelectedFoodItemId == FoodItem.DefaultFoodItemIDForPictorial && _selectedFoodItem == null)
                     {
-                        _selectedFoodItem = new FoodItem { Text = AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE"), Id = -200, QuestionPK = question.Key };
+                        _selectedFoodItem = new FoodItem { Text = AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE"), Id = FoodItem.DefaultFoodItemIDForPictorial, QuestionPK = question.Key };
                     }
 
                     question.SelectedFood = _selectedFoodItem?.Text;
 
-                    if (_selectedFoodItem != null && _selectedFoodItem.Id == -200)
+                    if (_selectedFoodItem != null && _selectedFoodItem.Id == FoodItem.DefaultFoodItemIDForPictorial)
                     {
                         question.IsNoProductAvailable = true;
                     }
@@ -490,7 +490,7 @@ namespace RalmeMex.ViewModels
                     // cooking items use the other one.
                     if (_selectedFoodItem != null && _selectedFoodItem.Id != default)
                     {
-                        if (_selectedFoodItem.Id == -200)
+                        if (_selectedFoodItem.Id == FoodItem.DefaultFoodItemIDForPictorial)
                         {
                             question.IsCompliant = true;
                         }

@@ -222,7 +222,7 @@ namespace RalmeMex.ViewModels
 
                     // A food item with Id -200 always marks the question compliant and answered,
                     // whatever the earlier response held.
-                    if (selectedFood.Id == -200)
+                    if (selectedFood.Id == RalmeMex.Models.FoodItem.DefaultFoodItemIDForPictorial)
                     {
                         question.IsCompliant = true;
                         question.IsAnswered = true;

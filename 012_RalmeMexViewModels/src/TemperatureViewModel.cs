@@ -1159,7 +1159,7 @@ namespace RalmeMex.ViewModels
         /// The Id of the pseudo food item that records no product available. Such an item hides the
         /// temperature controls and always saves as compliant.
         /// </summary>
-        private const int CheckProductAvailability = -200;
+        private const int CheckProductAvailability = FoodItem.DefaultFoodItemIDForPictorial;
         /// <summary>
         /// This is static, so the automatic device scan on arrival happens once per process, not
         /// once per page.

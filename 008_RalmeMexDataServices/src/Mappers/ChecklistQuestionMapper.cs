@@ -217,7 +217,7 @@ namespace RalmeMex.DataServices.Mappers
                     questionModel.FoodItems.Add(new Models.FoodItem
                     {
                         Text = AppConfig.Translate.GetValue("NO_PRODUCT_AVAILABLE"),
-                        Id = -200,
+                        Id = RalmeMex.Models.FoodItem.DefaultFoodItemIDForPictorial,
                         WorkFlowId = batchChild?.RtmDetailId == null ? batchChild?.WorkFlowId : null,
                         FoodItemTextId = null
                     });
@@ -298,7 +298,7 @@ namespace RalmeMex.DataServices.Mappers
                     // unanswered unless the "no product available" item (-200) was picked, and a
                     // "Server" device id always counts as unanswered. With no saved answers,
                     // IsAnswered is left unset.
-                    if (deviceid == "Server" || (string.IsNullOrEmpty(questionResponses.FirstOrDefault().ResponseValue) && questionResponses.FirstOrDefault().SelectedFoodItemId != -200))
+                    if (deviceid == "Server" || (string.IsNullOrEmpty(questionResponses.FirstOrDefault().ResponseValue) && questionResponses.FirstOrDefault().SelectedFoodItemId != RalmeMex.Models.FoodItem.DefaultFoodItemIDForPictorial))
                         questionModel.IsAnswered = false;
                     else
                         questionModel.IsAnswered = true;

@@ -178,7 +178,7 @@ namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
                         #region Filtering Interim FoodItems not to save to DB if deleted
                         // Food items with Id -200 are skipped, so they are never written to the
                         // database.
-                        if (foodItem.Id != -200 )
+                        if (foodItem.Id != Models.FoodItem.DefaultFoodItemIDForPictorial )
                         {
                             
                             // QuestionPK is set to the question Id here, unlike the other
