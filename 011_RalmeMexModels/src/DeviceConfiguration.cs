@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using RalmeMex.Common;
 
 namespace RalmeMex.Models
 {
@@ -67,14 +68,14 @@ namespace RalmeMex.Models
         /// </summary>
         public DeviceConfiguration()
         {
-            ColdHoldingLowTemperature = -17.78;
-            ColdHoldingHighTemperature = 15.56;
-            CoolingLowTemperature = 37.77;
-            CoolingHighTemperature = 93.33;
-            HotHoldingLowTemperature = 37.77;
-            HotHoldingHighTemperature = 93.33;
-            CookingLowTemperature = 37.77;
-            CookingHighTemperature = 93.33;
+            ColdHoldingLowTemperature = TemperatureRange.Gauge_Low_Cold_Temperature;
+            ColdHoldingHighTemperature = TemperatureRange.Gauge_High_Cold_Temperature;
+            CoolingLowTemperature = TemperatureRange.Gauge_Low_Hot_Temperature;
+            CoolingHighTemperature = TemperatureRange.Gauge_High_Hot_Temperature;
+            HotHoldingLowTemperature = TemperatureRange.Gauge_Low_Hot_Temperature;
+            HotHoldingHighTemperature = TemperatureRange.Gauge_High_Hot_Temperature;
+            CookingLowTemperature = TemperatureRange.Gauge_Low_Hot_Temperature;
+            CookingHighTemperature = TemperatureRange.Gauge_High_Hot_Temperature;
         }
 
         [JsonProperty("DeviceId")]

@@ -19,13 +19,13 @@ namespace RalmeMex.Behaviors
             {
                 // These are the ±999.99 bounds converted by ×1.8 + 32: -999.99 × 1.8 + 32 =
                 // -1767.98 and 999.99 × 1.8 + 32 = 1831.98.
-                MinValue = -1767.98;
-                MaxValue = 1831.98;
+                MinValue = TemperatureEntryRange.MinFahrenheit;
+                MaxValue = TemperatureEntryRange.MaxFahrenheit;
             }
             else
             {
-                MinValue = -999.99;
-                MaxValue = 999.99;
+                MinValue = TemperatureEntryRange.MinCelsius;
+                MaxValue = TemperatureEntryRange.MaxCelsius;
             }
         }
 
