@@ -2,6 +2,7 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using RalmeMex.Common;
 using RalmeMex.Interfaces;
 using Xamarin.Forms;
 
@@ -47,7 +48,7 @@ namespace RalmeMex.Droid.Helpers
             activityManager.GetMemoryInfo(memoryInfo);
             // TotalMem is in bytes, and dividing by 2^30 gives GiB rounded to a whole number, so
             // 3.7 GiB reports 4. Midpoints round to even, so 2.5 gives 2.
-            return Math.Round((double)memoryInfo.TotalMem/1073741824); 
+            return Math.Round(memoryInfo.TotalMem/MemoryUnits.GB); 
         }
 	}
 }
