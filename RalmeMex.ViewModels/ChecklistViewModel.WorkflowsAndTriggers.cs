@@ -72,7 +72,7 @@ namespace RalmeMex.ViewModels
                 var intendedFileName = string.Empty;
                 // IsChild is cast straight to bool, so a null value throws here; child photos are
                 // named by TriggerQuestionID rather than Id.
-                if (!(bool)checklistQuestion.IsChild)
+                if (!checklistQuestion.IsChild)
                 {
                     intendedFileName = imageIdentifier + "-ChecklistQuestion-" + checklistQuestion.Id.ToString() + ".jpg";
                 }
@@ -253,10 +253,10 @@ namespace RalmeMex.ViewModels
                     {
                         objtoinsert = objtoinsert.OrderBy(z => z.QuestionSort).ToList();
                         objtoinsert.LastOrDefault(e => e.IsLastChild = true);
-                        // Runs for its side effect: the predicate assigns IsLastChild = true on
-                        // each item until one matches, and since the assignment yields true the
-                        // first item matches, so only the first child by QuestionSort gets the
-                        // flag.
+                        // Runs for its side effect: LastOrDefault tries a list's items from the
+                        // end, and the predicate assigns IsLastChild = true, which yields true, so
+                        // the last item matches at once and only the last child by QuestionSort
+                        // gets the flag.
                         objtoinsert = objtoinsert.Where(x => !TotalChecklist?.Select(y => y.TriggerQuestionID).Contains(x.TriggerQuestionID) == true)?.ToList();
                         if (objtoinsert != null && objtoinsert.Count > 0)
                         {
@@ -328,7 +328,7 @@ namespace RalmeMex.ViewModels
         {
             // Only top-level trigger questions with a positive response key clear their children;
             // IsChild must not be null here.
-            if (question != null && !(bool)question.IsChild && question.IsTriggerQuestion && _questionResponses != 0 && _questionResponses > 0)
+            if (question != null && !question.IsChild && question.IsTriggerQuestion && _questionResponses != 0 && _questionResponses > 0)
             {
                 var queryString = new StringBuilder();
                 queryString.Clear();

@@ -8,7 +8,7 @@ namespace RalmeMex.Controls
 
     public partial class IosCheckListContent : global::Xamarin.Forms.ContentView
     {
-        private sealed partial class dm
+        private sealed partial class QuestionCardTemplate
         {
             internal IosCheckListContent root;
             private object[] parentValues => new object[] { root };
@@ -267,7 +267,7 @@ namespace RalmeMex.Controls
             {
                 // Passes a null service provider, so the text is looked up once when the card is
                 // built and is not refreshed if the language changes while the card is alive.
-                return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+                return (string)new TranslateExtension { Text = key }.ProvideValue(null);
             }
         }
     }
