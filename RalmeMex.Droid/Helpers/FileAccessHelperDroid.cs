@@ -1,6 +1,6 @@
 using System.IO;
-using RalmeMex.DataServices.Repositories;
 using RalmeMex.Interfaces;
+using SQLite;
 
 namespace RalmeMex.Droid.Helpers
 {
@@ -16,14 +16,18 @@ namespace RalmeMex.Droid.Helpers
 
         /// <summary>
         /// The database runs in write-ahead mode, which keeps its latest pages in a file beside it
-        /// until a checkpoint writes them in; a copy of it is taken after one.
+        /// until a checkpoint writes them in; a copy of it is taken after one, run on a connection of its
+        /// own so that a statement the app's shared connection has open doesn't lock it out.
         /// </summary>
         public void CopyFile(string sourceFilename, string destinationFilename, bool overwrite)
         {
             var source = GetLocalFilePath(sourceFilename);
             if (File.Exists(source + "-wal"))
             {
-                MGMDatabase.DbConnection.ExecuteScalar<int>("PRAGMA wal_checkpoint(FULL);");
+                using (var connection = new SQLiteConnection(source))
+                {
+                    connection.ExecuteScalar<int>("PRAGMA wal_checkpoint(FULL);");
+                }
             }
 
             File.Copy(source, GetLocalFilePath(destinationFilename), overwrite);
