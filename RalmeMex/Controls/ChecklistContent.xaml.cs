@@ -132,12 +132,10 @@ namespace RalmeMex.Controls
             if (txtBox?.Text != null)
             {
                 (BindingContext as IChecklistViewModel).SetAnswerForSingleLineTextEntry(listQuestion, txtBox?.Text);
-                if (App.PlatformSettings.MobileApplication == Bratero.CustomerAuditApplication.Enum.MobileApplicationEnum.MobilePRO)
-                {
-                    // Unsubscribing only when Text is not null means a focused entry with null
-                    // text stays subscribed to scanner messages.
-                    MessagingCenter.Unsubscribe<IDataWedgeResultReceiver, string>(this, SendDataWedgeStartScanMessage);
-                }
+            }
+            if (App.PlatformSettings.MobileApplication == Bratero.CustomerAuditApplication.Enum.MobileApplicationEnum.MobilePRO)
+            {
+                MessagingCenter.Unsubscribe<IDataWedgeResultReceiver, string>(this, SendDataWedgeStartScanMessage);
             }
         }
 

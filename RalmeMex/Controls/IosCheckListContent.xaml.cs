@@ -112,11 +112,9 @@ namespace RalmeMex.Controls
             if (singleLineTextEntry?.Text != null)
             {
                 ((IChecklistViewModel)this.BindingContext).SetAnswerForSingleLineTextEntry(question, singleLineTextEntry?.Text);
-                // Unsubscribing happens only when Text is not null, so an entry left with null
-                // text keeps its scan subscription until another unfocus.
-                if(App.PlatformSettings.MobileApplication == MobileApplicationEnum.MG365)
-                    MessagingCenter.Unsubscribe<IDataWedgeResultReceiver, string>(this, SendDataWedgeStartScanMessage);
             }
+            if(App.PlatformSettings.MobileApplication == MobileApplicationEnum.MG365)
+                MessagingCenter.Unsubscribe<IDataWedgeResultReceiver, string>(this, SendDataWedgeStartScanMessage);
         }
 
         /// <summary>
