@@ -71,8 +71,7 @@ namespace RalmeMex.Controls
 
         /// <summary>
         /// Lays out the acceptable and preferred bands and the limit labels in pixels. It also sets
-        /// the pixels-per-unit ratio that OnTPMChanged uses. Because both callbacks are static,
-        /// that ratio belongs to whichever control computed it last.
+        /// the control's pixels-per-unit ratio that OnTPMChanged uses.
         /// </summary>
         private static void OnMaximumCompilantTPMChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -95,20 +94,20 @@ namespace RalmeMex.Controls
             // Falls back to 1 when the full range is empty or inverted, so there is no division by
             // zero. For example, on a phone with a screen width of 400 and a range of 0-32, the
             // ratio is (400-48)/32 = 11 pixels per unit.
-            indexRatio = abc > 0 ? (App.ScreenWidth - newlayoutwidth) / (maximumTemp.MaximumTPMRange - maximumTemp.MinimumTPMRange) : 1;
+            maximumTemp.indexRatio = abc > 0 ? (App.ScreenWidth - newlayoutwidth) / (maximumTemp.MaximumTPMRange - maximumTemp.MinimumTPMRange) : 1;
             double margin = 0;
             // A compliant minimum at or below the full minimum puts the acceptable band flush
             // left, so this margin is never negative.
             if (maximumTemp.MinimumTPMCompilantRange > maximumTemp.MinimumTPMRange)
             {
-                margin = ((maximumTemp.MinimumTPMCompilantRange - maximumTemp.MinimumTPMRange) * indexRatio);
+                margin = ((maximumTemp.MinimumTPMCompilantRange - maximumTemp.MinimumTPMRange) * maximumTemp.indexRatio);
             }
             else
             {
                 margin = 0;
             }
 
-            var desiredTPM = ((maximumTemp.MaximumTPMCompilantRange - maximumTemp.MinimumTPMCompilantRange) * indexRatio);
+            var desiredTPM = ((maximumTemp.MaximumTPMCompilantRange - maximumTemp.MinimumTPMCompilantRange) * maximumTemp.indexRatio);
             if (desiredTPM >= 0 && margin >= 0)
             {
                 maximumTemp.lblAcceptableTPM.WidthRequest = desiredTPM;
@@ -127,8 +126,8 @@ namespace RalmeMex.Controls
                 maximumTemp.ComplianceLegendWithDesiredTemp.IsVisible = true;
                 maximumTemp.ComplianceLegendWithoutDesiredTemp.IsVisible = false;
                 // Unlike the acceptable band, the preferred band is rounded to whole pixels.
-                var marginPreferred = maximumTemp.MinimumTPMPreferredRange <= maximumTemp.MinimumTPMRange ? 0 : Convert.ToInt32((maximumTemp.MinimumTPMPreferredRange - maximumTemp.MinimumTPMRange) * indexRatio);
-                var abcPreferred = Convert.ToInt32((maximumTemp.MaximumTPMPreferredRange - maximumTemp.MinimumTPMPreferredRange) * indexRatio);
+                var marginPreferred = maximumTemp.MinimumTPMPreferredRange <= maximumTemp.MinimumTPMRange ? 0 : Convert.ToInt32((maximumTemp.MinimumTPMPreferredRange - maximumTemp.MinimumTPMRange) * maximumTemp.indexRatio);
+                var abcPreferred = Convert.ToInt32((maximumTemp.MaximumTPMPreferredRange - maximumTemp.MinimumTPMPreferredRange) * maximumTemp.indexRatio);
                 if (abcPreferred >= 0 && marginPreferred >= 0)
                 {
                     maximumTemp.lblDesiredTPM.WidthRequest = abcPreferred;
@@ -217,11 +216,11 @@ namespace RalmeMex.Controls
                     double indicatorMargin = 0;
                     if (Device.Idiom == TargetIdiom.Tablet)
                     {
-                        indicatorMargin = (((double)temperature - temp.MinimumTPMRange) * indexRatio) + 5;
+                        indicatorMargin = (((double)temperature - temp.MinimumTPMRange) * temp.indexRatio) + 5;
                     }
                     else if (Device.Idiom == TargetIdiom.Phone)
                     {
-                        indicatorMargin = (((double)temperature - temp.MinimumTPMRange) * indexRatio) + 4;
+                        indicatorMargin = (((double)temperature - temp.MinimumTPMRange) * temp.indexRatio) + 4;
                     }
 
                     temp.slReader.Margin = new Thickness(indicatorMargin, 0, 0, 0);
@@ -245,11 +244,11 @@ namespace RalmeMex.Controls
                     double rangeMargin = 0;
                     if (Device.Idiom == TargetIdiom.Tablet)
                     {
-                        rangeMargin = ((temp.MaximumTPMRange - temp.MinimumTPMRange) * indexRatio) + 12;
+                        rangeMargin = ((temp.MaximumTPMRange - temp.MinimumTPMRange) * temp.indexRatio) + 12;
                     }
                     else if (Device.Idiom == TargetIdiom.Phone)
                     {
-                        rangeMargin = ((temp.MaximumTPMRange - temp.MinimumTPMRange) * indexRatio) + 10;
+                        rangeMargin = ((temp.MaximumTPMRange - temp.MinimumTPMRange) * temp.indexRatio) + 10;
                     }
                     temp.slReader.Margin = new Thickness(rangeMargin, 0, 0, 0);
                     temp.slBTReader.Margin = new Thickness(rangeMargin, 0, 0, 0);

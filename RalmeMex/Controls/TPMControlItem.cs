@@ -6,10 +6,9 @@ namespace RalmeMex.Controls
     public partial class TPMControlItem : ContentView
     {
         /// <summary>
-        /// Held in a static field, so one value is shared by every TPMControlItem instance rather
-        /// than kept per gauge.
+        /// Pixels per unit of this gauge's full range.
         /// </summary>
-        private static double indexRatio = 0;
+        private double indexRatio = 0;
 
         public static readonly BindableProperty MinimumTPMRangeProperty =
             BindableProperty.Create("MinimumTPMRange", typeof(double), typeof(TPMControlItem), default(double), BindingMode.OneWay);

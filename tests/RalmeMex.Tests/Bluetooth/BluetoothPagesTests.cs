@@ -87,6 +87,20 @@ namespace RalmeMex.Tests.Bluetooth
         }
 
         /// <summary>
+        /// Each oil gauge places its pointer on its own full range: halfway along 0 to 50 and halfway
+        /// along 0 to 100 are the same spot, whichever gauge was laid out last.
+        /// </summary>
+        [Fact]
+        public void OilGaugePointerFollowsItsOwnFullRange()
+        {
+            var narrow = new RalmeMex.Controls.TPMControlItem { MaximumTPMRange = 50, MaximumTPMCompilantRange = 24 };
+            var wide = new RalmeMex.Controls.TPMControlItem { MaximumTPMRange = 100, MaximumTPMCompilantRange = 24 };
+            narrow.TPMValue = 25;
+            wide.TPMValue = 50;
+            Assert.Equal(wide.FindByName<StackLayout>("slReader").Margin.Left, narrow.FindByName<StackLayout>("slReader").Margin.Left);
+        }
+
+        /// <summary>
         /// The family key the server lists picks the brand's service, whatever the UI texts hold.
         /// </summary>
         [Theory]
