@@ -538,9 +538,9 @@ namespace RalmeMex.Droid
 
             if (!string.IsNullOrEmpty(Settings.SelectedIDP))
             {
-                // NOIDP toggles the idp placeholder: it is removed when present and appended when
-                // absent.
-                if (Settings.SelectedIDP == "NOIDP")
+                // On an OKTA configuration, NOIDP toggles the idp placeholder: it is removed when
+                // present and appended when absent.
+                if (Settings.SelectedIDP == "NOIDP" && serviceConfig.SSOTYPE == "OKTA")
                 {
                     if (serviceConfig.OktaSparkOpenIdUrl.Contains("&idp=YOUR_OKTA_IDP_ID"))
                     {
