@@ -867,20 +867,20 @@ namespace RalmeMex.Services
             return user;
         }
         /// <summary>
-        /// Resolves a NOT_FOUND role from the configured federated user lists. Contains is a
-        /// substring test on the whole configured string, so a login that appears inside a longer
-        /// entry also matches. The manager list is checked first.
+        /// Resolves a NOT_FOUND role from the configured federated user lists. Each list is split
+        /// into its entries, and the login must equal one of them, ignoring case. The manager list
+        /// is checked first.
         /// </summary>
         private void CheckIfBrateroFederatedUser(UserProfileData user)
         {
-            string federatedMangerUser = AppConfig.ServiceConfig.BrateroFederatedManagerUsers;
-            string federatedAssociateUser = AppConfig.ServiceConfig.BrateroFederatedAssociateUsers;
+            string[] federatedMangerUser = AppConfig.ServiceConfig.BrateroFederatedManagerUsers.Split(new[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] federatedAssociateUser = AppConfig.ServiceConfig.BrateroFederatedAssociateUsers.Split(new[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-            if (federatedMangerUser.Contains(user.Login.ToLower()))
+            if (federatedMangerUser.Contains(user.Login, StringComparer.OrdinalIgnoreCase))
             {
                 Core.Settings.UserRole = user.Role = DescriptionAssociation.GetDescription(ChecklistRole.Manager);
             }
-            else if (federatedAssociateUser.Contains(user.Login.ToLower()))
+            else if (federatedAssociateUser.Contains(user.Login, StringComparer.OrdinalIgnoreCase))
             {
                 Core.Settings.UserRole = user.Role = DescriptionAssociation.GetDescription(ChecklistRole.Associate);
             }

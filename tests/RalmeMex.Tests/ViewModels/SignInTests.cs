@@ -1,10 +1,17 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
+using Bratero.CustomerAuditApplication.Enum;
+using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.Common.Helpers;
+using RalmeMex.Droid.Services;
+using RalmeMex.Interfaces.RestLayer;
 using RalmeMex.Interfaces.Services;
+using RalmeMex.Models;
+using RalmeMex.Services;
 using RalmeMex.Tests.Support;
 using RalmeMex.ViewModels;
 using RalmeMex.Views;
@@ -139,6 +146,44 @@ namespace RalmeMex.Tests.ViewModels
                 LookUp(selection, "Example Bakery");
                 Assert.True(AppFixture.WaitFor(() => selection.LoginURL == "OktaCustomPage" && !selection.IsActivityInProgress), "lookup did not finish");
                 Assert.Equal(("Example Bakery Cafe", true), (selection.SelectedBrand, selection.IsNextButtonEnabled));
+            }
+        }
+
+        /// <summary>
+        /// On Spark builds a user whose role is NOT_FOUND takes the role of the federated list that
+        /// names the login; a login that is only part of a listed one is no manager.
+        /// </summary>
+        [Theory]
+        [InlineData("Maria.Lopez@examplefoods.example", "Manager")]
+        [InlineData("lopez@examplefoods.example", "NOT_FOUND")]
+        public void FederatedUserTakesTheRoleOfTheListThatNamesTheLogin(string login, string expectedRole)
+        {
+            var managers = AppConfig.ServiceConfig.BrateroFederatedManagerUsers;
+            var role = Settings.UserRole;
+            try
+            {
+                AppConfig.ServiceConfig.BrateroFederatedManagerUsers = "luis.ortega@examplefoods.example,maria.lopez@examplefoods.example";
+                var loginService = new LoginService(_app.Resolve<IAuthorizationHelper>(), new SparkPlatformSettings(), _app.Resolve<IEBXDataService>(), _app.Resolve<ISessionManager>(),
+                                                     _app.Resolve<ISvcConfigRestService>(), _app.Resolve<IStoreSelectionService>(), _app.Resolve<ILoggingService>());
+                var user = new UserProfileData { Login = login, Role = "NOT_FOUND", Stores = new List<Store> { new Store { LocationNumber = "12" } } };
+
+                loginService.GetUserPermissions(user).Wait();
+
+                Assert.Equal(expectedRole, user.Role);
+            }
+            finally
+            {
+                AppConfig.ServiceConfig.BrateroFederatedManagerUsers = managers;
+                Settings.UserRole = role;
+            }
+        }
+
+        private sealed class SparkPlatformSettings : PlatformSettings
+        {
+            protected override void Setup()
+            {
+                base.Setup();
+                MobileApplication = MobileApplicationEnum.Spark;
             }
         }
 
