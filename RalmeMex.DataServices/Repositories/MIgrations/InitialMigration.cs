@@ -833,10 +833,13 @@ namespace RalmeMex.DataServices.Repositories.MIgrations
                     }
 
 
-                // Only DynamicCorrectiveActionId is carried over, into FoodItemCorrectiveActionId.
-                // Every other column of the rebuilt CorrectiveActionResponse starts with its
-                // default value.
-                var ExistingResponse = @"INSERT INTO CorrectiveActionResponse(FoodItemCorrectiveActionId) SELECT DynamicCorrectiveActionId FROM OldCorrectiveActionResponse";
+                // Each row keeps its question response key, timestamp, user, values and image
+                // name, and DynamicCorrectiveActionId is carried over into
+                // FoodItemCorrectiveActionId.
+                var ExistingResponse = @"INSERT INTO CorrectiveActionResponse(QuestionResponsePK, CorrectiveActionResponseTimestamp, CorrectiveActionResponseUser, " +
+                                            "CorrectiveActionResponseValues, CorrectiveActionImageFileName, FoodItemCorrectiveActionId) SELECT QuestionResponsePK, " +
+                                            "CorrectiveActionResponseTimestamp, CorrectiveActionResponseUser, CorrectiveActionResponseValues, CorrectiveActionImageFileName, " +
+                                            "DynamicCorrectiveActionId FROM OldCorrectiveActionResponse";
 
                 // A leftover OldCorrectiveActionResponse is dropped first. Without that, the
                 // rename on the next line would fail because the target name is already taken.

@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
+using RalmeMex.DataServices.Repositories;
+using RalmeMex.DataServices.Repositories.MIgrations;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
@@ -96,6 +98,35 @@ namespace RalmeMex.Tests.Data
             using (new ApiListener(answers))
             {
                 Assert.True(_app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false).Result);
+            }
+        }
+
+        /// <summary>
+        /// The release 18 rebuild of CorrectiveActionResponse keeps each stored row, its
+        /// dynamic corrective action id moved to FoodItemCorrectiveActionId. Run in a transaction
+        /// that is rolled back, on a table in the layout before that release.
+        /// </summary>
+        [Fact]
+        public void Release18MigrationKeepsStoredCorrectiveActionResponses()
+        {
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                db.Execute("DROP TABLE CorrectiveActionResponse");
+                db.Execute("CREATE TABLE CorrectiveActionResponse (QuestionResponsePK integer primary key not null, CorrectiveActionResponseTimestamp varchar, CorrectiveActionResponseUser varchar, " +
+                           "CorrectiveActionResponseValues varchar, CorrectiveActionImageFileName varchar, DynamicCorrectiveActionId integer, IsDynamicCorrectiveAction integer)");
+                db.Execute("INSERT INTO CorrectiveActionResponse VALUES (4711, '2026-03-02T08:15:00', 'maria.lopez@examplefoods.example', 'Discarded the salad', 'ca-4711.jpg', 12, 1)");
+
+                InitialMigration.MigrateV18();
+
+                var row = Assert.Single(db.Table<CorrectiveActionResponse>().ToList());
+                Assert.Equal((4711, "2026-03-02T08:15:00", "maria.lopez@examplefoods.example", "Discarded the salad", "ca-4711.jpg", 12),
+                             (row.QuestionResponsePK, row.CorrectiveActionResponseTimestamp, row.CorrectiveActionResponseUser, row.CorrectiveActionResponseValues, row.CorrectiveActionImageFileName, row.FoodItemCorrectiveActionId));
+            }
+            finally
+            {
+                db.Rollback();
             }
         }
 
