@@ -283,8 +283,7 @@ namespace RalmeMex.DataServices.Repositories.MIgrations
                 {
                     // A failure whose message mentions fooditemtype is taken to mean that the old
                     // table names the column Type. The copy is retried with Type, and OldFoodItem
-                    // is dropped afterwards. Other failures reach neither this retry nor the outer
-                    // log.
+                    // is dropped afterwards. Other failures go on to the outer log.
                     if (ex.Message.ToLower().Contains("fooditemtype"))
                     {
                         var ExistingFoodItemRelease115 = @"INSERT INTO FoodItem(Key,QuestionPK,Id, FoodItemTextId, FoodItemType,ComplianceTemperatureLow, ComplianceTemperatureHigh, PreferredTemperatureLow, PreferredTemperatureHigh) SELECT Key, ParentKey, Id, FoodItemTextId, Type, ComplianceTemperatureLow, ComplianceTemperatureHigh, PreferredTemperatureLow, PreferredTemperatureHigh FROM OldFoodItem";
@@ -292,14 +291,19 @@ namespace RalmeMex.DataServices.Repositories.MIgrations
                         MGMDatabase.DbConnection.Execute(ExistingFoodItemRelease115);
                         MGMDatabase.DbConnection.Execute("DROP TABLE IF EXISTS OldFoodItem");
                     }
+                    else
+                    {
+                        throw;
+                    }
                 }
                 //Changes done for Release 16.0 - Table structure change - end
             }
             catch (Exception exception)
             {
-                // The error is logged and not rethrown. Tables renamed to Old* before the failure
-                // can remain in the database.
+                // The error is logged and rethrown, so RunMigration rolls back its transaction and
+                // no table is left renamed to Old*.
                 exception.Log("15maigration failed.");
+                throw;
             }
         }
 

@@ -10,6 +10,7 @@ using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Tests.Support;
+using SQLite;
 using Xunit;
 
 namespace RalmeMex.Tests.Data
@@ -123,6 +124,27 @@ namespace RalmeMex.Tests.Data
                 var row = Assert.Single(db.Table<CorrectiveActionResponse>().ToList());
                 Assert.Equal((4711, "2026-03-02T08:15:00", "maria.lopez@examplefoods.example", "Discarded the salad", "ca-4711.jpg", 12),
                              (row.QuestionResponsePK, row.CorrectiveActionResponseTimestamp, row.CorrectiveActionResponseUser, row.CorrectiveActionResponseValues, row.CorrectiveActionImageFileName, row.FoodItemCorrectiveActionId));
+            }
+            finally
+            {
+                db.Rollback();
+            }
+        }
+
+        /// <summary>
+        /// A release 16 restructure that fails on a table it cannot rename reports the failure,
+        /// so RunMigration rolls it back rather than keeping tables renamed to Old*.
+        /// </summary>
+        [Fact]
+        public void Release16RestructureThatFailsReachesItsCaller()
+        {
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                db.Execute("DROP TABLE DeviceConfigurations");
+
+                Assert.ThrowsAny<SQLiteException>(() => InitialMigration.Migrate());
             }
             finally
             {
