@@ -59,9 +59,6 @@ namespace RalmeMex.DataServices.RestLayer
                 MobileApplication = _platformSettings.MobileApplication,
                 UserId = AppConfig.LoggedInUser
             };
-            // The flag is set before the post runs, so it stays true even if the post then fails
-            // or throws.
-            Settings.NotificationTokenSynced = true;
             // There is no catch here: offline and failure exceptions reach the caller.
             await Rest.Post<string, DeviceRegistrationRequestModel>(new Uri($"{AppConfig.ServiceConfig.SaveDevicePNSDetailsUrl}/api/Register/"), deviceRegModel)
                     .WithTrackingIndicator("R1063")
@@ -71,6 +68,9 @@ namespace RalmeMex.DataServices.RestLayer
                     })
                     .WithFailureAction((failure) => { throw new Exception("Device Registration call failed.", failure.ResultException); })
                     .ExecuteAsync();
+            // Offline and failed posts throw above, so the token counts as synced only once the
+            // server took the registration.
+            Settings.NotificationTokenSynced = true;
         }
 
         /// <summary>

@@ -8,7 +8,9 @@ using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.RestServices;
 using Newtonsoft.Json.Linq;
 using RalmeMex.Common;
+using RalmeMex.Common.Core;
 using RalmeMex.DataServices;
+using RalmeMex.Interfaces.RestLayer;
 using RalmeMex.Models;
 using RalmeMex.Tests.Support;
 using Xunit;
@@ -23,8 +25,11 @@ namespace RalmeMex.Tests.Data
     [Collection("App")]
     public class RestTests
     {
+        private readonly AppFixture _app;
+
         public RestTests(AppFixture app)
         {
+            _app = app;
         }
 
         /// <summary>
@@ -114,6 +119,46 @@ namespace RalmeMex.Tests.Data
             finally
             {
                 AppConfig.AppConnectivityState = previous;
+            }
+        }
+
+        /// <summary>
+        /// The device's push registration counts as synced only when the server took it; offline
+        /// or refused, the error reaches the caller and the token stays unsynced for the next try.
+        /// </summary>
+        [Theory]
+        [InlineData(200, false, true)]
+        [InlineData(500, false, false)]
+        [InlineData(200, true, false)]
+        public async Task PushRegistrationIsSyncedOnlyWhenTheServerTookIt(int status, bool offline, bool synced)
+        {
+            using var server = new LocalServer((status, string.Empty));
+            var address = AppConfig.ServiceConfig.SaveDevicePNSDetailsUrl;
+            var previousState = AppConfig.AppConnectivityState;
+            var previousSynced = Settings.NotificationTokenSynced;
+            try
+            {
+                AppConfig.ServiceConfig.SaveDevicePNSDetailsUrl = server.BaseAddress;
+                AppConfig.AppConnectivityState = offline ? NetworkStates.Offline : previousState;
+                Settings.NotificationTokenSynced = false;
+
+                var save = _app.Resolve<INotificationRestService>().SaveDevicePNSDetailsToServer("token-1", new List<string> { "store-12" });
+                if (synced)
+                {
+                    await save;
+                }
+                else
+                {
+                    await Assert.ThrowsAnyAsync<Exception>(() => save);
+                }
+
+                Assert.Equal(synced, Settings.NotificationTokenSynced);
+            }
+            finally
+            {
+                AppConfig.ServiceConfig.SaveDevicePNSDetailsUrl = address;
+                AppConfig.AppConnectivityState = previousState;
+                Settings.NotificationTokenSynced = previousSynced;
             }
         }
 
