@@ -168,11 +168,15 @@ namespace RalmeMex.DataServices
                 }
                 catch (IndexOutOfRangeException e)
                 {
+                    // Both handlers log and rethrow, so a checklist whose copy failed midway keeps
+                    // its questions and is not sent half converted.
                     e.Log(GetType().FullName, "InventorySubmitChecklistConversionToEventHubAsync");
+                    throw;
                 }
                 catch (Exception e)
                 {
                     e.Log(GetType().FullName, "InventorySubmitChecklistConversionToEventHubAsync");
+                    throw;
                 }
             }
             // Only clears when both layouts have items, so a checklist with an empty ProductName

@@ -91,6 +91,26 @@ namespace RalmeMex.Tests.Data
         }
 
         /// <summary>
+        /// An inventory checklist with a question that holds no product is not reshaped: the
+        /// error reaches EventHubService, which then does not post it, and the questions stay.
+        /// </summary>
+        [Fact]
+        public void InventoryChecklistWithAQuestionWithoutItsProductKeepsItsQuestions()
+        {
+            var questions = new[]
+            {
+                new ChecklistQuestion { Products = new List<Products> { new Products { ProductKey = 101, SKUTextName = "SKU 1" } } },
+                new ChecklistQuestion { Products = new List<Products>() }
+            };
+            var checklist = new Checklist { Questions = new ObservableCollection<ChecklistQuestion>(questions) };
+
+            Assert.ThrowsAny<ArgumentException>(() => new EventhubChecklistDataConversion().InventorySubmitChecklistConversionToEventHubAsync(checklist));
+
+            Assert.Equal(questions, checklist.Questions);
+            Assert.Single(questions[0].Products);
+        }
+
+        /// <summary>
         /// Offline, a call with the precheck is not sent: without an offline action it throws
         /// OfflineException, with one that action gets the result.
         /// </summary>
