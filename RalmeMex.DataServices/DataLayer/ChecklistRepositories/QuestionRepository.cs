@@ -103,12 +103,14 @@ namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
         /// <summary>
         /// Removes the children first and the question last. Each group is deleted only when the
         /// model still holds that collection, so children of a model that was loaded without them
-        /// are left in place.
+        /// are left in place. The deletes run in one transaction: when one fails, all of them are
+        /// rolled back and the error reaches the caller.
         /// </summary>
         public void Delete(Models.ChecklistQuestion checklistQuestion)
         {
             PerfLogger.StartLog($"{"QuestionStorageService.Delete(Models.ChecklistQuestion checklistQuestion)"}",
                     $"Start {"QuestionStorageService.Delete(Models.ChecklistQuestion checklistQuestion)"}");
+            var savepoint = Database.SaveTransactionPoint();
             try
             {
                 //Delete related FoodItems if question is from food sanitation
@@ -149,11 +151,14 @@ namespace RalmeMex.DataServices.DataLayer.ChecklistRepositories
                 }
 
                 Delete(_checklistQuestionMapper.Map(checklistQuestion));
+                Database.Release(savepoint);
             }
             catch (Exception e)
             {
 
+                Database.Rollback();
                 e.Log(GetType().FullName, nameof(Delete));
+                throw;
             }
 
             PerfLogger.EndLog($"{"QuestionStorageService.Delete(Models.ChecklistQuestion checklistQuestion)"}",

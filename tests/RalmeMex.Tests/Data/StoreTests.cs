@@ -153,6 +153,43 @@ namespace RalmeMex.Tests.Data
         }
 
         /// <summary>
+        /// A question delete that fails partway (here its response options' table is gone)
+        /// leaves the question and its food item stored, and the caller gets the error.
+        /// </summary>
+        [Fact]
+        public void QuestionDeleteThatFailsPartwayKeepsItsRows()
+        {
+            var repository = _app.Resolve<IQuestionRepository>();
+            var question = new Models.ChecklistQuestion
+            {
+                ChecklistInstanceId = Guid.NewGuid().ToString(),
+                Id = 4714,
+                QuestionTextId = 4714,
+                QuestionType = "Temperature",
+                FoodItems = new List<Models.FoodItem> { new Models.FoodItem { Id = 4715, FoodItemTextId = 4715 } },
+                ResponseOptions = new List<Models.QuestionResponseOption> { new Models.QuestionResponseOption { ResponseText = "Yes" } }
+            };
+            repository.Upsert(question, true);
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                db.Execute("DROP TABLE QuestionResponseOption");
+
+                Assert.ThrowsAny<SQLiteException>(() => repository.Delete(question));
+                Assert.NotNull(_app.Resolve<IFoodItemRepository>().Find(question.Id, StorageKeyType.ForeignKey));
+            }
+            finally
+            {
+                db.Rollback();
+            }
+
+            Assert.NotNull(repository.Find(question.Key));
+            repository.Delete(question);
+            Assert.Null(repository.Find(question.Key));
+        }
+
+        /// <summary>
         /// Saving a checklist again updates its row (found by primary key, by its template as the
         /// foreign key, and by the repository's own query) instead of adding one.
         /// </summary>
