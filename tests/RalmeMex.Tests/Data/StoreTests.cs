@@ -4,10 +4,13 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using RalmeMex.Common;
 using RalmeMex.Common.Core;
+using RalmeMex.DataServices.Repositories;
+using RalmeMex.DataServices.Repositories.MIgrations;
 using RalmeMex.Entities;
 using RalmeMex.Interfaces.DataLayer;
 using RalmeMex.Interfaces.Services;
 using RalmeMex.Tests.Support;
+using SQLite;
 using Xunit;
 
 namespace RalmeMex.Tests.Data
@@ -97,6 +100,93 @@ namespace RalmeMex.Tests.Data
             {
                 Assert.True(_app.Resolve<IChecklistDataService>().DownloadChecklistTemplates(false).Result);
             }
+        }
+
+        /// <summary>
+        /// The release 18 rebuild of CorrectiveActionResponse keeps each stored row, its
+        /// dynamic corrective action id moved to FoodItemCorrectiveActionId. Run in a transaction
+        /// that is rolled back, on a table in the layout before that release.
+        /// </summary>
+        [Fact]
+        public void Release18MigrationKeepsStoredCorrectiveActionResponses()
+        {
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                db.Execute("DROP TABLE CorrectiveActionResponse");
+                db.Execute("CREATE TABLE CorrectiveActionResponse (QuestionResponsePK integer primary key not null, CorrectiveActionResponseTimestamp varchar, CorrectiveActionResponseUser varchar, " +
+                           "CorrectiveActionResponseValues varchar, CorrectiveActionImageFileName varchar, DynamicCorrectiveActionId integer, IsDynamicCorrectiveAction integer)");
+                db.Execute("INSERT INTO CorrectiveActionResponse VALUES (4711, '2026-03-02T08:15:00', 'maria.lopez@examplefoods.example', 'Discarded the salad', 'ca-4711.jpg', 12, 1)");
+
+                InitialMigration.MigrateV18();
+
+                var row = Assert.Single(db.Table<CorrectiveActionResponse>().ToList());
+                Assert.Equal((4711, "2026-03-02T08:15:00", "maria.lopez@examplefoods.example", "Discarded the salad", "ca-4711.jpg", 12),
+                             (row.QuestionResponsePK, row.CorrectiveActionResponseTimestamp, row.CorrectiveActionResponseUser, row.CorrectiveActionResponseValues, row.CorrectiveActionImageFileName, row.FoodItemCorrectiveActionId));
+            }
+            finally
+            {
+                db.Rollback();
+            }
+        }
+
+        /// <summary>
+        /// A release 16 restructure that fails on a table it cannot rename reports the failure,
+        /// so RunMigration rolls it back rather than keeping tables renamed to Old*.
+        /// </summary>
+        [Fact]
+        public void Release16RestructureThatFailsReachesItsCaller()
+        {
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                db.Execute("DROP TABLE DeviceConfigurations");
+
+                Assert.ThrowsAny<SQLiteException>(() => InitialMigration.Migrate());
+            }
+            finally
+            {
+                db.Rollback();
+            }
+        }
+
+        /// <summary>
+        /// A question delete that fails partway (here its response options' table is gone)
+        /// leaves the question and its food item stored, and the caller gets the error.
+        /// </summary>
+        [Fact]
+        public void QuestionDeleteThatFailsPartwayKeepsItsRows()
+        {
+            var repository = _app.Resolve<IQuestionRepository>();
+            var question = new Models.ChecklistQuestion
+            {
+                ChecklistInstanceId = Guid.NewGuid().ToString(),
+                Id = 4714,
+                QuestionTextId = 4714,
+                QuestionType = "Temperature",
+                FoodItems = new List<Models.FoodItem> { new Models.FoodItem { Id = 4715, FoodItemTextId = 4715 } },
+                ResponseOptions = new List<Models.QuestionResponseOption> { new Models.QuestionResponseOption { ResponseText = "Yes" } }
+            };
+            repository.Upsert(question, true);
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                db.Execute("DROP TABLE QuestionResponseOption");
+
+                Assert.ThrowsAny<SQLiteException>(() => repository.Delete(question));
+                Assert.NotNull(_app.Resolve<IFoodItemRepository>().Find(question.Id, StorageKeyType.ForeignKey));
+            }
+            finally
+            {
+                db.Rollback();
+            }
+
+            Assert.NotNull(repository.Find(question.Key));
+            repository.Delete(question);
+            Assert.Null(repository.Find(question.Key));
         }
 
         /// <summary>
