@@ -770,8 +770,8 @@ namespace RalmeMex.BluetoothDevices
                         }
 
                         // The flag is reset only after the delay, so readings arriving meanwhile
-                        // cannot cause a second auto-save. If the write throws, the flag stays
-                        // false.
+                        // cannot cause a second auto-save. If the write throws, the catch resets
+                        // it, so later stable readings can still be saved.
                         await Task.Delay(TemperatureChangeDelayInMS);
                         isAutoLockCleared = true;
                     }
@@ -779,6 +779,7 @@ namespace RalmeMex.BluetoothDevices
                     {
                         exception.Log(typeof(EmersonBluetoothLeService).ToString(), "ClearMFTTemperatureLockWithDelay");
                         this.LoggingService.SendEventWithSplitData("EMERSON - ", "ClearMFTTemperatureLockWithDelay : Failed - " + ConnectedDeviceName);
+                        isAutoLockCleared = true;
                     }
                 });
             }
@@ -843,7 +844,7 @@ namespace RalmeMex.BluetoothDevices
 
             // With auto-lock enabled, only the first stable reading is saved. isAutoLockCleared
             // then stays false until ClearMFTTemperatureLockWithDelay writes the unlock and waits
-            // TemperatureChangeDelayInMS.
+            // TemperatureChangeDelayInMS, or the unlock fails.
             if (IsBluetoothTemperatureAutoLockEnabled)
             {
                 if (isAutoLockCleared)

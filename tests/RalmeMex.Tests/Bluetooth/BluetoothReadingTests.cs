@@ -12,6 +12,8 @@ using Bratero.CustomerAuditApplication.ClientServices.EventArguments;
 using Bratero.CustomerAuditApplication.ClientServices.Interfaces;
 using Bratero.CustomerAuditApplication.Enum;
 using Plugin.BLE;
+using Plugin.BLE.Abstractions.Contracts;
+using Plugin.BLE.Abstractions.EventArgs;
 using RalmeMex.BluetoothDevices;
 using RalmeMex.Common.Core;
 using RalmeMex.DataServices;
@@ -119,6 +121,25 @@ namespace RalmeMex.Tests.Bluetooth
 
             var reading = (await WaitFor(_readings, 1)).First();
             Assert.Equal((expected, expectedSave), (reading.BluetoothValue, reading.SaveValue));
+        }
+
+        [Fact]
+        public async Task EmersonMultiFunctionThermometerAutoLocksAgainAfterItsUnlockWriteFails()
+        {
+            Settings.SelectedTemperatureScale = Scale.Fahrenheit;
+            DeviceConfigurationsManager.Configuration = new DeviceConfiguration { BluetoothTemperatureAutoLock = true };
+            var service = await Connect(new EmersonBluetoothLeService(new LoggingService(), CrossBluetoothLE.Current.Adapter), "Multi-Function Thermometer",
+                                        MftService, (MftReading, new[] { Mft(65f, 0, 0) }, 50));
+            typeof(EmersonBluetoothLeService).GetProperty(nameof(EmersonBluetoothLeService.MFT_StabilizationService)).SetValue(service, new RejectingStabilizationService());
+
+            // The first stable 149 °F is saved and its unlock write fails; the next question's stable reading is saved too.
+            await service.StartSendingUpdates();
+            await WaitFor(_readings, 1);
+            await Task.Delay(1000);
+            await service.StartSendingUpdates();
+
+            var readings = await WaitFor(_readings, 2);
+            Assert.Equal(new[] { ("149.0°F", true), ("149.0°F", true) }, readings.Select(r => (r.BluetoothValue, r.SaveValue)));
         }
 
         [Theory]
@@ -279,6 +300,30 @@ namespace RalmeMex.Tests.Bluetooth
         private static string Mft(float celsius, byte status, byte error) => Convert.ToHexString(BitConverter.GetBytes(celsius)) + $"{status:X2}{error:X2}";
 
         private static string Oil(byte status, int tenthsDegrees, int tenthsTpm, int crc) => $"000000{status:X2}0000{tenthsDegrees:X4}{tenthsTpm:X4}{crc:X4}";
+
+        /// <summary>
+        /// The thermometer's stabilization service, whose unlock characteristic rejects every write.
+        /// </summary>
+        private class RejectingStabilizationService : IService, ICharacteristic
+        {
+            public event EventHandler<CharacteristicUpdatedEventArgs> ValueUpdated { add { } remove { } }
+
+            public Guid Id => Guid.Parse("643533f2-982e-4761-9eaa-bbb072119496");
+
+            public byte[] Value => null;
+
+            public bool CanRead => false;
+
+            public Task<ICharacteristic> GetCharacteristicAsync(Guid id) => Task.FromResult<ICharacteristic>(this);
+
+            public Task<byte[]> ReadAsync() => Task.FromResult(Value);
+
+            public Task<bool> WriteAsync(byte[] data) => Task.FromException<bool>(new InvalidOperationException("GATT write failed"));
+
+            public Task StartUpdatesAsync() => Task.CompletedTask;
+
+            public Task StopUpdatesAsync() => Task.CompletedTask;
+        }
 
         /// <summary>
         /// The Android TMD service, fed the reading its RFCOMM socket would deliver.
