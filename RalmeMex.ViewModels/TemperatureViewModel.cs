@@ -161,7 +161,7 @@ namespace RalmeMex.ViewModels
 
                 if (value == false)
                 {
-                    if (!string.IsNullOrEmpty(TxtTemperature))
+                    if (!string.IsNullOrEmpty(TxtTemperature) && decimal.TryParse(TxtTemperature, NumberStyles.Any, CultureInfo.CurrentCulture, out _))
                     {
                         decimal d;
                         string formattedNumber;
@@ -169,8 +169,8 @@ namespace RalmeMex.ViewModels
 
                         // Both branches parse TxtTemperature the same way. The comma-separator
                         // branch on Android skips the border mapping, so only the other branch
-                        // snaps onto bounds. A failed parse leaves d at 0, so unparseable text
-                        // ends up as a selected temperature of 0.
+                        // snaps onto bounds. Text that does not parse never gets here, so it
+                        // sets no temperature.
                         if (Device.RuntimePlatform == Device.Android && currentcultureInfo.NumberFormat.CurrencyDecimalSeparator == ",")
                         {
                             decimal.TryParse(TxtTemperature, NumberStyles.Any, CultureInfo.CurrentCulture, out d);

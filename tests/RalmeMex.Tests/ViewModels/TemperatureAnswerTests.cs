@@ -34,6 +34,25 @@ namespace RalmeMex.Tests.ViewModels
             _app = app;
         }
 
+        /// <summary>
+        /// Leaving the temperature field takes the typed number as the temperature; text that is not a
+        /// number gives none, so there is nothing to save.
+        /// </summary>
+        [Theory]
+        [InlineData("4", 4.0)]
+        [InlineData("abc", null)]
+        public void TypedTextBecomesTemperatureOnlyWhenItIsANumber(string typed, double? expected)
+        {
+            var temperature = Assert.IsType<TemperatureViewModel>(_app.Resolve<ITemperatureViewModel>());
+            temperature.SelectedFoodItem = new Models.FoodItem { Id = 7, Text = "Potato salad", FoodItemType = "ColdHolding", PreferredTemperatureLow = 0, PreferredTemperatureHigh = 3, ComplianceTemperatureLow = -2, ComplianceTemperatureHigh = 5 };
+
+            temperature.TxtTemperature = typed;
+            temperature.TextFocused = false;
+
+            Assert.Equal((decimal?)expected, temperature.SelectedTemperature);
+            Assert.Equal(expected != null, temperature.IsTemperatureSet);
+        }
+
         [Theory]
         [InlineData(9101, 10.0, true)]
         [InlineData(9102, 1.5, false)]
