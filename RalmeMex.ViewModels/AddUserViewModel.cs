@@ -855,7 +855,7 @@ namespace RalmeMex.ViewModels
                 }
 
                 //Revert the user details to previous login if user exists and message with role already existing with same store
-                if (IsUserExist && !SelectedUser.Profile.IsRoleChange && !SelectedUser.Profile.IsAddLocation && selectedUserTempRole != null)
+                if (IsUserExist && !SelectedUser.Profile.IsRoleChange && !SelectedUser.Profile.IsAddLocation && !SelectedUser.Profile.IsRemoveLocation && !SelectedUser.Profile.IsPasswordChange && !SelectedUser.Profile.DisableRoles && selectedUserTempRole != null)
                 {
                     await _pageDialog?.DisplayAlertAsync(AppConfig.Translate.GetValue("ALERT"), AppConfig.Translate.GetValue("USER_EXISTS_WITH_SAME_ROLE_AND_STORE"), AppConfig.Translate.GetValue("SUCCESS_ALERT_OK"));
                     RevertEmail();

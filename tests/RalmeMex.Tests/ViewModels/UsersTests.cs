@@ -162,23 +162,47 @@ namespace RalmeMex.Tests.ViewModels
         [Fact]
         public void RoleChangedOnCloudIdentityIsKeptUnderTheRolesName()
         {
+            OnCloudIdentity((api, ana, modify) =>
+            {
+                modify.SelectedUserRole = modify.UserRoles.Single(r => r.UntranslatedRole == "Manager");
+                modify.SaveCommand.Execute();
+                Assert.True(AppFixture.WaitFor(() => (string)User(api, ana.Login)["Profile"]["Role"] == "Manager"), "role not kept");
+            });
+        }
+
+        [Fact]
+        public void UserLookedUpAgainOnCloudIdentityIsStillDeleted()
+        {
+            OnCloudIdentity((api, ana, modify) =>
+            {
+                // As the screen does when the login is typed again: the user is found with her
+                // role at this store.
+                Assert.True(modify.GetUserDetails().Result);
+                modify.DeleteUserCommand.Execute();
+                Assert.True(AppFixture.WaitFor(() => User(api, ana.Login)["UserPermissions"].AsArray().Count == 0), "delete not sent");
+            });
+        }
+
+        /// <summary>
+        /// Modifies Ana signed in through the web (cloud identity), the manager confirming each
+        /// alert on the screen.
+        /// </summary>
+        private void OnCloudIdentity(System.Action<ApiStandIn, EBXUser, AddUserViewModel> change)
+        {
             using (var api = new ApiStandIn())
             {
                 var ana = _app.Resolve<IUserManagementService>().GetEBXUsers().Result.Single(u => u.FirstName == "Ana");
                 Settings.UserName = "maria.lopez@examplefoods.example";
-                // Signed in through the web (cloud identity).
                 var loginUrl = SecureStorage.GetAsync("LoginURL").Result;
                 SecureStorage.SetAsync("LoginURL", "http://127.0.0.1:5080/b2c/oauth2/v2.0/authorize").Wait();
-                // The manager confirms the change on the screen (the fixture's No put aside).
+                // The fixture's No put aside.
                 MessagingCenter.Unsubscribe<Page, AlertArguments>(_app, Page.AlertSignalName);
                 MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (shown, alert) => alert.SetResult(true));
                 try
                 {
                     var modify = Modify(ana);
                     Application.Current.MainPage.IsPlatformEnabled = true;
-                    modify.SelectedUserRole = modify.UserRoles.Single(r => r.UntranslatedRole == "Manager");
-                    modify.SaveCommand.Execute();
-                    Assert.True(AppFixture.WaitFor(() => (string)User(api, ana.Login)["Profile"]["Role"] == "Manager"), "role not kept");
+                    change(api, ana, modify);
                 }
                 finally
                 {
