@@ -241,13 +241,12 @@ namespace RalmeMex.ViewModels
                 await this.GetDeviceLocation();
             }
             List<ServiceLocation> storelocationDetails = await this._storeSelectionService.GetNearestStores(Settings.AssignedCorporateIdentifier, Settings.UserName);
+            this.IsActivityInProgress = false;
 
-            // When the service returns null, IsActivityInProgress is left true and the list stays
-            // unchanged.
+            // When the service returns null, the list stays unchanged.
             if (storelocationDetails != null)
             {
                 this._IsContinueTapped = false;
-                this.IsActivityInProgress = false;
                 StoreLocationDetails = storelocationDetails;
                 _tempoLocationDetails = storelocationDetails;
 

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
+using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.Common.Helpers;
 using RalmeMex.Interfaces.Services;
@@ -139,6 +140,33 @@ namespace RalmeMex.Tests.ViewModels
                 LookUp(selection, "Example Bakery");
                 Assert.True(AppFixture.WaitFor(() => selection.LoginURL == "OktaCustomPage" && !selection.IsActivityInProgress), "lookup did not finish");
                 Assert.Equal(("Example Bakery Cafe", true), (selection.SelectedBrand, selection.IsNextButtonEnabled));
+            }
+        }
+
+        [Fact]
+        public void StoreScreenStaysUsableAfterAFailedStoreList()
+        {
+            using (new ApiStandIn())
+            {
+                _app.Resolve<ISessionManager>().ClearSession();
+                _app.Resolve<ILoginService>().LoginAsync("maria.lopez@examplefoods.example", "Manager#2026").Wait();
+            }
+
+            // A stand-in that knows no session refuses the bearer, so the store list fails.
+            using (new ApiStandIn())
+            {
+                try
+                {
+                    _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/StoreAssignmentPage").Wait();
+                    var stores = Assert.IsType<StoreAssignmentViewModel>(_app.CurrentPage.BindingContext);
+                    var load = stores.getStoreLocations();
+                    Assert.True(AppFixture.WaitFor(() => load.IsCompleted), "store list not asked");
+                    Assert.False(stores.IsActivityInProgress, "still busy");
+                }
+                finally
+                {
+                    _app.Resolve<ISessionManager>().ClearSession();
+                }
             }
         }
 
