@@ -458,6 +458,7 @@ namespace RalmeMex.ViewModels
             }
             catch (Exception ex)
             {
+                _IsLogoutTapped = false;
                 ex.Log(GetType().FullName, nameof(LogoutCommandHandler));
             }
             // The monitoring session is restarted whatever the outcome, including the offline case

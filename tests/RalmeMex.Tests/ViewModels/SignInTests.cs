@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
+using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Interfaces;
 using RalmeMex.Common;
 using RalmeMex.Common.Helpers;
@@ -144,7 +145,7 @@ namespace RalmeMex.Tests.ViewModels
         }
 
         [Fact]
-        public void StoreScreenStaysUsableAfterAFailedStoreList()
+        public void StoreScreenStaysUsableAfterAFailedStoreListAndAFailedLogout()
         {
             using (new ApiStandIn())
             {
@@ -162,9 +163,18 @@ namespace RalmeMex.Tests.ViewModels
                     var load = stores.getStoreLocations();
                     Assert.True(AppFixture.WaitFor(() => load.IsCompleted), "store list not asked");
                     Assert.False(stores.IsActivityInProgress, "still busy");
+
+                    // The network drops as logout is tapped, and comes back for the next tap.
+                    AppConfig.AppConnectivityState = NetworkStates.HardOffline;
+                    stores.LogoutCommand.Execute();
+                    Assert.False(AppFixture.WaitFor(() => !(_app.CurrentPage is StoreAssignmentPage), 2000), "logged out offline");
+                    AppConfig.AppConnectivityState = NetworkStates.Online;
+                    stores.LogoutCommand.Execute();
+                    Assert.True(AppFixture.WaitFor(() => !(_app.CurrentPage is StoreAssignmentPage)), "second logout ignored");
                 }
                 finally
                 {
+                    AppConfig.AppConnectivityState = NetworkStates.Online;
                     _app.Resolve<ISessionManager>().ClearSession();
                 }
             }
