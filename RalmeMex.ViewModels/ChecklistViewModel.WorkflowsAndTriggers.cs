@@ -366,7 +366,7 @@ namespace RalmeMex.ViewModels
                         {
                             foreach (ChildQuestionTemplate q in childQuestions)
                             {
-                                if (cq.Id == q.ListQuestionKey)
+                                if (cq.Id == q.ListQuestionKey && cq.TriggerQuestionID == q.TriggerQuestionID)
                                 {
                                     cq.UserComments = null;
                                     // QuestionResponses is null from here on, so the batch reset

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;
@@ -258,6 +259,52 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(dynamic.IsDynamicCorrectiveAction);
                 Assert.Equal("Put the patty back on the grill for two minutes", dynamic.CorrectiveActionText);
                 Assert.Null(_app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9514, 1, -5m, "Checklist Food Item CA Safety").Result);
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
+        public void ChangedTriggerAnswerClearsOnlyTheFollowUpItNoLongerAsks()
+        {
+            // Yes on the trigger question asks two follow-ups, No only the first.
+            using (new ApiStandIn(data =>
+            {
+                var store = data["Stores"][0];
+                foreach (var triggers in new[] { store["Templates"]["TriggerQuestions"].AsArray(), store["ChildDetails"]["TriggerQuestions"].AsArray() })
+                {
+                    triggers.Add(new JsonObject { ["Key"] = 2, ["TriggerQuestionKey"] = 5001, ["ResponseKey"] = 2017, ["ChildQuestionKey"] = 1008, ["Sort"] = 1 });
+                    triggers.Add(new JsonObject { ["Key"] = 3, ["TriggerQuestionKey"] = 5002, ["ResponseKey"] = 2016, ["ChildQuestionKey"] = 1008, ["Sort"] = 2 });
+                }
+
+                var second = store["ChildDetails"]["Questions"][0].DeepClone();
+                second["TriggerQuestionID"] = 5002;
+                store["ChildDetails"]["Questions"].AsArray().Add(second);
+                var responses = store["ChildDetails"]["Responses"].AsArray();
+                foreach (var response in responses.Select(r => r.DeepClone()).ToList())
+                {
+                    response["Key"] = (int)response["Key"] + 10;
+                    response["ResponseKey"] = (int)response["ResponseKey"] + 100;
+                    response["TriggerQuestionID"] = 5002;
+                    responses.Add(response);
+                }
+            }))
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var viewModel = Open(DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening"));
+                var trigger = viewModel.SelectedChecklist.Questions.Single(q => q.IsTriggerQuestion && !q.IsChild);
+                viewModel.YesButtonCommand.Execute(trigger);
+                Assert.True(AppFixture.WaitFor(() => viewModel.SelectedChecklist.Questions.Count(q => q.IsChild) == 2), "follow-ups not asked");
+                var kept = viewModel.SelectedChecklist.Questions.Single(q => q.IsChild && q.TriggerQuestionID == 5001);
+                var dropped = viewModel.SelectedChecklist.Questions.Single(q => q.IsChild && q.TriggerQuestionID == 5002);
+                foreach (var question in new[] { kept, dropped })
+                {
+                    viewModel.YesButtonCommand.Execute(question);
+                    Assert.True(AppFixture.WaitFor(() => question.IsAnswered), "not answered");
+                }
+
+                viewModel.NoButtonCommand.Execute(trigger);
+                Assert.True(AppFixture.WaitFor(() => dropped.QuestionResponses == null), "follow-up not cleared");
+                Assert.NotNull(kept.QuestionResponses);
                 _app.LogOut();
             }
         }
