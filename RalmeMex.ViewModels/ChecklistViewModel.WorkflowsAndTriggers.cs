@@ -142,7 +142,7 @@ namespace RalmeMex.ViewModels
                                                                                         SelectedChecklist?.FoodItemId == null || SelectedChecklist.FoodItemId <= 0));
 
                         //Batch Child Workflow
-                        SelectedChecklist.IsBatchChildWorkFlowChecklist = (SelectedChecklist?.WorkFlowId > 0 || SelectedChecklist?.WorkFlowId != 0 ||
+                        SelectedChecklist.IsBatchChildWorkFlowChecklist = (SelectedChecklist?.WorkFlowId > 0 && SelectedChecklist?.WorkFlowId != 0 &&
                                                                                     SelectedChecklist?.WorkFlowId != null) &&
                                                                                     (SelectedChecklist?.WorkFlowId != 0 || SelectedChecklist?.WorkFlowId > 0)
                                                                                     && ((SelectedChecklist.IsStarWorkFlow && 

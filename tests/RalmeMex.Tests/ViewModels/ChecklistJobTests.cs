@@ -309,6 +309,35 @@ namespace RalmeMex.Tests.ViewModels
             }
         }
 
+        [Fact]
+        public void ChecklistWithAFoodItemButNoWorkflowIsNoBatchChild()
+        {
+            using (new ApiStandIn(data => data["Stores"][0]["Templates"]["ChecklistDetails"][1]["FoodItemId"] = 9511))
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var viewModel = Open(DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening"));
+                var question = viewModel.SelectedChecklist.Questions.Single(q => q.QuestionType == "Temperature");
+
+                // A compliant reading of the walk-in cooler, typed on the temperature page.
+                viewModel.TakeTempCommand.Execute(question);
+                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is TemperaturePage), "no temperature page");
+                var page = _app.CurrentPage;
+                var temperature = (TemperatureViewModel)page.BindingContext;
+                Assert.True(AppFixture.WaitFor(() => temperature.SelectableFoodItems != null && temperature.SelectedFoodItem != null), "question not loaded");
+                var entry = AppFixture.Find<CustomEntry>(page, "TemperaturePageTemperatureEntry");
+                ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                entry.Text = (Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Fahrenheit ? 35 : 1.5).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+                var save = AppFixture.Find<Button>(page, "TemperaturePageSaveButton");
+                Assert.True(AppFixture.WaitFor(() => save.IsEnabled), "save not enabled");
+                ((IButtonController)save).SendClicked();
+                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ChecklistPage && question.IsCompliant == true), "not answered");
+
+                Assert.False(AppFixture.WaitFor(() => viewModel.SelectedChecklist.IsBatchChildWorkFlowChecklist, 3000), "taken for a batch child");
+                _app.LogOut();
+            }
+        }
+
         private ChecklistSummaryModel DepartmentChecklists(string listAreaName)
         {
             return _app.Resolve<IDepartmentChecklistsManagementService>().DeriveDepartmentChecklists(ChecklistRole.Associate, _app.Resolve<IChecklistService>(), new Department { ListAreaName = listAreaName });
