@@ -883,11 +883,9 @@ namespace RalmeMex.ViewModels
                 {
                     AddAllTriggeredQuestionsToCurrentLevel(ques);
 
-                    AddToQuestions(ques);
-                    // Here the reset runs after AddToQuestions. It clears IsResponded, which
-                    // AddToQuestions had just set, on every copy with this id, unlike the
-                    // compliant path where the reset comes first.
                     DependentQuestionReset(ques);
+
+                    AddToQuestions(ques);
 
                     AppState.Checklist.ClearFutureLevels(ques);
                     AppState.Checklist.UpdateResponseIndex(ques);
