@@ -142,7 +142,7 @@ namespace RalmeMex.ViewModels
                                                                                         SelectedChecklist?.FoodItemId == null || SelectedChecklist.FoodItemId <= 0));
 
                         //Batch Child Workflow
-                        SelectedChecklist.IsBatchChildWorkFlowChecklist = (SelectedChecklist?.WorkFlowId > 0 || SelectedChecklist?.WorkFlowId != 0 ||
+                        SelectedChecklist.IsBatchChildWorkFlowChecklist = (SelectedChecklist?.WorkFlowId > 0 && SelectedChecklist?.WorkFlowId != 0 &&
                                                                                     SelectedChecklist?.WorkFlowId != null) &&
                                                                                     (SelectedChecklist?.WorkFlowId != 0 || SelectedChecklist?.WorkFlowId > 0)
                                                                                     && ((SelectedChecklist.IsStarWorkFlow && 
@@ -366,7 +366,7 @@ namespace RalmeMex.ViewModels
                         {
                             foreach (ChildQuestionTemplate q in childQuestions)
                             {
-                                if (cq.Id == q.ListQuestionKey)
+                                if (cq.Id == q.ListQuestionKey && cq.TriggerQuestionID == q.TriggerQuestionID)
                                 {
                                     cq.UserComments = null;
                                     // QuestionResponses is null from here on, so the batch reset

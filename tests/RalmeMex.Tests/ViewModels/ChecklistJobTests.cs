@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Bratero.CustomerAuditApplication.Enum;
 using Bratero.CustomerAuditApplication.Model;
 using RalmeMex.Common;
@@ -258,6 +259,81 @@ namespace RalmeMex.Tests.ViewModels
                 Assert.True(dynamic.IsDynamicCorrectiveAction);
                 Assert.Equal("Put the patty back on the grill for two minutes", dynamic.CorrectiveActionText);
                 Assert.Null(_app.Resolve<IDynamicChecklistServices>().GetDynamicChecklistCorrectiveAction(9514, 1, -5m, "Checklist Food Item CA Safety").Result);
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
+        public void ChangedTriggerAnswerClearsOnlyTheFollowUpItNoLongerAsks()
+        {
+            // Yes on the trigger question asks two follow-ups, No only the first.
+            using (new ApiStandIn(data =>
+            {
+                var store = data["Stores"][0];
+                foreach (var triggers in new[] { store["Templates"]["TriggerQuestions"].AsArray(), store["ChildDetails"]["TriggerQuestions"].AsArray() })
+                {
+                    triggers.Add(new JsonObject { ["Key"] = 2, ["TriggerQuestionKey"] = 5001, ["ResponseKey"] = 2017, ["ChildQuestionKey"] = 1008, ["Sort"] = 1 });
+                    triggers.Add(new JsonObject { ["Key"] = 3, ["TriggerQuestionKey"] = 5002, ["ResponseKey"] = 2016, ["ChildQuestionKey"] = 1008, ["Sort"] = 2 });
+                }
+
+                var second = store["ChildDetails"]["Questions"][0].DeepClone();
+                second["TriggerQuestionID"] = 5002;
+                store["ChildDetails"]["Questions"].AsArray().Add(second);
+                var responses = store["ChildDetails"]["Responses"].AsArray();
+                foreach (var response in responses.Select(r => r.DeepClone()).ToList())
+                {
+                    response["Key"] = (int)response["Key"] + 10;
+                    response["ResponseKey"] = (int)response["ResponseKey"] + 100;
+                    response["TriggerQuestionID"] = 5002;
+                    responses.Add(response);
+                }
+            }))
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var viewModel = Open(DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening"));
+                var trigger = viewModel.SelectedChecklist.Questions.Single(q => q.IsTriggerQuestion && !q.IsChild);
+                viewModel.YesButtonCommand.Execute(trigger);
+                Assert.True(AppFixture.WaitFor(() => viewModel.SelectedChecklist.Questions.Count(q => q.IsChild) == 2), "follow-ups not asked");
+                var kept = viewModel.SelectedChecklist.Questions.Single(q => q.IsChild && q.TriggerQuestionID == 5001);
+                var dropped = viewModel.SelectedChecklist.Questions.Single(q => q.IsChild && q.TriggerQuestionID == 5002);
+                foreach (var question in new[] { kept, dropped })
+                {
+                    viewModel.YesButtonCommand.Execute(question);
+                    Assert.True(AppFixture.WaitFor(() => question.IsAnswered), "not answered");
+                }
+
+                viewModel.NoButtonCommand.Execute(trigger);
+                Assert.True(AppFixture.WaitFor(() => dropped.QuestionResponses == null), "follow-up not cleared");
+                Assert.NotNull(kept.QuestionResponses);
+                _app.LogOut();
+            }
+        }
+
+        [Fact]
+        public void ChecklistWithAFoodItemButNoWorkflowIsNoBatchChild()
+        {
+            using (new ApiStandIn(data => data["Stores"][0]["Templates"]["ChecklistDetails"][1]["FoodItemId"] = 9511))
+            {
+                SignIn("jon.reyes@examplefoods.example", "Associate#2026");
+                var viewModel = Open(DepartmentChecklists("Kitchen").AvailableChecklists.Single(h => h.Name == "Kitchen opening"));
+                var question = viewModel.SelectedChecklist.Questions.Single(q => q.QuestionType == "Temperature");
+
+                // A compliant reading of the walk-in cooler, typed on the temperature page.
+                viewModel.TakeTempCommand.Execute(question);
+                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is TemperaturePage), "no temperature page");
+                var page = _app.CurrentPage;
+                var temperature = (TemperatureViewModel)page.BindingContext;
+                Assert.True(AppFixture.WaitFor(() => temperature.SelectableFoodItems != null && temperature.SelectedFoodItem != null), "question not loaded");
+                var entry = AppFixture.Find<CustomEntry>(page, "TemperaturePageTemperatureEntry");
+                ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                entry.Text = (Settings.SelectedTemperatureScale == AppConfig.TemperatureMeasurementUnits.Fahrenheit ? 35 : 1.5).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+                var save = AppFixture.Find<Button>(page, "TemperaturePageSaveButton");
+                Assert.True(AppFixture.WaitFor(() => save.IsEnabled), "save not enabled");
+                ((IButtonController)save).SendClicked();
+                Assert.True(AppFixture.WaitFor(() => _app.CurrentPage is ChecklistPage && question.IsCompliant == true), "not answered");
+
+                Assert.False(AppFixture.WaitFor(() => viewModel.SelectedChecklist.IsBatchChildWorkFlowChecklist, 3000), "taken for a batch child");
                 _app.LogOut();
             }
         }

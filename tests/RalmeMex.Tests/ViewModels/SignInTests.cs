@@ -187,6 +187,42 @@ namespace RalmeMex.Tests.ViewModels
             }
         }
 
+        [Fact]
+        public void StoreScreenStaysUsableAfterAFailedStoreListAndAFailedLogout()
+        {
+            using (new ApiStandIn())
+            {
+                _app.Resolve<ISessionManager>().ClearSession();
+                _app.Resolve<ILoginService>().LoginAsync("maria.lopez@examplefoods.example", "Manager#2026").Wait();
+            }
+
+            // A stand-in that knows no session refuses the bearer, so the store list fails.
+            using (new ApiStandIn())
+            {
+                try
+                {
+                    _app.Resolve<INavigationServiceExtension>().NavigateAsync("/NavigationPage/StoreAssignmentPage").Wait();
+                    var stores = Assert.IsType<StoreAssignmentViewModel>(_app.CurrentPage.BindingContext);
+                    var load = stores.getStoreLocations();
+                    Assert.True(AppFixture.WaitFor(() => load.IsCompleted), "store list not asked");
+                    Assert.False(stores.IsActivityInProgress, "still busy");
+
+                    // The network drops as logout is tapped, and comes back for the next tap.
+                    AppConfig.AppConnectivityState = NetworkStates.HardOffline;
+                    stores.LogoutCommand.Execute();
+                    Assert.False(AppFixture.WaitFor(() => !(_app.CurrentPage is StoreAssignmentPage), 2000), "logged out offline");
+                    AppConfig.AppConnectivityState = NetworkStates.Online;
+                    stores.LogoutCommand.Execute();
+                    Assert.True(AppFixture.WaitFor(() => !(_app.CurrentPage is StoreAssignmentPage)), "second logout ignored");
+                }
+                finally
+                {
+                    AppConfig.AppConnectivityState = NetworkStates.Online;
+                    _app.Resolve<ISessionManager>().ClearSession();
+                }
+            }
+        }
+
         private static JsonObject Company(string company, string brand)
         {
             return new JsonObject { ["ParentCorporateAccountName"] = company, ["CorporateAccountName"] = brand, ["LoginUrl"] = "OktaCustomPage", ["IsParent"] = false, ["PolicyName"] = null };
