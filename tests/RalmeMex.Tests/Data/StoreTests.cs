@@ -110,9 +110,7 @@ namespace RalmeMex.Tests.Data
         [Fact]
         public void Release18MigrationKeepsStoredCorrectiveActionResponses()
         {
-            var db = MGMDatabase.DbConnection;
-            db.BeginTransaction();
-            try
+            InRolledBackTransaction(db =>
             {
                 db.Execute("DROP TABLE CorrectiveActionResponse");
                 db.Execute("CREATE TABLE CorrectiveActionResponse (QuestionResponsePK integer primary key not null, CorrectiveActionResponseTimestamp varchar, CorrectiveActionResponseUser varchar, " +
@@ -124,11 +122,7 @@ namespace RalmeMex.Tests.Data
                 var row = Assert.Single(db.Table<CorrectiveActionResponse>().ToList());
                 Assert.Equal((4711, "2026-03-02T08:15:00", "maria.lopez@examplefoods.example", "Discarded the salad", "ca-4711.jpg", 12),
                              (row.QuestionResponsePK, row.CorrectiveActionResponseTimestamp, row.CorrectiveActionResponseUser, row.CorrectiveActionResponseValues, row.CorrectiveActionImageFileName, row.FoodItemCorrectiveActionId));
-            }
-            finally
-            {
-                db.Rollback();
-            }
+            });
         }
 
         /// <summary>
@@ -138,18 +132,12 @@ namespace RalmeMex.Tests.Data
         [Fact]
         public void Release16RestructureThatFailsReachesItsCaller()
         {
-            var db = MGMDatabase.DbConnection;
-            db.BeginTransaction();
-            try
+            InRolledBackTransaction(db =>
             {
                 db.Execute("DROP TABLE DeviceConfigurations");
 
                 Assert.ThrowsAny<SQLiteException>(() => InitialMigration.Migrate());
-            }
-            finally
-            {
-                db.Rollback();
-            }
+            });
         }
 
         /// <summary>
@@ -170,19 +158,13 @@ namespace RalmeMex.Tests.Data
                 ResponseOptions = new List<Models.QuestionResponseOption> { new Models.QuestionResponseOption { ResponseText = "Yes" } }
             };
             repository.Upsert(question, true);
-            var db = MGMDatabase.DbConnection;
-            db.BeginTransaction();
-            try
+            InRolledBackTransaction(db =>
             {
                 db.Execute("DROP TABLE QuestionResponseOption");
 
                 Assert.ThrowsAny<SQLiteException>(() => repository.Delete(question));
                 Assert.NotNull(_app.Resolve<IFoodItemRepository>().Find(question.Id, StorageKeyType.ForeignKey));
-            }
-            finally
-            {
-                db.Rollback();
-            }
+            });
 
             Assert.NotNull(repository.Find(question.Key));
             repository.Delete(question);
@@ -214,6 +196,24 @@ namespace RalmeMex.Tests.Data
             Assert.Equal("Submitted", stored.SubmissionStatus);
             Assert.Equal(checklist.InstanceIdentifier.ToString(), Assert.Single(repository.FindAll(templateId)).InstanceIdentifier);
             Assert.Equal(templateId, repository.Find(checklist.InstanceIdentifier.ToString()).AssociatedMasterChecklistIdentifier);
+        }
+
+        /// <summary>
+        /// Runs the body in a transaction on the app's connection and rolls it back, so a table
+        /// the body drops or rebuilds is stored as before.
+        /// </summary>
+        private static void InRolledBackTransaction(Action<SQLiteConnection> body)
+        {
+            var db = MGMDatabase.DbConnection;
+            db.BeginTransaction();
+            try
+            {
+                body(db);
+            }
+            finally
+            {
+                db.Rollback();
+            }
         }
     }
 }
